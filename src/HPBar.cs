@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class HPBar : MonoBehaviour
+{
+    private UISprite spriteFill;
+
+	private UILabel labelLife;
+
+    private GameObject followObj;
+
+    private void Awake()
+    {
+        spriteFill = transform.Find("spriteFill").GetComponent<UISprite>();
+        labelLife = transform.Find("labelLife").GetComponent<UILabel>();
+    }
+
+    private void Update()
+    {
+        if (followObj != null)
+        {
+        }
+    }
+
+    public void SetContents (float life, float maxlife, GameObject obj = null)
+    {
+        // The follow target is set once. Later non-null obj arguments are ignored.
+        if (followObj == null && obj != null)
+        {
+            followObj = obj;
+        }
+        // maxlife must not be 0. For example, 30 of 120 gives fill 0.25 and the text "30/120".
+        spriteFill.fillAmount = life / maxlife;
+        labelLife.text = life.ToString() + "/" + maxlife.ToString();
+    }
+    
+}
