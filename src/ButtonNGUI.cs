@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using E = EnumUtils;
 
 /// <summary>
 /// NGUI button with a hover sprite swap, click sound, pop-scale animation, and callbacks that fire

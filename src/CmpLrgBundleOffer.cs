@@ -169,7 +169,7 @@ public class CmpLrgBundleOffer : MonoBehaviour {
     void OnPurchaceCallBack() {
       OfferBuy_ButtonBundleBuy.enabled = false;
       BuyLabel_UILabel.text = "OKAY";
-      if(currentDef != null && currentDef.localType== E.BundleLocalType.Main) {
+      if(currentDef != null && currentDef.localType== LocalBundleType.Main) {
         Game.FireWorkShow();
       }
     }

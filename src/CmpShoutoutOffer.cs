@@ -76,11 +76,11 @@ public class CmpShoutoutOffer : MonoBehaviour {
                     var bounds = Button_UISprite.GetWorldBounds();
                     var goldBounds = Game.UI.hud.labelGold.GetWorldBounds();
 
-                    // Gold is paid out as flying coins plus a remainder. Example: a Regular box
+                    // Gold is paid out as flying coins plus a remainder. Example: a Mini box
                     // with baseGold 100 gets min(100, 30) = 30 coins, halved to 15. Each coin adds
                     // 100 / 15 = 6, the coins total 90, and the remaining 10 is given at once.
                     amountToShow = Mathf.Min(bonusBoxDef.baseGold, maxAmountToShow);
-                    if(bonusBoxDef.type == E.BonusBoxType.Regular) {
+                    if(bonusBoxDef.type == BonusBoxType.Mini) {
                        
                         amountToShow = amountToShow / 2;
                     }else {
@@ -88,7 +88,7 @@ public class CmpShoutoutOffer : MonoBehaviour {
                         Game.cameraFollow.CameraShake(3f, 3f);
                     }
                     // There is always at least one coin, so the division below never divides by
-                    // zero, for example for a Regular box with baseGold 1.
+                    // zero, for example for a Mini box with baseGold 1.
                     amountToShow = Mathf.Max(1, amountToShow);
                     amountToAddPerShowingOne = bonusBoxDef.baseGold / amountToShow;
                     finalAmountToGive = amountToAddPerShowingOne * amountToShow;

@@ -2501,13 +2501,13 @@ public class Game : MonoBehaviour
     {
         Sprite[] anims;
 
-        if (player.curGear[(int)E.GearType.Armor] != null)
+        if (player.curGear[(int)E.GearTypes.Armor] != null)
         {
             // The NoArmor rule only applies while the player is alive.
             if (GetRule(ModeRules.NoArmor) && PlayerM.isAlive)
                 anims = Resources.LoadAll<Sprite>("Sprites/player_default");
             else
-                anims = Resources.LoadAll<Sprite>("Sprites/player_gear" + player.curGear[(int)E.GearType.Armor].id.ToString());
+                anims = Resources.LoadAll<Sprite>("Sprites/player_gear" + player.curGear[(int)E.GearTypes.Armor].id.ToString());
         }
         else anims = Resources.LoadAll<Sprite>("Sprites/player_default");
 

@@ -14,7 +14,7 @@ public class GameModeData {
 		gameModeData[1] = new GameModeDef(1,E.GameModes.Hero,0f,1f);
 		gameModeData[1].levelIds = new int[] {0,1,2,3,4,5};
 		gameModeData[1].loopAllowed = true;
-		gameModeData[1].currency = 1;
+		gameModeData[1].currency = GameProgress.CurrencyTypes.Epic;
 		gameModeData[1].showAreaComplete = true;
 		gameModeData[1].leaderboardID_IOS = "dq_leaderboard_hero";
 		gameModeData[1].leaderboardID_ANDROID = "ANDROID_LEADERBOARD_ID_HERO";
@@ -24,7 +24,7 @@ public class GameModeData {
 		gameModeData[98] = new GameModeDef(98,E.GameModes.Ultra,0f,1f);
 		gameModeData[98].levelIds = new int[] {0,1,2,3,4,5};
 		gameModeData[98].loopAllowed = true;
-		gameModeData[98].currency = 1;
+		gameModeData[98].currency = GameProgress.CurrencyTypes.Epic;
 		gameModeData[98].showAreaComplete = true;
 		gameModeData[98].leaderboardID_IOS = "leaderboard_hero_mode";
 		gameModeData[98].leaderboardID_ANDROID = "ANDROID_LEADERBOARD_ID_HERO"; // same as normal hero for now
@@ -77,7 +77,6 @@ public class GameModeData {
 		gameModeData[10].levelIds = new int[] {16};
 		gameModeData[10].finishStatus = 2;
 		gameModeData[10].finishPrizeID = 16;
-		gameModeData[10].finishPrizeID = 10;
 		gameModeData[10].isMaster = true;
 		gameModeData[10].masteredPrizeID = 198;
 		gameModeData[10].enemyLevelGrowth = 3;

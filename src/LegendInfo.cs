@@ -12,7 +12,6 @@ public class LegendInfo {
     public List<int> perkLevels;
     
     public LegendInfo() {
-        Init();
     }
 
     public void Init() {

@@ -1,0 +1,5 @@
+public enum BonusBoxType
+{
+    Mini,
+    Mega
+}

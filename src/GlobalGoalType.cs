@@ -1,0 +1,7 @@
+public enum GlobalGoalType
+{
+    DISTALL,
+    DISTCLASSIC,
+    DISTHERO,
+    DISTDAILYD
+}

@@ -1,0 +1,7 @@
+public enum LocalBundleType
+{
+    Main,
+    StarterBundle,
+    StarterBundleII,
+    StarterBundleIII
+}

@@ -1,0 +1,14 @@
+public enum PrizeTypes
+{
+    Gold,
+    EpicCoins,
+    XP,
+    Gear,
+    Item,
+    KeyItem,
+    Spell,
+    PetOrbs,
+    ChallengeTickets,
+    SpecialUnlock,
+    Pet
+}

@@ -1,0 +1,8 @@
+public enum SectionType
+{
+    Start,
+    Loop,
+    Event,
+    Boss,
+    End
+}

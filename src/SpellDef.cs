@@ -1,0 +1,16 @@
+/// <summary>
+/// A spell: cast for manaCost mana, then not again for cooldown seconds; values are its effect's
+/// numbers, prefab its effect under Resources/Prefabs/Spells.
+/// </summary>
+public class SpellDef
+{
+    public int id;
+    public string name;
+    public string desc;
+    public float manaCost;
+    public float cooldown;
+    public float[] values;
+    public string prefab;
+    public int cost;
+    public int costType;
+}

@@ -1,0 +1,8 @@
+public enum StorePurchaseType
+{
+    Gold,
+    EpicCoins,
+    PetOrbs,
+    Tickets,
+    Permanents
+}
