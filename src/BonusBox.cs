@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using InstaFinder;
 
 /// <summary>
 /// Chest the player collects by touching it; mega chests are collected on their first frame. A

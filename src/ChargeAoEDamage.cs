@@ -1,4 +1,3 @@
-using Controllers;
 using UnityEngine;
 
 public class ChargeAoEDamage : MonoBehaviour

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public static class TinyRandom
+{
+    /// <summary>
+    /// True with a chance of percent out of 100: 100 always, 0 never.
+    /// </summary>
+    public static bool RollChance100(float percent)
+    {
+        return Random.Range(0f, 100f) < percent;
+    }
+}
