@@ -1,0 +1,62 @@
+// Stand-in for UnityEngine.Component and UnityEngine.Behaviour: a part of a GameObject; Behaviour adds enabled.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Component : Object
+    {
+        GameObject go;
+
+        internal void Attach(GameObject owner) { go = owner; }
+
+        public GameObject gameObject { get { return go; } }
+
+        public Transform transform { get { return go.transform; } }
+
+        public override string name { get { return go.name; } set { go.name = value; } }
+
+        public string tag { get { return go.tag; } set { go.tag = value; } }
+
+        public bool CompareTag(string tag) { return go.CompareTag(tag); }
+
+        public T GetComponent<T>() { return go.GetComponent<T>(); }
+
+        public Component GetComponent(System.Type type) { return go.GetComponent(type); }
+
+        public T[] GetComponents<T>() { return go.GetComponents<T>(); }
+
+        public void GetComponents<T>(List<T> results) { go.GetComponents(results); }
+
+        public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(false); }
+
+        public T GetComponentInChildren<T>(bool includeInactive) { return go.GetComponentInChildren<T>(includeInactive); }
+
+        public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(false); }
+
+        public T[] GetComponentsInChildren<T>(bool includeInactive) { return go.GetComponentsInChildren<T>(includeInactive); }
+
+        public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { go.SendMessage(methodName, value, options); }
+    }
+
+    public class Behaviour : Component
+    {
+        bool isEnabled = true;
+
+        public bool enabled
+        {
+            get { return isEnabled; }
+            set
+            {
+                if (isEnabled == value)
+                    return;
+                isEnabled = value;
+                if (this is MonoBehaviour mb && gameObject.activeState && mb.awoken && !destroyed)
+                    StandIn.Call(mb, value ? "OnEnable" : "OnDisable");
+            }
+        }
+
+        internal void SetEnabledQuiet(bool value) { isEnabled = value; }
+
+        public bool isActiveAndEnabled { get { return isEnabled && gameObject.activeInHierarchy; } }
+    }
+}
