@@ -110,6 +110,9 @@ namespace UnityEngine
 
         // ---- the world -----------------------------------------------------------------------------------------
 
+        /// <summary>The objects at the top of the world's hierarchy, in the order they came.</summary>
+        public static GameObject[] Roots() { return roots.ToArray(); }
+
         internal static List<GameObject> ActiveObjects()
         {
             var list = new List<GameObject>();
