@@ -121,7 +121,7 @@ namespace UnityEngine
 
         static void Collect<T>(GameObject go, bool includeInactive, List<T> list)
         {
-            if (!includeInactive && !go.activeInHierarchy)
+            if (!includeInactive && !(go.live ? go.activeInHierarchy : go.activeSelf))
                 return;
             foreach (Component c in go.components)
                 if (c is T tc)

@@ -14,7 +14,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> roots = new List<GameObject>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly List<KeyValuePair<Object, double>> doomed = new List<KeyValuePair<Object, double>>();
-        static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+        static readonly Dictionary<(Type, string, bool), MethodInfo> methods = new Dictionary<(Type, string, bool), MethodInfo>();
         internal static int frame;
         internal static readonly List<string> openedUrls = new List<string>();
 
@@ -263,7 +263,7 @@ namespace UnityEngine
 
         internal static MethodInfo FindMethod(Type type, string name, bool withArg)
         {
-            string key = type.FullName + ":" + name + ":" + withArg;
+            var key = (type, name, withArg);
             if (methods.TryGetValue(key, out MethodInfo found))
                 return found;
             MethodInfo any = null;
