@@ -58,12 +58,14 @@ public static class Program
                     Load(arg);
                     break;
                 case "quit":
+                    StandIn.Quit();
                     return 0;
                 default:
                     Console.WriteLine("host: unknown command " + words[0]);
                     break;
             }
         }
+        StandIn.Quit();
         return 0;
     }
 

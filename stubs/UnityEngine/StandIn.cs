@@ -66,6 +66,15 @@ namespace UnityEngine
             DestroyDue();
         }
 
+        /// <summary>The player's quitting: OnApplicationQuit to every script of the active objects.</summary>
+        public static void Quit()
+        {
+            foreach (GameObject go in ActiveObjects())
+                foreach (Component c in go.components.ToArray())
+                    if (c is MonoBehaviour mb && !mb.destroyed)
+                        Call(mb, "OnApplicationQuit");
+        }
+
         /// <summary>Presses a key for the next frame only.</summary>
         public static void PressKey(KeyCode key) { Input.pendingKeys.Add(key); }
 
