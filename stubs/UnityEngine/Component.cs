@@ -1,6 +1,4 @@
 // Stand-in for UnityEngine.Component and UnityEngine.Behaviour: a part of a GameObject; Behaviour adds enabled.
-using System.Collections.Generic;
-
 namespace UnityEngine
 {
     public class Component : Object
@@ -15,17 +13,11 @@ namespace UnityEngine
 
         public override string name { get { return go.name; } set { go.name = value; } }
 
-        public string tag { get { return go.tag; } set { go.tag = value; } }
-
         public bool CompareTag(string tag) { return go.CompareTag(tag); }
 
         public T GetComponent<T>() { return go.GetComponent<T>(); }
 
-        public Component GetComponent(System.Type type) { return go.GetComponent(type); }
-
         public T[] GetComponents<T>() { return go.GetComponents<T>(); }
-
-        public void GetComponents<T>(List<T> results) { go.GetComponents(results); }
 
         public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(false); }
 
@@ -34,8 +26,6 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(false); }
 
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return go.GetComponentsInChildren<T>(includeInactive); }
-
-        public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { go.SendMessage(methodName, value, options); }
     }
 
     public class Behaviour : Component

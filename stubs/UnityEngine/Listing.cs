@@ -88,7 +88,7 @@ namespace UnityEngine
                     if (ft == typeof(GameObject))
                         f.SetValue(c, child.gameObject);
                     else
-                        f.SetValue(c, child.GetComponent(ft) ?? (ft.IsAbstract ? null : Serialization.NewComponent(child.gameObject, ft)));
+                        f.SetValue(c, child.gameObject.GetComponent(ft) ?? (ft.IsAbstract ? null : Serialization.NewComponent(child.gameObject, ft)));
                 }
         }
 
