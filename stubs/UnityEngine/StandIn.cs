@@ -14,7 +14,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> roots = new List<GameObject>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly List<KeyValuePair<Object, double>> doomed = new List<KeyValuePair<Object, double>>();
-        static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+        static readonly Dictionary<(Type, string, bool), MethodInfo> methods = new Dictionary<(Type, string, bool), MethodInfo>();
         internal static int frame;
         internal static readonly List<string> openedUrls = new List<string>();
 
@@ -64,6 +64,15 @@ namespace UnityEngine
             coroutines.RemoveAll(c => c.done);
 
             DestroyDue();
+        }
+
+        /// <summary>The player's quitting: OnApplicationQuit to every script of the active objects.</summary>
+        public static void Quit()
+        {
+            foreach (GameObject go in ActiveObjects())
+                foreach (Component c in go.components.ToArray())
+                    if (c is MonoBehaviour mb && !mb.destroyed)
+                        Call(mb, "OnApplicationQuit");
         }
 
         /// <summary>Presses a key for the next frame only.</summary>
@@ -263,7 +272,7 @@ namespace UnityEngine
 
         internal static MethodInfo FindMethod(Type type, string name, bool withArg)
         {
-            string key = type.FullName + ":" + name + ":" + withArg;
+            var key = (type, name, withArg);
             if (methods.TryGetValue(key, out MethodInfo found))
                 return found;
             MethodInfo any = null;
