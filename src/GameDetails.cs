@@ -100,12 +100,12 @@ public static class GameDetails
     }
 
     /// <summary>
-    /// UI scale for the screen: 1 at 16:9 or wider, smaller on narrower screens so the layout
-    /// still fits the width (4:3 gives 0.75).
+    /// UI scale for the portrait screen: 1 at 9:16 or wider, smaller on narrower screens so the
+    /// layout still fits the width (9:19.5 gives about 0.82).
     /// </summary>
     public static float GetAutoScale()
     {
-        return Mathf.Min(1f, ((float)Screen.width / Screen.height) / (16f / 9f));
+        return Mathf.Min(1f, ((float)Screen.width / Screen.height) / (9f / 16f));
     }
 
     /// <summary>
