@@ -14,7 +14,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> roots = new List<GameObject>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly List<KeyValuePair<Object, double>> doomed = new List<KeyValuePair<Object, double>>();
-        static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+        static readonly Dictionary<(Type, string, bool), MethodInfo> methods = new Dictionary<(Type, string, bool), MethodInfo>();
         internal static int frame;
         internal static readonly List<string> openedUrls = new List<string>();
 
@@ -66,6 +66,15 @@ namespace UnityEngine
             DestroyDue();
         }
 
+        /// <summary>The player's quitting: OnApplicationQuit to every script of the active objects.</summary>
+        public static void Quit()
+        {
+            foreach (GameObject go in ActiveObjects())
+                foreach (Component c in go.components.ToArray())
+                    if (c is MonoBehaviour mb && !mb.destroyed)
+                        Call(mb, "OnApplicationQuit");
+        }
+
         /// <summary>Presses a key for the next frame only.</summary>
         public static void PressKey(KeyCode key) { Input.pendingKeys.Add(key); }
 
@@ -109,6 +118,9 @@ namespace UnityEngine
         }
 
         // ---- the world -----------------------------------------------------------------------------------------
+
+        /// <summary>The objects at the top of the world's hierarchy, in the order they came.</summary>
+        public static GameObject[] Roots() { return roots.ToArray(); }
 
         internal static List<GameObject> ActiveObjects()
         {
@@ -260,7 +272,7 @@ namespace UnityEngine
 
         internal static MethodInfo FindMethod(Type type, string name, bool withArg)
         {
-            string key = type.FullName + ":" + name + ":" + withArg;
+            var key = (type, name, withArg);
             if (methods.TryGetValue(key, out MethodInfo found))
                 return found;
             MethodInfo any = null;
