@@ -84,6 +84,16 @@ public class PlayerDef
     public PlayerDef()
     {
         staticAttribs = new float[Enum.GetValues(typeof(E.Attribs)).Length];
+        // A new hero's own values (PlayerManager.GetAttribValue adds the rest to them).
+        staticAttribs[(int)E.Attribs.MaxHP] = 100;
+        staticAttribs[(int)E.Attribs.MaxMana] = 50;
+        staticAttribs[(int)E.Attribs.Damage] = 10;
+        staticAttribs[(int)E.Attribs.AtkRate] = 0.4f;
+        staticAttribs[(int)E.Attribs.Range] = 1.5f;
+        staticAttribs[(int)E.Attribs.MoveSpeedMax] = 2.5f;
+        staticAttribs[(int)E.Attribs.ChargeTime] = 1;
+        staticAttribs[(int)E.Attribs.Visibility] = 1;
+        staticAttribs[(int)E.Attribs.ItemSlots] = 3;
         staticAttribs[(int)E.Attribs.MaxUseItems] = 5;
         staticAttribs[(int)E.Attribs.ItemNumberOfUsesAdd] = 5;
     }

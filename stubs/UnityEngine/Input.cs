@@ -8,8 +8,11 @@ namespace UnityEngine
         internal static readonly HashSet<KeyCode> pendingKeys = new HashSet<KeyCode>();
         internal static bool pendingMouseDown;
         internal static Vector3 pendingMousePosition;
+        // Held from one frame to the next until the host lets go (a tap holds only its own frame).
+        internal static bool pendingMouseHeld;
         static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
         static bool mouseDown;
+        static bool mouseHeld;
 
         public static Vector3 mousePosition { get; private set; }
 
@@ -17,12 +20,15 @@ namespace UnityEngine
 
         public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
 
+        public static bool GetMouseButton(int button) { return button == 0 && (mouseDown || mouseHeld); }
+
         internal static void BeginFrame()
         {
             keysDown.Clear();
             keysDown.UnionWith(pendingKeys);
             pendingKeys.Clear();
             mouseDown = pendingMouseDown;
+            mouseHeld = pendingMouseHeld;
             if (mouseDown)
                 mousePosition = pendingMousePosition;
             pendingMouseDown = false;
@@ -32,6 +38,7 @@ namespace UnityEngine
         {
             pendingKeys.Clear();
             pendingMouseDown = false;
+            pendingMouseHeld = false;
             BeginFrame();
             mousePosition = Vector3.zero;
         }

@@ -44,7 +44,21 @@ namespace UnityEngine
         public bool flipY;
     }
 
-    public class MeshRenderer : Renderer { }
+    // Draws Unity's default Plane mesh (the game's scenery backgrounds): 10 x 10 units in its local XZ plane.
+    public class MeshRenderer : Renderer
+    {
+        public override Bounds bounds
+        {
+            get
+            {
+                Vector3 center = transform.TransformPoint(Vector3.zero);
+                Vector3 u = transform.TransformPoint(new Vector3(5f, 0f, 0f)) - center;
+                Vector3 v = transform.TransformPoint(new Vector3(0f, 0f, 5f)) - center;
+                Vector3 extents = new Vector3(Mathf.Abs(u.x) + Mathf.Abs(v.x), Mathf.Abs(u.y) + Mathf.Abs(v.y), Mathf.Abs(u.z) + Mathf.Abs(v.z));
+                return new Bounds(center, extents * 2f);
+            }
+        }
+    }
 
     public class ParticleSystemRenderer : Renderer { }
 }
