@@ -58,6 +58,8 @@ namespace UnityEngine
                 if (mb.started && mb.isActiveAndEnabled && !mb.destroyed)
                     Call(mb, "LateUpdate");
 
+            Physics2D.StandInStep();
+
             foreach (Coroutine c in coroutines.ToArray())
                 if (!c.done && c.wait is WaitForEndOfFrame)
                     Step(c);
