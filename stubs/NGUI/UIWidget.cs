@@ -21,6 +21,10 @@ public class UIWidget : UIRect
     [SerializeField] protected int mWidth = 100;
     [SerializeField] protected int mHeight = 100;
 
+    /// <summary>Material the widget is drawn with, and the call made when it is drawn (nothing is drawn here).</summary>
+    public Material material;
+    [System.NonSerialized] public System.Action<Material> onRender;
+
     public Color color
     {
         get { return mColor; }
