@@ -8,6 +8,11 @@ public class EventDelegate
 
     Callback mCallback;
 
+    /// <summary>An empty entry, as a copied list holds (a callback made in code is not copied).</summary>
+    public EventDelegate()
+    {
+    }
+
     public EventDelegate(Callback call)
     {
         mCallback = call;
