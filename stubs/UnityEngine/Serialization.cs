@@ -5,6 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
@@ -56,7 +57,12 @@ namespace UnityEngine
                 (t.IsDefined(typeof(SerializableAttribute), false) || t.Assembly == stubs) && !typeof(IEnumerable).IsAssignableFrom(t) && (t.GetConstructor(Type.EmptyTypes) != null || t == typeof(AnimationCurve));
         }
 
-        static object New(Type t) { return t == typeof(AnimationCurve) ? new AnimationCurve() : Activator.CreateInstance(t); }
+        static object New(Type t)
+        {
+            if (t == typeof(AnimationCurve))
+                return new AnimationCurve();
+            return t.GetConstructor(Type.EmptyTypes) != null ? Activator.CreateInstance(t) : RuntimeHelpers.GetUninitializedObject(t);
+        }
 
         /// <summary>Unity's serializer leaves no string, list, array or serializable class field null.</summary>
         internal static void FillDefaults(object obj, int depth)
