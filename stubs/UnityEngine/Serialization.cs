@@ -13,6 +13,7 @@ namespace UnityEngine
     {
         const int MaxDepth = 7;
         static Dictionary<string, Type> types;
+        static readonly Dictionary<Type, List<FieldInfo>> fields = new Dictionary<Type, List<FieldInfo>>();
         static readonly Assembly stubs = typeof(Object).Assembly;
 
         internal static Component NewComponent(GameObject go, Type type)
@@ -30,7 +31,9 @@ namespace UnityEngine
         /// <summary>The fields Unity would store for an object of this type (for the engine's own stand-ins: all of them).</summary>
         internal static List<FieldInfo> Fields(Type type)
         {
-            var list = new List<FieldInfo>();
+            if (fields.TryGetValue(type, out List<FieldInfo> list))
+                return list;
+            fields[type] = list = new List<FieldInfo>();
             for (Type t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != typeof(Object) && t != typeof(object); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
