@@ -459,6 +459,7 @@ namespace E
 
     public enum StatusEffects
     {
+        Slow
     }
 
     // Index 0 keeps a button's own colour; others index GameDetails.UIColors.

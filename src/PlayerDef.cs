@@ -95,6 +95,14 @@ public class PlayerDef
     public void Init()
     {
         Pad(ownedUseItems, Game.UseItemM.useItemData.useItemData.Length, 0);
+        Pad(ownedSpells, Game.SpellM.spellData.Length, 0);
+        Pad(ownedSkills, Game.SkillM.skillData.Length, 0);
+        Pad(ownedGear, Game.GearM.gearData.Length, false);
+        Pad(legendaryGearLevels, Game.GearM.gearData.Length, 0);
+        // Worn gear comes back from a save without its bonuses: each slot takes its table entry.
+        for (int i = 0; i < curGear.Length; i++)
+            if (curGear[i] != null)
+                curGear[i] = Game.GearM.GetGearByID(curGear[i].id);
         Pad(specialUnlocks, Game.Data.specialUnlocks.data.Length, 0);
         Pad(achievementProgress, Game.AchievementM.achievementData.achievementData.Length, 0f);
         if (tipsSeen.Length < Game.Data.tips.tipData.Length)
