@@ -26,6 +26,7 @@ public class ServerManager : MonoBehaviour
     void Awake()
     {
         Instance = this;
+        CurrentGlobalGoal = null;
     }
 
     void Update()
