@@ -56,7 +56,7 @@ public class PlayerDef
     // Runes held and worn, and each rune slot's status (-1: locked).
     public List<RuneDef> runeInventory = new List<RuneDef>();
     public List<RuneDef> runesEquipped = new List<RuneDef>();
-    public int[] runeSlotStatus = new int[] { 0, -1, -1 };
+    public int[] runeSlotStatus = new int[] { 0, -1, -1, -1 };
 
     public List<int> specialUnlocks = new List<int>();
     public List<float> achievementProgress = new List<float>();
@@ -65,6 +65,8 @@ public class PlayerDef
 
     public string lastCrusadeTimeStamp = DateTime.MinValue.ToString();
     public List<CrusadeDef> crusades = new List<CrusadeDef>();
+    public List<LootChest> lootChests = new List<LootChest>();
+    public List<TimedBuff> timedBuffs = new List<TimedBuff>();
 
     // Bonus box timers and daily counts (BonusBox).
     public string miniBonusShowTime;

@@ -1,0 +1,6 @@
+/// <summary>
+/// Game.QuestM. The daily quests themselves are run by the static CrusadeManager.
+/// </summary>
+public class QuestManager
+{
+}
