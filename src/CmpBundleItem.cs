@@ -8,10 +8,10 @@ public class CmpBundleItem : MonoBehaviour
     public UISprite spriteIcon;
     public UILabel labelAmount;
 
-    public void SetContent(UIAtlas atlas, string spriteName, int amount)
+    public void SetContent(UIAtlas atlas, string spriteName, string amountText)
     {
         spriteIcon.atlas = atlas;
         spriteIcon.spriteName = spriteName;
-        labelAmount.text = "x" + amount;
+        labelAmount.text = amountText;
     }
 }

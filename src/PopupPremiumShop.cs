@@ -48,7 +48,7 @@ public class PopupPremiumShop : NGUIPopup
         tiles.Clear();
 
         GameObject tilePrefab = Resources.Load<GameObject>("UI/Cmps/cmpPremiumShopItem");
-        foreach (StoreItemDef def in Game.StoreItemM.storeItems)
+        foreach (StoreItemDef def in StoreItemManager.StoreItems)
         {
             if (System.Array.IndexOf(tabTypes[tab], def.type) < 0)
                 continue;

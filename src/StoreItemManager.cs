@@ -97,6 +97,7 @@ public class StoreItemManager
         if (bundle != null)
         {
             BundleManager.GrantBundle(bundle);
+            ButtonBundleBuy.PurchaseSucceeded(productId);
         }
         else
         {

@@ -372,9 +372,9 @@ public class UIManager : MonoBehaviour {
         Debug.Log("SET PROMO STATE..");
     }
 
-    public void SetBundleState(bool state) {
+    public void SetBundleState(bool bundleActive) {
         if(panelPlayer.buttonBundle) {
-            panelPlayer.buttonBundle.SetActive(state);
+            panelPlayer.buttonBundle.SetActive(bundleActive);
         }
     }
 

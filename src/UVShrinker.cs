@@ -24,7 +24,8 @@ public class UVShrinker : MonoBehaviour
         while (curSize != size)
         {
             speed += accel * Time.deltaTime;
-            curSize = Mathf.MoveTowards(curSize, size, speed * Time.deltaTime);
+            float step = speed * Time.deltaTime;
+            curSize = Mathf.Abs(size - curSize) <= step ? size : curSize + Mathf.Sign(size - curSize) * step;
             material.SetFloat("_Size", curSize);
             yield return null;
         }
