@@ -1,13 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// Named UI colours and the confetti palette.
+/// Named UI colours (UIYellow and UIPurple are GameDetails.UIColors 3 and 5) and the confetti
+/// palette.
 /// </summary>
 public static class Colors
 {
-    public static readonly Color UIYellow = Utils.HexToColor(GameDetails.UIColors[3]);
+    public static readonly Color UIYellow = new Color(1f, 0.77f, 0.03f);
     public static readonly Color UIYellowOL = new Color(0.45f, 0.25f, 0f);
-    public static readonly Color UIPurple = Utils.HexToColor(GameDetails.UIColors[5]);
+    public static readonly Color UIPurple = new Color(0.76f, 0.36f, 1f);
     public static readonly Color UIFillBar = new Color(0.3f, 0.75f, 1f);
     public static readonly Color UIFillBarBG = new Color(0.1f, 0.15f, 0.25f);
 

@@ -86,8 +86,8 @@ public static class GameDetails
         switch (color)
         {
             case E.Colors.Red: return new Color(0.9f, 0.15f, 0.15f);
-            case E.Colors.DamageRed: return Utils.HexToColor(UIColors[2]);
-            case E.Colors.HealGreen: return Utils.HexToColor(UIColors[1]);
+            case E.Colors.DamageRed: return new Color(1f, 0.33f, 0.33f);
+            case E.Colors.HealGreen: return new Color(0.3f, 1f, 0.3f);
             case E.Colors.Green: return new Color(0.2f, 0.7f, 0.2f);
             case E.Colors.CautionYellow: return new Color(1f, 0.8f, 0f);
             case E.Colors.DarkPurple: return new Color(0.4f, 0.1f, 0.55f);

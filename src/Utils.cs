@@ -39,6 +39,14 @@ public static class Utils
         return CamToWorldMaxY(cam) - CamToWorldMinY(cam);
     }
 
+    /// <summary>
+    /// A world point seen by the main camera, as the same screen spot in the UI camera's world.
+    /// </summary>
+    public static Vector3 WorldToNGUI(this Vector3 worldPos)
+    {
+        return DQUtils.WorldToNGUI(worldPos);
+    }
+
     public static string GetCallStack()
     {
         return Environment.StackTrace;

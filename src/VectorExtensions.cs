@@ -8,14 +8,6 @@ public static class VectorExtensions
     }
 
     /// <summary>
-    /// A world point seen by the main camera, as the same screen spot in the UI camera's world.
-    /// </summary>
-    public static Vector3 WorldToNGUI(this Vector3 worldPos)
-    {
-        return DQUtils.WorldToNGUI(worldPos);
-    }
-
-    /// <summary>
     /// v moved by a random amount in -range..range on x.
     /// </summary>
     public static Vector3 RandX(this Vector3 v, float range)

@@ -16,6 +16,9 @@ namespace UnityEngine
 
         public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
 
+        /// <summary>The bundle identifier of a build; the stand-in has no build settings and names a neutral one.</summary>
+        public static string identifier { get { return "com.example.game"; } }
+
         public static int targetFrameRate { get; set; } = -1;
 
         /// <summary>A folder under the working directory, or the one the environment variable GAME_DATA_DIR names.</summary>
