@@ -106,8 +106,8 @@ public class SpellManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Casts the spell for its mana when its cooldown has run out; without the mana nothing is
-    /// cast. A free cast (and the FreeCast chance) costs no mana; CopySpellChance casts it twice.
+    /// Casts the spell for its mana when its cooldown has run out and the mode allows spells;
+    /// without the mana nothing is cast. A free cast (and the FreeCast chance) costs no mana; CopySpellChance casts it twice.
     /// atRunStart only readies the spell for a new run.
     /// </summary>
     public bool UseSpell(int id, bool atRunStart = false, int slot = -1, bool free = false)
@@ -120,7 +120,7 @@ public class SpellManager : MonoBehaviour
             cooldowns[id] = 0f;
             return false;
         }
-        if (cooldowns[id] > 0f || !Game.PlayerM.isAlive)
+        if (cooldowns[id] > 0f || !Game.PlayerM.isAlive || Game.GetRule(ModeRules.NoUseSpells))
             return false;
         if (!free && !Utils.RollChance(Game.PlayerM.GetAttribValue(E.Attribs.FreeCast), 0))
         {

@@ -24,7 +24,7 @@ public class UseItemManager : MonoBehaviour
 
     void Update()
     {
-        if (Game.Clock == null || Game.Clock.isPaused)
+        if (Game.Clock.isPaused)
             return;
         for (int i = 0; i < cooldowns.Length; i++)
             cooldowns[i] = Mathf.Max(0f, cooldowns[i] - Game.Clock.deltaTime);
@@ -154,8 +154,8 @@ public class UseItemManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Uses one of the item: it needs stock (the hub shop's special item needs none), a living
-    /// player and its cooldown run out. atRunStart only readies the item for a new run; the first
+    /// Uses one of the item: it needs stock and a mode that allows items (the hub shop's special
+    /// item needs neither), a living player and its cooldown run out. atRunStart only readies the item for a new run; the first
     /// item of the run also ends the effects kept "until the next shop".
     /// </summary>
     public bool UseItem(int id, bool atRunStart = false, bool readyNow = false)
@@ -170,7 +170,7 @@ public class UseItemManager : MonoBehaviour
             return false;
         }
         bool special = id == Game.PlayerM.specialItemId;
-        if (def == null || (!special && GetItemQuantity(id) <= 0) || cooldowns[id] > 0f || !Game.PlayerM.isAlive)
+        if (def == null || (!special && (GetItemQuantity(id) <= 0 || Game.GetRule(ModeRules.NoUseItems))) || cooldowns[id] > 0f || !Game.PlayerM.isAlive)
             return false;
         if (!special && !Utils.RollChance(Game.PlayerM.GetAttribValue(E.Attribs.ItemDupeChance), 0))
             Game.PlayerM.CurPlayer.ownedUseItems[id]--;
