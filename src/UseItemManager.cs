@@ -155,8 +155,8 @@ public class UseItemManager : MonoBehaviour
 
     /// <summary>
     /// Uses one of the item: it needs stock and a mode that allows items (the hub shop's special
-    /// item needs neither), a living player and its cooldown run out. atRunStart only readies the item for a new run; the first
-    /// item of the run also ends the effects kept "until the next shop".
+    /// item needs neither), a living player and its cooldown run out. atRunStart only readies the
+    /// item for a new run and ends the effects kept "until the next shop".
     /// </summary>
     public bool UseItem(int id, bool atRunStart = false, bool readyNow = false)
     {
