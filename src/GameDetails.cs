@@ -58,23 +58,12 @@ public static class GameDetails
     public static string[] UIColors = new string[] { "FFFFFF", "4CFF4C", "FF5454", "FFC407", "14A7FF", "C25BFF" };
 
     /// <summary>
-    /// Display name of each attribute, indexed by (int)E.Attribs: the member name split into
-    /// words, so MaxHP reads "Max HP" and SwordBonusDamage "Sword Bonus Damage".
+    /// Display name of each attribute, indexed by (int)E.Attribs (its members count up from 0):
+    /// the member name split into words, so MaxHP reads "Max HP" and SwordBonusDamage "Sword
+    /// Bonus Damage".
     /// </summary>
-    public static string[] attribBonusText = BuildAttribText();
-
-    static string[] BuildAttribText()
-    {
-        Array values = Enum.GetValues(typeof(E.Attribs));
-        int max = 0;
-        foreach (E.Attribs attrib in values)
-            max = Mathf.Max(max, (int)attrib);
-
-        string[] text = new string[max + 1];
-        foreach (E.Attribs attrib in values)
-            text[(int)attrib] = Regex.Replace(attrib.ToString(), "(?<=[a-z])(?=[A-Z])|(?<=[A-Z])(?=[A-Z][a-z])", " ");
-        return text;
-    }
+    public static string[] attribBonusText = Array.ConvertAll(Enum.GetNames(typeof(E.Attribs)),
+        name => Regex.Replace(name, "(?<=[a-z])(?=[A-Z])|(?<=[A-Z])(?=[A-Z][a-z])", " "));
 
     public static string GetAttribText(E.Attribs attrib)
     {
