@@ -56,7 +56,7 @@ public class PlayerDef
     // Runes held and worn, and each rune slot's status (-1: locked).
     public List<RuneDef> runeInventory = new List<RuneDef>();
     public List<RuneDef> runesEquipped = new List<RuneDef>();
-    public int[] runeSlotStatus = new int[] { 0, -1, -1 };
+    public int[] runeSlotStatus = new int[] { 0, -1, -1, -1 };
 
     public List<int> specialUnlocks = new List<int>();
     public List<float> achievementProgress = new List<float>();
@@ -65,6 +65,8 @@ public class PlayerDef
 
     public string lastCrusadeTimeStamp = DateTime.MinValue.ToString();
     public List<CrusadeDef> crusades = new List<CrusadeDef>();
+    public List<LootChest> lootChests = new List<LootChest>();
+    public List<TimedBuff> timedBuffs = new List<TimedBuff>();
 
     // Bonus box timers and daily counts (BonusBox).
     public string miniBonusShowTime;
@@ -105,6 +107,14 @@ public class PlayerDef
     public void Init()
     {
         Pad(ownedUseItems, Game.UseItemM.useItemData.useItemData.Length, 0);
+        Pad(ownedSpells, Game.SpellM.spellData.Length, 0);
+        Pad(ownedSkills, Game.SkillM.skillData.Length, 0);
+        Pad(ownedGear, Game.GearM.gearData.Length, false);
+        Pad(legendaryGearLevels, Game.GearM.gearData.Length, 0);
+        // Worn gear comes back from a save without its bonuses: each slot takes its table entry.
+        for (int i = 0; i < curGear.Length; i++)
+            if (curGear[i] != null)
+                curGear[i] = Game.GearM.GetGearByID(curGear[i].id);
         Pad(specialUnlocks, Game.Data.specialUnlocks.data.Length, 0);
         Pad(achievementProgress, Game.AchievementM.achievementData.achievementData.Length, 0f);
         if (tipsSeen.Length < Game.Data.tips.tipData.Length)
