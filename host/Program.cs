@@ -1,5 +1,5 @@
 // The start: plays the Unity player's part (see ../shared/DESIGN.md, "The host"). Loads the scene listing, then reads
-// commands from standard input, one a line: frames N, seconds S, click PATH, tap X Y, key NAME, show [PATH],
+// commands from standard input, one a line: frames N, seconds S, click PATH, tap X Y, press X Y, release, key NAME, show [PATH],
 // load PREFAB, quit.
 using System;
 using System.Globalization;
@@ -40,6 +40,15 @@ public static class Program
                 case "tap":
                     string[] xy = arg.Split(' ', StringSplitOptions.RemoveEmptyEntries);
                     StandIn.Tap(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
+                    StandIn.RunFrames(1);
+                    break;
+                case "press":
+                    string[] pxy = arg.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                    StandIn.Press(float.Parse(pxy[0], CultureInfo.InvariantCulture), float.Parse(pxy[1], CultureInfo.InvariantCulture));
+                    StandIn.RunFrames(1);
+                    break;
+                case "release":
+                    StandIn.Release();
                     StandIn.RunFrames(1);
                     break;
                 case "key":

@@ -3,8 +3,8 @@ using System;
 
 /// <summary>
 /// An enemy, prop or pickup of a level (BattleObjectDef), pooled by Game. It comes down the path
-/// with the world and, if it moves, on its own feet; at the hero it blocks the way and attacks on
-/// its attack rate (a pickup is taken at once). A boss with states (BossWraith) moves by them.
+/// with the world and, if it moves, on its own feet; at the hero it blocks the way and, in its
+/// turn, attacks on its attack rate (a pickup is taken at once). A boss with states (BossWraith) moves by them.
 /// </summary>
 public class BattleObject : MonoBehaviour
 {
@@ -13,6 +13,7 @@ public class BattleObject : MonoBehaviour
     // The attack symbol shows this long before a hit lands, the time the hero has to block.
     const float kAttackWarning = 0.5f;
 
+    [NonSerialized]
     public Enemy enemy;
     public BattleObjectDef definition;
     public int level;
@@ -27,6 +28,8 @@ public class BattleObject : MonoBehaviour
     public float moveSpeed;
     bool atPlayer;
     bool dead;
+    // Of the enemies at the hero, one fights him at a time; the others wait their turn.
+    static BattleObject engaged;
     float attackTimer;
     CmpAttackSymbol attackSymbol;
 
@@ -111,6 +114,10 @@ public class BattleObject : MonoBehaviour
         }
 
         if (playerDown || damage <= 0)
+            return;
+        if (engaged == null || !engaged.atPlayer)
+            engaged = this;
+        if (engaged != this)
             return;
 
         attackTimer += dt * enemy.SpeedFactor;
@@ -205,13 +212,6 @@ public class BattleObject : MonoBehaviour
         dead = true;
         LeavePlayer();
 
-        if (!instant)
-        {
-            FXManager.SpawnAnimatedSprite(transform.position, E.AnimatedSpriteType.Burst);
-            if (!IsItem)
-                FXManager.SpawnSplat(transform.position, UnityEngine.Random.Range(0, 8), Color.red);
-        }
-
         if (!noReward)
             Reward();
 
@@ -226,6 +226,13 @@ public class BattleObject : MonoBehaviour
         if (definition.IsBoss())
             Game.LevelM.BossGone(this);
         Game.PoolEnemy(this);
+
+        if (!instant)
+        {
+            FXManager.SpawnAnimatedSprite(transform.position, E.AnimatedSpriteType.Burst);
+            if (!IsItem)
+                FXManager.SpawnSplat(transform.position, UnityEngine.Random.Range(0, 8), Color.red);
+        }
     }
 
     void Reward()

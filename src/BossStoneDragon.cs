@@ -7,6 +7,7 @@ using UnityEngine;
 public class BossStoneDragon : MonoBehaviour
 {
     public BossController bossController;
+    [System.NonSerialized]
     public BattleObject controller;
 
     public void Init(BattleObject owner)

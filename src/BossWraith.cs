@@ -7,6 +7,7 @@ using UnityEngine;
 public class BossWraith : MonoBehaviour
 {
     public BossController bossController;
+    [System.NonSerialized]
     public BattleObject controller;
     State[] states;
 

@@ -21,13 +21,13 @@ public class EnvironmentManager
     public EnvironmentManager()
     {
         // Every enviro loops its sections 1-3; section 4 is its event section, which each event
-        // distance rolls for (entry 0: no event).
-        enviroDefs[0] = Def(new float[] { 100, 300, 600 }, EnviroEventType.BirdsFlyingAbove, EnviroEventType.RabbitsFollowDash, EnviroEventType.SpawnItem);
-        enviroDefs[1] = Def(new float[] { 100, 300, 600 }, EnviroEventType.BabyBatSpawning, EnviroEventType.BugsFlyingAround, EnviroEventType.SpawnItem);
-        enviroDefs[2] = Def(new float[] { 100, 300, 600 }, EnviroEventType.OozeSpawnEvent, EnviroEventType.BugsFlyingAround, EnviroEventType.SpawnItem);
-        enviroDefs[3] = Def(new float[] { 100, 300, 600 }, EnviroEventType.FishJumpingOutOfWaterOverPath, EnviroEventType.HeadsPoppingOutOfPuddles, EnviroEventType.SpawnItem);
-        enviroDefs[4] = Def(new float[] { 100, 300, 600 }, EnviroEventType.GlobeFallRollToPlayerTapToDestroy, EnviroEventType.KnightsComingAlive, EnviroEventType.EnemySpawn);
-        enviroDefs[5] = Def(new float[] { 100, 300, 600 }, EnviroEventType.MiniBossGargoyle, EnviroEventType.BirdsFlyingAbove, EnviroEventType.EnemySpawn);
+        // distance into a level rolls for (entry 0: no event).
+        enviroDefs[0] = Def(new float[] { 50, 150, 250 }, EnviroEventType.BirdsFlyingAbove, EnviroEventType.RabbitsFollowDash, EnviroEventType.SpawnItem);
+        enviroDefs[1] = Def(new float[] { 50, 150, 250 }, EnviroEventType.BabyBatSpawning, EnviroEventType.BugsFlyingAround, EnviroEventType.SpawnItem);
+        enviroDefs[2] = Def(new float[] { 50, 150, 250 }, EnviroEventType.OozeSpawnEvent, EnviroEventType.BugsFlyingAround, EnviroEventType.SpawnItem);
+        enviroDefs[3] = Def(new float[] { 50, 150, 250 }, EnviroEventType.FishJumpingOutOfWaterOverPath, EnviroEventType.HeadsPoppingOutOfPuddles, EnviroEventType.SpawnItem);
+        enviroDefs[4] = Def(new float[] { 50, 150, 250 }, EnviroEventType.GlobeFallRollToPlayerTapToDestroy, EnviroEventType.KnightsComingAlive, EnviroEventType.EnemySpawn);
+        enviroDefs[5] = Def(new float[] { 50, 150, 250 }, EnviroEventType.MiniBossGargoyle, EnviroEventType.BirdsFlyingAbove, EnviroEventType.EnemySpawn);
         enviroDefs[6] = Def(new float[0]);
         enviroDefs[7] = Def(new float[0]);
     }
@@ -94,7 +94,7 @@ public class EnvironmentManager
             return;
 
         if (!Game.PlayerM.atDailyDungeonHub)
-            CurEnviro.CheckForEvent(Game.PlayerM.distance.Get());
+            CurEnviro.CheckForEvent(Game.LevelM.curLevelDistance);
         CurEnviro.UpdateEnviro();
     }
 

@@ -91,7 +91,7 @@ public class LevelManager : MonoBehaviour
             hud.ShowLevel();
             hud.UpdateLoopIcon();
             hud.EvaluateBossHPToggle(false);
-            hud.UpdateProgress();
+            hud.UpdateAll();
         }
     }
 
@@ -149,7 +149,7 @@ public class LevelManager : MonoBehaviour
         SpawnPending();
 
         float rate = curWaveDef.GetRate();
-        if (!bossPending && boss == null && activeState != E.LevelState.Event && rate > 0)
+        if (!IsBossWave(curWaveDef) && activeState != E.LevelState.Event && rate > 0)
         {
             spawnTimer += meters;
             while (spawnTimer >= rate)

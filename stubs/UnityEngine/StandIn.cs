@@ -87,6 +87,18 @@ namespace UnityEngine
             Input.pendingMousePosition = new Vector3(x, y, 0f);
         }
 
+        /// <summary>Mouse button 0 goes down at a screen point and stays held until Release.</summary>
+        public static void Press(float x, float y)
+        {
+            Tap(x, y);
+            Input.pendingMouseHeld = true;
+        }
+
+        public static void Release()
+        {
+            Input.pendingMouseHeld = false;
+        }
+
         /// <summary>Empties the world: every object, coroutine, pending destroy, loaded resource, the clock and input.</summary>
         public static void Reset()
         {
