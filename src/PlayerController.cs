@@ -11,6 +11,7 @@ public class PlayerController : MonoBehaviour
     const float kBlockTime = 0.5f;
     const float kCheerTime = 1f;
     const float kBlockKnockback = 1f;
+    const float kChargeZoneTime = 2f;
 
     // Set by events that halt the hero in place (Game's enviro events).
     public bool IsStopped;
@@ -130,7 +131,8 @@ public class PlayerController : MonoBehaviour
     }
 
     /// <summary>
-    /// The released charge hits every enemy within the charge's reach for double damage.
+    /// The released charge hits every enemy within the charge's reach for double damage; with the
+    /// ChargeAOE bonus it leaves a zone that keeps hurting them.
     /// </summary>
     public void Charge()
     {
@@ -144,7 +146,14 @@ public class PlayerController : MonoBehaviour
         foreach (BattleObject enemy in Game.GetAllActiveEnemies(true, true))
         {
             if (InReach(enemy, reach))
-                HitEnemy(enemy.enemy, 2f + Game.PlayerM.GetAttribValue(E.Attribs.ChargeAOE));
+                HitEnemy(enemy.enemy, 2f);
+        }
+
+        if (Game.PlayerM.GetAttribValue(E.Attribs.ChargeAOE) > 0)
+        {
+            ChargeAoEDamage zone = Instantiate(Resources.Load<ChargeAoEDamage>("Prefabs/ChargeAoE"), transform.position + Vector3.up * reach / 2, Quaternion.identity);
+            zone.transform.localScale = Vector3.one * reach;
+            Destroy(zone.gameObject, kChargeZoneTime);
         }
     }
 
