@@ -88,7 +88,7 @@ public static class DQUtils
     /// Utility Coroutine:
     /// Scales a transform or object's scale a certain amount and then scales it back out again
     /// </summary>
-    public static IEnumerator ScaleBounce (object[] parms)
+    public static IEnumerator ScaleBounce (params object[] parms)
     {
         // parms are [0] Transform, [1] extra scale, [2] grow seconds, [3] shrink seconds. The
         // floats must be boxed floats: a boxed int throws when unboxed.
@@ -120,7 +120,7 @@ public static class DQUtils
     /// Utility Coroutine:
     /// Fade alpha on a sprite from 0 to 1 then from 1 to 0
     /// </summary>
-    public static IEnumerator FlashWidgetAlpha(object[] parms)
+    public static IEnumerator FlashWidgetAlpha(params object[] parms)
     {
         // parms are [0] UISprite and [1] seconds for each half, so the whole flash takes about
         // twice rate. Only alpha changes; rgb is kept.
@@ -150,7 +150,7 @@ public static class DQUtils
     /// Utility Coroutine:
     /// Swaps the sprite name on a sprite to a new name then returns back to the original sprite
     /// </summary>
-    public static IEnumerator SwapSprite (object[] parms)
+    public static IEnumerator SwapSprite (params object[] parms)
     {
         ((UISprite)parms[0]).spriteName = ((string)parms[2]);
         // parms are [0] UISprite, [1] name restored afterwards, [2] temporary name, [3] seconds.
