@@ -573,7 +573,7 @@ public static class FXManager
 				Transform t			= FXNew(p, FXSceneParent);
 
 				FXAnimatedSprite fx	= new FXAnimatedSprite();
-				var sr 				= t.GetComponentInChildren<SpriteRenderer>();
+				var sr 				= t.GetComponentInChildren<SpriteRenderer>(true);
 
 				FXInitAnimatedSprite(fx, t, sr, sprites);
 
@@ -776,7 +776,7 @@ public static class FXManager
 
 			FXSplat fx 						= new FXSplat();
 			fx.Transform 					= t;
-			fx.Renderer 					= t.GetComponentInChildren<SpriteRenderer>();
+			fx.Renderer 					= t.GetComponentInChildren<SpriteRenderer>(true);
 				
 			FXSplats[i] 					= fx;
 
@@ -840,7 +840,7 @@ public static class FXManager
 		    GameObject prefab		= (i < horizonalGibsCount) ? p : q;
 			Transform t				= FXNew(prefab, FXSceneParent);
 
-			var pss 				= t.GetComponentsInChildren<ParticleSystem>();
+			var pss 				= t.GetComponentsInChildren<ParticleSystem>(true);
 
 			FXParticles fx			= new FXParticles();
 			fx.Transform			= t;
