@@ -83,6 +83,10 @@ public class AnimatedSprite : MonoBehaviour
         spriteIndex = startSprite;
         timer = 0.0f;
         repeatCount = 0;
+        if (spriteRenderer == null)
+        {
+            return;
+        }
         spriteRenderer.sprite = sprites[spriteIndex];
     }
 
@@ -148,7 +152,10 @@ public class AnimatedSprite : MonoBehaviour
                             }
                             if (hideWhenFinished)
                             {
-                                PlayNext();
+                                if (nextAnim)
+                                {
+                                    nextAnim.Play();
+                                }
                                 gameObject.SetActive(false);
                             }
                         }

@@ -60,7 +60,7 @@ public class StateWraith_Attack : StateWraith
         }
 
         if(didStateAction && stateTimer2 > 0.75f){ //Changes to next state
-            boss.SetState(1);
+            boss.SetState(0);
         }
     }
 }

@@ -1,6 +1,6 @@
 /// <summary>
 /// The status effects the game puts on the player (by id; ModeRules.InverseModifier is the daily
-/// dungeon's environment modifier) and on creatures (burn, poison, stun, frost).
+/// dungeon's environment modifier) and on creatures (slow, poison, stun, frost).
 /// </summary>
 public class StatusEffectData
 {
@@ -12,7 +12,7 @@ public class StatusEffectData
         playerEffectData[(int)ModeRules.InverseModifier] = Effect((int)ModeRules.InverseModifier, "Inverse Modifier", E.Attribs.EnvironmentDamage, 1f, float.MaxValue);
 
         // Negative MaxHP is damage per second, negative MoveSpeedMax a share of speed taken away.
-        creatureEffectData[0] = Effect(0, "Burn", E.Attribs.MaxHP, -5f, 3f);
+        creatureEffectData[(int)E.StatusEffects.Slow] = Effect(0, "Slow", E.Attribs.MoveSpeedMax, -0.5f, 5f);
         creatureEffectData[1] = Effect(1, "Poison", E.Attribs.MaxHP, -3f, 5f);
         creatureEffectData[2] = Effect(2, "Stun", E.Attribs.MoveSpeedMax, -1f, 1f);
         creatureEffectData[3] = Effect(3, "Frost", E.Attribs.MoveSpeedMax, -0.5f, 3f);
