@@ -1,0 +1,248 @@
+// In-run actions (issue 8): the HUD's item, spell and pet buttons, a battle effect and a boss with states, each
+// through a run of sceneGame; then the rules they rest on (quantity, mana, cooldown, mode rules).
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class ActionsTests : IDisposable
+{
+    readonly string dir = Path.Combine(Path.GetTempPath(), "actions-" + Guid.NewGuid().ToString("N"));
+    readonly TextWriter console = Console.Out;
+    readonly StringWriter log = new StringWriter();
+
+    public ActionsTests()
+    {
+        StandIn.Reset();
+        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
+        Console.SetOut(log);
+    }
+
+    public void Dispose()
+    {
+        Console.SetOut(console);
+        Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
+        StandIn.Reset();
+        if (Directory.Exists(dir))
+            Directory.Delete(dir, true);
+    }
+
+    // The game to its menu; the player past the tutorial and hard to kill, with two of each item (slots in order)
+    // and the spells (the item shop's and the spell shop's calls); then a run of the mode (Endless from the mode panel).
+    static PlayerDef Run(int[] items, int[] spells, GameModeDef mode = null)
+    {
+        SceneManager.LoadScene("sceneGame");
+        StandIn.RunFrames(60);
+        PlayerDef player = Game.PlayerM.CurPlayer;
+        player.sawTutorial = true;
+        player.staticAttribs[(int)E.Attribs.MaxHP] = 10000;
+        for (int i = 0; i < items.Length; i++)
+        {
+            Game.UseItemM.BoughtItem(Game.UseItemM.GetItemById(items[i]), false, 2);
+            Game.UseItemM.EquipItem(Game.UseItemM.GetItemById(items[i]), i);
+        }
+        foreach (int spell in spells)
+            Game.SpellM.AcquiredSpell(Game.SpellM.GetSpellById(spell));
+        Game.PetM.BuyPet(0, false);
+        if (mode == null)
+            Game.StartGameMode(E.GameModes.Endless);
+        else
+            Game.StartGame(mode);
+        StandIn.RunFrames(60);
+        return player;
+    }
+
+    static void Click(string path)
+    {
+        GameObject go = GameObject.Find(path);
+        go.SendMessage("OnPress", true);
+        go.SendMessage("OnPress", false);
+        go.SendMessage("OnClick");
+        StandIn.RunFrames(1);
+    }
+
+    static string Text(string path)
+    {
+        return GameObject.Find(path).GetComponent<UILabel>().text;
+    }
+
+    // Kills plus the share of life the living enemies have lost.
+    static float Hurt()
+    {
+        return Game.PlayerM.enemyKills + Game.IterateEnemies().Sum(e => 1 - e.GetLifePercent());
+    }
+
+    // The pooled objects of that name under the pool, in use or not.
+    static int Pooled(string pool, string name)
+    {
+        Transform t = GameObject.Find(pool).transform;
+        return Enumerable.Range(0, t.childCount).Count(i => t.GetChild(i).name == name);
+    }
+
+    static void RunUntil(Func<bool> done)
+    {
+        for (int i = 0; i < 600 && !done(); i++)
+            StandIn.RunFrames(1);
+        Assert.True(done());
+    }
+
+    [Fact]
+    public void TheItemButtonUsesOneHpPotionAndItHealsTheHero()
+    {
+        PlayerDef player = Run(new[] { 0 }, new int[0]);
+        Assert.Equal("2", Text("buttonItem0/labelQty"));
+        Game.PlayerM.DamagePlayer(100, null);
+        float stamina = Game.PlayerM.GetStamina();
+
+        Click("containerItems/buttonItem0");
+
+        Assert.Equal(stamina + 25, Game.PlayerM.GetStamina());
+        Assert.Equal(1, player.ownedUseItems[0]);
+        Assert.Equal("1", Text("buttonItem0/labelQty"));
+        Assert.Equal(1, player.statsOverall[(int)E.StatsOverall.ItemsUsed]);
+    }
+
+    [Fact]
+    public void TheSpellButtonCastsASmashForItsManaThatHurtsTheEnemies()
+    {
+        Run(new int[0], new[] { 10 });
+        RunUntil(() => Game.GetRandomEnemy(true) != null);
+        float hurt = Hurt();
+
+        Click("containerSpells/buttonSpell0");
+        StandIn.RunFrames(5);
+
+        Assert.Equal(20, Game.PlayerM.GetMagic());
+        Assert.Equal("20", Text("containerMagic/spriteMagicIcon/labelMagic"));
+        Assert.True(Hurt() > hurt);
+        // The cooldown dims the button.
+        Assert.Equal(0.5f, GameObject.Find("buttonSpell0").GetComponent<UISprite>().alpha);
+    }
+
+    [Fact]
+    public void ThePetSpawnsWithTheRunActsOnceReadyAndEarnsXpAtGameOver()
+    {
+        PlayerDef player = Run(new int[0], new int[0]);
+        Assert.NotNull(GameObject.Find("Pet_Dragon(Clone)"));
+        Click("containerPetAction/button");
+        Assert.Equal(0, player.statsOverall[(int)E.StatsOverall.PetActionsUsed]);
+
+        // The hero fights his way on (taps attack) until the pet is ready, then the pet breathes fire.
+        for (int i = 0; i < 100; i++)
+        {
+            StandIn.Tap(360, 900);
+            StandIn.RunFrames(15);
+        }
+        Click("containerPetAction/button");
+        Assert.Equal(1, player.statsOverall[(int)E.StatsOverall.PetActionsUsed]);
+        Assert.NotNull(GameObject.Find("ProjectilePool/PetActionDragon"));
+
+        int xp = Mathf.RoundToInt(Game.PlayerM.runStats[0] * GameDetails.petXPDistanceModifier);
+        Assert.True(xp > 0);
+        Game.PlayerM.IncrementStamina(-100000);
+        StandIn.RunFrames(70);
+        StandIn.Tap(360, 640);
+        StandIn.RunFrames(60);
+        Assert.Equal(UIManager.Panels.GameOver, Game.UI.curPanel);
+        Assert.Equal(xp, player.PetInfo.petXP[0]);
+    }
+
+    [Fact]
+    public void ATornadoHurtsTheEnemiesItTouchesThenThrowsItsDebrisOnceAndGoes()
+    {
+        // Cast while an enemy holds the hero, so the tornado stays where the enemies are.
+        Run(new int[0], new[] { 9 });
+        RunUntil(() => Game.LevelM.enemiesAtPlayer > 0);
+        float hurt = Hurt();
+
+        Click("containerSpells/buttonSpell0");
+        Assert.NotNull(GameObject.Find("Tornado(Clone)"));
+        StandIn.RunFrames(60 * 7);
+
+        Assert.Null(GameObject.Find("Tornado(Clone)"));
+        Assert.True(Hurt() > hurt);
+        Assert.Equal(5, Pooled("ProjectilePool", "Debris"));
+        Assert.DoesNotContain("Exception", log.ToString());
+    }
+
+    [Fact]
+    public void TheWraithMovesAttacksGoesBackToMovingAndCanBeKilled()
+    {
+        Run(new int[0], new int[0]);
+        BattleObject wraith = Game.LevelM.SpawnSpecific(99, 1);
+
+        // Move: down to y 3, up to 4.5; Attack: down to 1.45, a sonic wave at the hero; then Move again.
+        bool attacked = false, movedAgain = false;
+        for (int i = 0; i < 60 * 20 && !movedAgain; i++)
+        {
+            StandIn.RunFrames(1);
+            attacked |= wraith.transform.position.y == 1.45f;
+            movedAgain = attacked && wraith.transform.position.y >= 3;
+        }
+        Assert.True(movedAgain);
+        Assert.Equal(1, Pooled("GenericsParent", "Proj_SonicWave"));
+
+        int kills = Game.PlayerM.enemyKills;
+        wraith.enemy.TakeDamage(30000, DamageType.TrueDamage);
+        StandIn.RunFrames(1);
+        Assert.False(wraith.gameObject.activeSelf);
+        Assert.Equal(kills + 1, Game.PlayerM.enemyKills);
+    }
+
+    [Fact]
+    public void AnItemNeedsStockAndItsCooldownAndTheHourglassSlowsWithoutHurting()
+    {
+        PlayerDef player = Run(new[] { 10 }, new int[0]);
+        RunUntil(() => Game.GetRandomEnemy(true) != null);
+        float hurt = Hurt();
+        Enemy[] enemies = Game.IterateEnemies().ToArray();
+
+        Assert.False(Game.UseItemM.UseItem(20));
+        Assert.True(Game.UseItemM.UseItem(10));
+        Assert.False(Game.UseItemM.UseItem(10));
+        Assert.Equal(1, player.ownedUseItems[10]);
+        StandIn.RunFrames(1);
+        Assert.All(enemies, e => Assert.Equal(0.5f, e.SpeedFactor));
+        Assert.Equal(hurt, Hurt());
+
+        StandIn.RunFrames(60 * 15 + 5);
+        Assert.True(Game.UseItemM.UseItem(10));
+        Assert.Equal(0, player.ownedUseItems[10]);
+    }
+
+    [Fact]
+    public void ASpellNeedsItsCooldownAndTheMana()
+    {
+        Run(new int[0], new[] { 0, 1 });
+        Assert.True(Game.SpellM.UseSpell(1));
+        Assert.False(Game.SpellM.UseSpell(1));
+        Assert.Equal(35, Game.PlayerM.GetMagic());
+
+        Game.SpellM.ResetCooldowns();
+        Game.PlayerM.IncrementMana(-25);
+        Assert.False(Game.SpellM.UseSpell(1));
+        Assert.True(Game.SpellM.UseSpell(0));
+        Assert.Equal(0, Game.PlayerM.GetMagic());
+    }
+
+    [Fact]
+    public void ModeRulesHideAndRefuseItemsSpellsAndThePet()
+    {
+        GameModeDef mode = new GameModeDef(0, E.GameModes.Endless, 1, 1) { levelIds = new[] { 0 } };
+        mode.modeRules[(int)ModeRules.NoUseItems] = 1;
+        mode.modeRules[(int)ModeRules.NoUseSpells] = 1;
+        mode.modeRules[(int)ModeRules.NoPets] = 1;
+        PlayerDef player = Run(new[] { 0 }, new[] { 0 }, mode);
+
+        Assert.Null(GameObject.Find("buttonItem0"));
+        Assert.Null(GameObject.Find("buttonSpell0"));
+        Assert.Null(GameObject.Find("containerPetAction/button"));
+        Assert.Null(GameObject.Find("Pet_Dragon(Clone)"));
+        Assert.False(Game.UseItemM.UseItem(0));
+        Assert.False(Game.SpellM.UseSpell(0));
+        Assert.Equal(2, player.ownedUseItems[0]);
+        Assert.Equal(50, Game.PlayerM.GetMagic());
+    }
+}
