@@ -105,6 +105,7 @@ public static class DailyLoginManager {
             int LoginCycle = LoginInfo.LoginCycle;
             // LoginCycle indexes the five-entry table and must stay within 0 to kRewardCount - 1.
             DailyRewardItemDef dailyRewardItem = DailyRewardData[LoginCycle];
+            LoginInfo.LoginCycle = (LoginCycle + 1) % kRewardCount;
             
             AwardPrize(dailyRewardItem.Id);
                         
@@ -157,13 +158,13 @@ public static class DailyLoginManager {
         if( StreakGoldBonus > 0 ) {
             // Whole cycles completed. For example, streak 12 shows x2.
             int StreakGoldMultiple = (Info.LoginStreak / kRewardCount);
-            StreakTitle += " Streak Bonus " + open + "x" + StreakGoldMultiple + "[-]";
+            StreakTitle += " " + open + "x" + StreakGoldMultiple + "[-]";
         }
         
         popup.labelStreak.text = StreakTitle;
 
-        popup.SetStreakText( Info.LoginCycle, kRewardCount, open );
-        popup.UpdateProgress(StreakGoldBonus, StreakGoldMax, Info.LoginCycle);
+        popup.SetStreakText( RewardedItemIndex, kRewardCount, open );
+        popup.UpdateProgress(StreakGoldBonus, StreakGoldMax, RewardedItemIndex);
         
         DailyRewardItemDef item = DailyRewardData[RewardedItemIndex];
         popup.SetUnlocked(item, RewardedItemIndex);

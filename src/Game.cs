@@ -2629,6 +2629,7 @@ public class Game : MonoBehaviour
         }
         else
         {
+            DailyLoginManager.LoginCheck(PlayerM.CurPlayer);
             var notification = Settings.Notification;
             // System.Version throws on malformed strings. CurrentVersion, MinVersion and
             // LatestVersion must be dotted numbers such as "1.2.3".

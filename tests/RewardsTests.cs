@@ -1,0 +1,140 @@
+// Issue 11: the daily login reward, loot chests and bonus boxes, through sceneGame and the game's own calls.
+using System;
+using System.Globalization;
+using System.IO;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class RewardsTests : IDisposable
+{
+    readonly string dir = Path.Combine(Path.GetTempPath(), "rewards-" + Guid.NewGuid().ToString("N"));
+
+    public RewardsTests()
+    {
+        StandIn.Reset();
+        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
+    }
+
+    public void Dispose()
+    {
+        Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
+        StandIn.Reset();
+        BonusBox.activeSceneChests = 0;
+        CmpShoutoutOffer.ActiveOffer = false;
+        Directory.Delete(dir, true);
+    }
+
+    static void Start()
+    {
+        SceneManager.LoadScene("sceneGame");
+        StandIn.RunFrames(300);
+    }
+
+    static void Click(string path)
+    {
+        GameObject go = GameObject.Find("UI Root/Camera/" + path);
+        go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+        go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+        go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
+        StandIn.RunFrames(30);
+    }
+
+    static string Label(string path)
+    {
+        return GameObject.Find("UI Root/Camera/" + path).GetComponent<UILabel>().text;
+    }
+
+    static SaveDataManager.PlayerSaveData Saved(string dir)
+    {
+        return XMLUtil.LoadXMLAs<SaveDataManager.PlayerSaveData>(Path.Combine(dir, "savedata.xml"), false);
+    }
+
+    [Fact]
+    public void StartADayAfterTheLastLoginPaysTheNextRewardOfTheCycleShowsItAndSaves()
+    {
+        Start();
+        // The first start has no last login: day 1 of the cycle, prize 250 (500 gold).
+        Assert.Equal("500 Gold", Label("popupDailyLogin(Clone)/rewards/reward0/labelName"));
+        Assert.Equal(500, Saved(dir).Players[0].currentGold);
+
+        PlayerDef player = Game.CurPlayer;
+        player.LoginInfo.LastLoginTime = (Game.Server.Settings.CurrentTimeUTC - TimeSpan.FromHours(25)).ToString();
+        SaveDataManager.SavePlayerData(false);
+        StandIn.Reset();
+        Start();
+
+        Assert.Equal("Day [FFC407]2[-] of 5", Label("popupDailyLogin(Clone)/labelDay"));
+        Assert.Equal("3x Warrior's Drink", Label("popupDailyLogin(Clone)/rewards/reward1/labelName"));
+        Assert.True(GameObject.Find("UI Root/Camera/popupDailyLogin(Clone)/rewards/reward0/spriteClaimed").activeInHierarchy);
+        DailyLoginInfo saved = Saved(dir).Players[0].LoginInfo;
+        Assert.Equal(1, saved.LoginStreak);
+        Assert.Equal(2, saved.LoginCycle);
+    }
+
+    [Fact]
+    public void StreakGrowsFrom22To48HoursResetsAfterAndPaysItsGoldOnce()
+    {
+        Start();
+        Click("popupDailyLogin(Clone)/buttonClose");
+        PlayerDef player = Game.CurPlayer;
+        DailyLoginInfo info = player.LoginInfo;
+        DateTime now = DateTime.UtcNow;
+
+        info.LastLoginTime = (now - TimeSpan.FromHours(21)).ToString();
+        info.LoginStreak = 9;
+        info.LoginCycle = 0;
+        int gold = player.currentGold;
+        Assert.Null(PopupManager.activePopup);
+        DailyLoginManager.CheckLoginStreak(player, now);
+        Assert.Equal(9, info.LoginStreak);
+        Assert.Equal(gold, player.currentGold);
+
+        // Streak 10 in the first cycle: 2 x 500 + 500 bonus, with prize 250 (500 gold).
+        info.LastLoginTime = (now - TimeSpan.FromHours(30)).ToString();
+        DailyLoginManager.CheckLoginStreak(player, now);
+        Assert.Equal(10, info.LoginStreak);
+        Assert.Equal(1, info.LoginCycle);
+        Assert.Equal(gold + 2000, player.currentGold);
+        Assert.Equal("Streak Bonus [FFC407]x2[-]", Label("popupDailyLogin(Clone)/labelStreak"));
+        Click("popupDailyLogin(Clone)/buttonClose");
+
+        DailyLoginManager.CheckLoginStreak(player, now.AddHours(1));
+        Assert.Equal(10, info.LoginStreak);
+
+        info.LoginCycle = DailyLoginManager.kRewardCount - 1;
+        DailyLoginManager.CheckLoginStreak(player, now.AddHours(49));
+        Assert.Equal(0, info.LoginStreak);
+        Assert.Equal(0, info.LoginCycle);
+    }
+
+    static int Loot(PlayerDef player)
+    {
+        int count = player.ownedUseItems[1] + player.ownedUseItems[3];
+        foreach (RuneDef rune in player.runeInventory)
+            count += rune.stackAmount;
+        return count;
+    }
+
+    [Fact]
+    public void LootChestDropIsKeptWithItsTierAndOpensOnlyAfterItsTime()
+    {
+        Start();
+        PlayerDef player = Game.CurPlayer;
+        Game.curLootDrops.Add(new Item { type = E.LootItemTypes.LootChestTier2 });
+        Game.ProcessLootDrops();
+
+        LootChest chest = Assert.Single(player.lootChests);
+        Assert.Equal(LootChestTier.LootChestTier2, chest.tier);
+        Assert.Equal("Silver Chest", LootChestManager.GetDefString(chest.tier, LootChest.DefValues.name));
+        Assert.False(LootChestManager.OpenLootChest(chest));
+        Assert.Single(player.lootChests);
+
+        chest.endTime = DateTime.UtcNow.AddMinutes(-1).ToString("o", CultureInfo.InvariantCulture);
+        int before = Loot(player);
+        Assert.True(LootChestManager.OpenLootChest(chest));
+        Assert.Empty(player.lootChests);
+        // A silver chest rolls its table (drinks and runes, each sure to drop) two or three times.
+        Assert.InRange(Loot(player) - before, 2, 3);
+    }
+}
