@@ -2,19 +2,14 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The store: one tile per store item of the open tab (0 gold and Epic coins, 1 pet orbs and
-/// challenge tickets, 2 permanents). The click shield blocks taps while a purchase is pending.
+/// The store: one tile per store item of the open tab, as the server's shop settings list them
+/// (Tab0 to Tab2). The click shield blocks taps while a purchase is pending.
 /// </summary>
 public class PopupPremiumShop : NGUIPopup
 {
     public static PopupPremiumShop Instance;
 
-    static readonly StorePurchaseType[][] tabTypes = new StorePurchaseType[][]
-    {
-        new StorePurchaseType[] { StorePurchaseType.Gold, StorePurchaseType.EpicCoins },
-        new StorePurchaseType[] { StorePurchaseType.PetOrbs, StorePurchaseType.Tickets },
-        new StorePurchaseType[] { StorePurchaseType.Permanents },
-    };
+    const int TabCount = 3;
 
     public UIGrid gridItems;
     public GameObject spriteClickShield;
@@ -25,7 +20,7 @@ public class PopupPremiumShop : NGUIPopup
     {
         base.Awake();
         Instance = this;
-        for (int i = 0; i < tabTypes.Length; i++)
+        for (int i = 0; i < TabCount; i++)
         {
             int tab = i;
             transform.Find("buttonTab" + i).GetComponent<ButtonNGUI>().ClickCallback = () => Init(tab);
@@ -48,10 +43,11 @@ public class PopupPremiumShop : NGUIPopup
         tiles.Clear();
 
         GameObject tilePrefab = Resources.Load<GameObject>("UI/Cmps/cmpPremiumShopItem");
-        foreach (StoreItemDef def in StoreItemManager.StoreItems)
+        GameShop shop = ServerManager.Instance.Settings.Shop;
+        int[] ids = new int[][] { shop.Tab0, shop.Tab1, shop.Tab2 }[tab] ?? new int[0];
+        foreach (int id in ids)
         {
-            if (System.Array.IndexOf(tabTypes[tab], def.type) < 0)
-                continue;
+            StoreItemDef def = Game.StoreItemM.GetDefById(id);
             CmpPremiumShopItem tile = NGUITools.AddChild(gridItems.gameObject, tilePrefab).GetComponent<CmpPremiumShopItem>();
             tile.Init(def, this);
             tiles.Add(tile);

@@ -1,5 +1,6 @@
 // Stands in for the game's own server, in process and without a network: its clock, the settings
-// (Resources/ServerSettings.xml), the party quest (the settings' GlobalGoal, with the progress all
+// (Resources/ServerSettings.xml, or a ServerSettings.xml in Application.persistentDataPath, which
+// stands for settings changed on the server), the party quest (the settings' GlobalGoal, with the progress all
 // players added), and the metrics, leaderboard entries, logins and progress it is sent, kept in
 // memory and appended to GameServer.log under Application.persistentDataPath.
 using System;
@@ -55,6 +56,9 @@ public static class GameServer
 
     static XElement Settings()
     {
+        string changed = Path.Combine(Application.persistentDataPath, "ServerSettings.xml");
+        if (File.Exists(changed))
+            return XElement.Parse(File.ReadAllText(changed));
         TextAsset asset = Resources.Load<TextAsset>("ServerSettings");
         if (asset == null)
             throw new FileNotFoundException("Resources/ServerSettings.xml");

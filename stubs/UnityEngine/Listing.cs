@@ -86,7 +86,7 @@ namespace UnityEngine
         }
 
         /// <summary>A value by its type: numbers, bool, string, enum; vectors and colours as numbers; an object or component
-        /// by the path of a listed object; art by name (a blank placeholder); a curve as `time value` pairs; arrays and lists as elements separated by `;`.</summary>
+        /// by the path of a listed object, or a prefab as `Resources/<path>`; art by name (a blank placeholder); a curve as `time value` pairs; arrays and lists as elements separated by `;`.</summary>
         static object Parse(Type type, string text, Dictionary<string, GameObject> byPath, List<GameObject> order)
         {
             if (type.IsArray || type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
@@ -108,6 +108,8 @@ namespace UnityEngine
                 return Enum.Parse(type, text);
             if (type.IsPrimitive)
                 return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+            if ((type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type)) && text.StartsWith("Resources/", StringComparison.Ordinal))
+                return Resources.Load(text.Substring("Resources/".Length), type);
             if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {
                 GameObject go = ObjectAt(text, byPath, order);
