@@ -26,7 +26,7 @@ public class PaidTests : IDisposable
         Directory.Delete(dir, true);
     }
 
-    // Starts the game with the data folder as it is and answers the push notification question if asked.
+    // Starts the game with the data folder as it is, answers the push notification question if asked and closes the daily login popup.
     static void Start()
     {
         StandIn.Reset();
@@ -34,6 +34,8 @@ public class PaidTests : IDisposable
         StandIn.RunFrames(300);
         if (GameObject.Find("UI Root/Camera/popupConfirmation(Clone)") != null)
             Click("UI Root/Camera/popupConfirmation(Clone)/buttonYes");
+        if (GameObject.Find("UI Root/Camera/popupDailyLogin(Clone)") != null)
+            Click("UI Root/Camera/popupDailyLogin(Clone)/buttonClose");
     }
 
     // A tap as NGUI delivers it; its callbacks run after the button's pop.

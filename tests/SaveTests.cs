@@ -56,6 +56,7 @@ public class SaveTests : IDisposable
     static void MakeProgress()
     {
         PlayerDef player = Game.PlayerM.CurPlayer;
+        // On top of the first start's daily login prize (500 gold).
         Game.PlayerM.IncreaseCurrency(E.Currency.Gold, 1234);
         Game.PlayerM.IncreaseCurrency(E.Currency.Epic, 56);
         Game.UseItemM.BoughtItem(Game.UseItemM.GetItemById(2), false, 3);
@@ -87,7 +88,7 @@ public class SaveTests : IDisposable
 
         Assert.Equal(saved, Players());
         PlayerDef player = Game.PlayerM.CurPlayer;
-        Assert.Equal(1234, player.CurrencyGold);
+        Assert.Equal(500 + 1234, player.CurrencyGold);
         Assert.Equal(1, Game.PetM.GetPetLevel(1));
         Assert.Same(Game.GearM.GetGearByID(1), player.curGear[(int)Game.GearM.GetGearByID(1).gearType]);
         Assert.Single(RuneManager.InvSlots);
@@ -120,7 +121,7 @@ public class SaveTests : IDisposable
         Game.PlayerM.IncreaseCurrency(E.Currency.Gold, 1);
         SaveDataManager.SavePlayerData();
         StartGame();
-        Assert.Equal(1235, Game.PlayerM.CurPlayer.CurrencyGold);
+        Assert.Equal(500 + 1235, Game.PlayerM.CurPlayer.CurrencyGold);
         Assert.Contains("[Save] Kept the local player data (2 sessions, cloud 1)", log.ToString());
     }
 
@@ -135,7 +136,7 @@ public class SaveTests : IDisposable
         Assert.Contains("[Save] Couldn't read " + SaveFile, log.ToString());
         Assert.DoesNotContain("settings.xml", log.ToString());
         Assert.Equal(1, SaveDataManager.Settings.timesPlayed);
-        Assert.Equal(0, Game.PlayerM.CurPlayer.CurrencyGold);
+        Assert.Equal(500, Game.PlayerM.CurPlayer.CurrencyGold);
         Assert.False(Game.PlayerM.CurPlayer.sawTutorial);
         // The sign-in saved the new game over the unreadable file.
         var saved = XMLUtil.LoadXMLAs<SaveDataManager.PlayerSaveData>(SaveFile, false);
