@@ -214,6 +214,8 @@ public class PlayerManager : MonoBehaviour
         for (int i = 0; i < player.runesEquipped.Count; i++)
         {
             RuneDef rune = player.runesEquipped[i];
+            if (rune == null)
+                continue;
             for (int j = 0; j < rune.attribsApplied.Count; j++)
             {
                 if (rune.attribsApplied[j] == attrib)

@@ -520,11 +520,12 @@ public class PopupHolidayShop : MonoBehaviour
 		int legendaryLevel = Game.CurPlayer.legendaryGearLevels[legendaryId];
 		// UpgradeLegItem has no piece check of its own. It is reached only through the Upgrade
 		// button, which HandleLegItemClick shows only with at least 5 pieces and a level under 10.
-		// The first press only marks the item owned. Later presses raise the level up to the cap
-		// of 10. Both spend 5 pieces.
+		// The first press marks the item owned at level 1. Later presses raise the level up to the
+		// cap of 10. Both spend 5 pieces.
 		if (!Game.CurPlayer.ownedGear[legendaryId])
 		{
 			Game.CurPlayer.ownedGear[legendaryId] = true;
+			Game.CurPlayer.legendaryGearLevels[legendaryId] = 1;
 			Game.CurPlayer.giftPieces -= 5;
 		}
 		else

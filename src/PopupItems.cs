@@ -40,7 +40,7 @@ public class ButtonBuyItem:ButtonNGUI
 		}
 		else
 		{
-			UIManager.ShowNotEnoughGoldPopup(null);
+			UIManager.ShowNotEnoughCurrencyPopup(item.costType != 1,null);
 		}
 	}
 
@@ -64,7 +64,7 @@ public class ButtonBuyItem:ButtonNGUI
 		spriteGoldIcon.spriteName = itemDef.costType == 1 ? "icon_epicCoin" : "icon_coin";
 		if(item.costType == -1)
 			spriteGoldIcon.spriteName = "";
-		if(item.costType != -1) SetFlash(item.props[1]<Game.PlayerM.CurPlayer.CurrencyGold);
+		if(item.costType != -1) SetFlash(item.props[1]<(item.costType == 1 ? Game.PlayerM.CurPlayer.CurrencyEpicCoins : Game.PlayerM.CurPlayer.CurrencyGold));
 	}
 }
 

@@ -472,7 +472,7 @@ public static void SetInfo(bool empty = false, RuneDef rune = null)
         runeName.color = RuneManager.GetTextColor(rune);
         if(!empty)
         {
-            bool a0 = rune.attribsApplied.Count == 1;
+            bool a0 = rune.attribsApplied.Count >= 1;
             bool a1 = rune.attribsApplied.Count == 2;
             attrib0.SetActive(a0);
             attrib1.SetActive(a1);
