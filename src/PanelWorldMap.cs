@@ -2,12 +2,14 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The world map: one node button per enabled map node, showing its name, lock and status. A tap
-/// on an unlocked node runs MapManager.DoNodeAction; a locked one only shows its locked text.
+/// The world map: one node button per enabled map node, showing its name, lock and status, and the
+/// part of the map completed. A tap on an unlocked node runs MapManager.DoNodeAction; a locked one
+/// only shows its locked text.
 /// </summary>
 public class PanelWorldMap : Panel
 {
     public UIGrid gridNodes;
+    public UILabel labelComplete;
 
     readonly List<MapNodeDef> nodeDefs = new List<MapNodeDef>();
     readonly List<Transform> nodes = new List<Transform>();
@@ -18,7 +20,7 @@ public class PanelWorldMap : Panel
         GameObject nodePrefab = Resources.Load<GameObject>("UI/Cmps/cmpMapNode");
         foreach (MapNodeDef def in Game.Data.mapNodeData.mapData)
         {
-            if (!def.enabled || def.isHidden)
+            if (!def.enabled)
                 continue;
 
             MapNodeDef nodeDef = def;
@@ -56,11 +58,13 @@ public class PanelWorldMap : Panel
         for (int i = 0; i < nodes.Count; i++)
         {
             bool unlocked = nodeDefs[i].GetIsUnlocked();
-            // Secret nodes appear once they are unlocked.
-            nodes[i].gameObject.SetActive(unlocked || !nodeDefs[i].isSecret);
+            // Hidden nodes appear once they are unlocked.
+            nodes[i].gameObject.SetActive(unlocked || !nodeDefs[i].isHidden);
             Utils.SetActive(nodes[i].Find("spriteLock"), !unlocked);
             Utils.GetChildLabel(nodes[i], "labelStatus").text = unlocked ? nodeDefs[i].GetStatus().ToString() : string.Empty;
         }
+        int[] complete = Game.MapM.GetCompleteCount();
+        labelComplete.text = Mathf.RoundToInt(100f * complete[1] / complete[0]) + "% Complete";
     }
 
     void NodeClicked(MapNodeDef def)
@@ -71,7 +75,7 @@ public class PanelWorldMap : Panel
         }
         else if (def.lockedText != null)
         {
-            Game.UI.ShowTextSlideout(string.Join(" ", def.lockedText));
+            Game.UI.ShowTextSlideout(string.Join(": ", def.lockedText));
         }
     }
 }

@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// A battle node of the world map: play runs the node's mode; master, once the node is beaten,
-/// runs its master mode.
+/// runs its master mode. Each finished master run raises the node one step (status 2-6, Master I-V
+/// on the HUD; 6 pays the mastered prize); a replay of the plain stage leaves a higher status.
 /// </summary>
 public class PopupNodeBattle : NGUIPopup
 {
@@ -17,8 +18,8 @@ public class PopupNodeBattle : NGUIPopup
     public override void Awake()
     {
         base.Awake();
-        buttonPlay.ClickCallback = () => Play(node.subTypeID);
-        buttonMaster.ClickCallback = () => Play(node.masterModeId);
+        buttonPlay.ClickCallback = () => Play(node.subTypeID, Mathf.Max(node.GetStatus(), 1));
+        buttonMaster.ClickCallback = () => Play(node.masterModeId, Mathf.Min(node.GetStatus() + 1, 6));
     }
 
     public void SetValue(MapNodeDef nodeDef)
@@ -31,9 +32,11 @@ public class PopupNodeBattle : NGUIPopup
         buttonMaster.gameObject.SetActive(node.masterModeId != -1 && node.GetStatus() > 0);
     }
 
-    void Play(int gameModeId)
+    void Play(int gameModeId, int finishStatus)
     {
         Remove();
-        Game.StartGame(Game.Data.gameModes.gameModeData[gameModeId], node);
+        GameModeDef mode = Game.Data.gameModes.gameModeData[gameModeId];
+        mode.finishStatus = finishStatus;
+        Game.StartGame(mode, node);
     }
 }

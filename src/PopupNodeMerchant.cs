@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// A merchant node of the world map: the merchant's words. MapManager has already handed over what
+/// A merchant node of the world map: the merchant's words (the node's description). MapManager has already handed over what
 /// the node hides before this opens.
 /// </summary>
 public class PopupNodeMerchant : NGUIPopup
@@ -12,6 +12,6 @@ public class PopupNodeMerchant : NGUIPopup
     public void SetValue(MapNodeDef node)
     {
         labelName.text = node.name;
-        labelText.text = node.mapShopInfo.text;
+        labelText.text = node.desc;
     }
 }

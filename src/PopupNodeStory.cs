@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// A story node of the world map. Reading it to the end (okay) completes the node, which unlocks
-/// the nodes that need it.
+/// A story node of the world map. Reading it to the end (okay) hands over what the node holds
+/// (its found prizes) and completes the node, which unlocks the nodes that need it.
 /// </summary>
 public class PopupNodeStory : NGUIPopup
 {
@@ -18,6 +18,7 @@ public class PopupNodeStory : NGUIPopup
         buttonOkay.ClickCallback = () =>
         {
             Remove();
+            Game.MapM.CheckForFoundItem(node);
             if (node.GetStatus() == 0)
             {
                 Game.MapM.SetNodeStatus(node.id, 1);

@@ -2,14 +2,16 @@ using UnityEngine;
 
 /// <summary>
 /// The target range minigame in enviro_7: for its time, one of its targets (children target0,
-/// target1, ...) pops up at a time; tapping it while it is up scores a point. At the end the run
-/// stops, finished.
+/// target1, ...) pops up at a time; tapping it while it is up scores kPointsPerHit (the archery
+/// node's prizes and consolation tiers count in hundreds and thousands). At the end the run stops,
+/// finished.
 /// </summary>
 public class TargetRange : MonoBehaviour
 {
     const float kGameTime = 30f;
     const float kTargetUpTime = 1.5f;
     const float kHitRadius = 0.5f;
+    const int kPointsPerHit = 100;
 
     public float timeLeft;
     Transform[] targets;
@@ -49,8 +51,8 @@ public class TargetRange : MonoBehaviour
             tap.z = upTarget.position.z;
             if (Vector3.Distance(tap, upTarget.position) <= kHitRadius)
             {
-                Game.PlayerM.AddScore(1);
-                Game.UI.CreateScrollLabel(upTarget.position, "+1", Color.white);
+                Game.PlayerM.AddScore(kPointsPerHit);
+                Game.UI.CreateScrollLabel(upTarget.position, "+" + kPointsPerHit, Color.white);
                 upTime = 0;
             }
         }
