@@ -16,6 +16,7 @@ public class WorldMapTests : IDisposable
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
         SceneManager.LoadScene("sceneGame");
         StandIn.RunFrames(120);
+        Click("popupDailyLogin(Clone)/buttonClose");
     }
 
     public void Dispose()
