@@ -47,6 +47,9 @@ public class ButtonHUDUsePet : ButtonNGUI
     void DoAction()
     {
         if (!frozen && Ready())
+        {
             Game.PetM.DoPetAction();
+            Game.UI.hud.CheckUseArrows();
+        }
     }
 }

@@ -371,13 +371,15 @@ public class UseItemManager : MonoBehaviour
                 Debug.LogWarning("[UseItemManager] " + def.name + " has no effect here");
                 break;
         }
+        if (playerUse)
+        {
+            Game.PlayerM.CurPlayer.statsOverall[(int)E.StatsOverall.ItemsUsed]++;
+            Game.AchievementM.UpdateProgress(Sloot.ACHIEVEMENT_TYPE_ITEM_USE, 1f);
+            Game.AchievementM.UpdateProgress(Sloot.ACHIEVEMENT_TYPE_CONSUMABLE_USE, 1f, id, null, false);
+            CrusadeManager.UpdateProgress(CrusadeType.Use, 1f);
+        }
+        // After the count, so the first-use arrow goes.
         Game.UI.hud.UpdateAll();
-        if (!playerUse)
-            return;
-        Game.PlayerM.CurPlayer.statsOverall[(int)E.StatsOverall.ItemsUsed]++;
-        Game.AchievementM.UpdateProgress(Sloot.ACHIEVEMENT_TYPE_ITEM_USE, 1f);
-        Game.AchievementM.UpdateProgress(Sloot.ACHIEVEMENT_TYPE_CONSUMABLE_USE, 1f, id, null, false);
-        CrusadeManager.UpdateProgress(CrusadeType.Use, 1f);
     }
 
     /// <summary>

@@ -93,6 +93,7 @@ public class ActionsTests : IDisposable
     {
         PlayerDef player = Run(new[] { 0 }, new int[0]);
         Assert.Equal("2", Text("buttonItem0/labelQty"));
+        Assert.NotNull(GameObject.Find("buttonItem0/spriteArrow"));
         Game.PlayerM.DamagePlayer(100, null);
         float stamina = Game.PlayerM.GetStamina();
 
@@ -102,6 +103,8 @@ public class ActionsTests : IDisposable
         Assert.Equal(1, player.ownedUseItems[0]);
         Assert.Equal("1", Text("buttonItem0/labelQty"));
         Assert.Equal(1, player.statsOverall[(int)E.StatsOverall.ItemsUsed]);
+        // The first use takes the arrow away.
+        Assert.Null(GameObject.Find("buttonItem0/spriteArrow"));
     }
 
     [Fact]
@@ -138,6 +141,7 @@ public class ActionsTests : IDisposable
         Click("containerPetAction/button");
         Assert.Equal(1, player.statsOverall[(int)E.StatsOverall.PetActionsUsed]);
         Assert.NotNull(GameObject.Find("ProjectilePool/PetActionDragon"));
+        Assert.Null(GameObject.Find("containerPetAction/button/spriteArrow"));
 
         int xp = Mathf.RoundToInt(Game.PlayerM.runStats[0] * GameDetails.petXPDistanceModifier);
         Assert.True(xp > 0);
