@@ -38,7 +38,7 @@ public class DailyDungeonEditorDef
         {
             currentLevelSetIndex = i;
             AddLevelSet(i);
-            Resize(5, 7);
+            Resize(numLevels, numWaves);
         }
 
         currentLevelSetIndex = 0;
@@ -250,7 +250,6 @@ public class DailyDungeonEditorDef
         {
             ModeRules[] temp = new ModeRules[currentSet.gameModeRules.Length + 1];
             temp[currentSet.gameModeRules.Length] = (ModeRules)ModeRules.NoBlock;
-            temp[currentSet.gameModeRules.Length] = ModeRules.END;
 
             for (int i = 0; i < currentSet.gameModeRules.Length; i++)
             {
@@ -929,7 +928,7 @@ public class DailyDungeonDef
 
                     // The int overload of Random.Range excludes its max, so ids fall in 260..280.
                     int awardedId = UnityEngine.Random.Range(260, 281);
-                    Game.AwardPrize(awardedId);
+                    Game.AwardPrize(awardedId, false);
 
                     SpawnPrizeChest(awardedId, false);
                 }
@@ -941,7 +940,7 @@ public class DailyDungeonDef
                 saveNow = true;
 
                 int awardedId = UnityEngine.Random.Range(260, 281);
-                Game.AwardPrize(awardedId);
+                Game.AwardPrize(awardedId, false);
 
                 SpawnPrizeChest(awardedId, false);
             }
@@ -1046,14 +1045,15 @@ public class DailyDungeonDef
 
         // A single spawn entry gets a copy appended, so the enemy wave spawns from two entries.
         // This changes the editor data in place. It also runs before LoadAndInit sizes
-        // spawnMinLevel/spawnMaxLevel, so those arrays cover the copy as well. The copy's levels
-        // stay 0 and are later read as 1.
+        // spawnMinLevel/spawnMaxLevel, so those arrays cover the copy as well.
         if (wave.waveStats.Count == 1)
         {
             WaveStatEditor editor = new WaveStatEditor();
             editor.enemyType = wave.waveStats[0].enemyType;
             editor.spawnChance = wave.waveStats[0].spawnChance;
             editor.spawnCount = wave.waveStats[0].spawnCount;
+            editor.minLevel = wave.waveStats[0].minLevel;
+            editor.maxLevel = wave.waveStats[0].maxLevel;
 
             wave.waveStats.Add(editor);
         }

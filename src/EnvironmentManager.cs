@@ -114,14 +114,17 @@ public class EnvironmentManager
     }
 
     /// <summary>
-    /// Switches between the daily dungeon's hub and the floor's scenery. Leaving the hub with
-    /// continueRun sends the hero on to the next floor.
+    /// Switches between the daily dungeon's hub and the floor's scenery. Each visit to the hub
+    /// opens a new shop at its fountain. Leaving the hub with continueRun sends the hero on to the
+    /// next floor.
     /// </summary>
     public void ShowDailyDungeonHub(bool show, bool continueRun)
     {
         Game.PlayerM.atDailyDungeonHub = show;
         if (show)
         {
+            Game.DungeonShop.Reset();
+            FountainAccess.ResetFountain();
             levelEnviroIndex = CurEnviroIndex;
             SetEnviroBG(kDungeonHubEnviro);
             Game.PlayerM.useRelativeSpeed = false;

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The fountain's popup in the daily dungeon hub, opened by PopupManager.ShowDungeonPopup.
+/// The fountain's popup in the daily dungeon hub, opened by PopupManager.ShowDungeonPopup: the
+/// hub's shop (PopupDungeonShop) with this visit's DailyDungeonShop.
 /// </summary>
 public class PopupFountain : NGUIPopup
 {
@@ -10,6 +11,14 @@ public class PopupFountain : NGUIPopup
     /// for the next visit.
     /// </summary>
     public static bool shownOnceInHub;
+
+    public override void Awake()
+    {
+        base.Awake();
+        PopupDungeonShop shop = GetComponent<PopupDungeonShop>();
+        shop.Initialize();
+        shop.SetContent(Game.DungeonShop);
+    }
 
     void OnEnable()
     {

@@ -138,9 +138,18 @@ public class PopupManager
         go.GetComponent<PopupConfirmation>().SetValues(title, message, okOnly, yes, no, frameSprite);
     }
 
+    /// <summary>
+    /// Goes on top at once and pauses the game while up. The teaser and the final prize are the
+    /// dungeon's reward popup, showing its final chest.
+    /// </summary>
     public static void ShowDungeonPopup(DungeonPopupType type)
     {
-        Instance.SetActivePopup("popupDungeon" + type);
+        PopupDungeonReward reward = Instance.SetActivePopup("popupDungeon" + type, false, true, null, true).GetComponent<PopupDungeonReward>();
+        if (reward != null)
+        {
+            reward.Initialize();
+            reward.ShowFinalPrize(Game.DailyDungeon, type == DungeonPopupType.Teaser);
+        }
     }
 
     public static void ShowSquire(string story)
