@@ -18,6 +18,7 @@ public class DungeonTests : IDisposable
         SceneManager.LoadScene("sceneGame");
         StandIn.RunFrames(600);
         Click(Popup("popupConfirmation"), "buttonNo");   // the start's notification question
+        Click(Popup("popupDailyLogin"), "buttonClose");
         UnityEngine.Random.InitState(7);
     }
 
