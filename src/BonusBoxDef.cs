@@ -24,7 +24,9 @@ public class BonusBoxDef
         for (int i = 0; i < rewardCount; i++)
         {
             RewardDef reward = rewards[Random.Range(0, rewards.Length)];
-            PopupTinyPrize popup = Game.PopupM.SetActivePopup(E.PopupList.TinyPrize).GetComponent<PopupTinyPrize>();
+            // On top at once, over the one before, which comes back when this one slides out: a
+            // queued popup waits inactive and could not slide in.
+            PopupTinyPrize popup = Game.PopupM.SetActivePopup(E.PopupList.TinyPrize, false, false).GetComponent<PopupTinyPrize>();
             int item = (int)reward.itemType;
 
             if (item < 1000)

@@ -137,4 +137,35 @@ public class RewardsTests : IDisposable
         // A silver chest rolls its table (drinks and runes, each sure to drop) two or three times.
         Assert.InRange(Loot(player) - before, 2, 3);
     }
+
+    [Fact]
+    public void MiniBonusBoxComesAfterItsMinutesWithinTheDailyLimitAndNotWhileABoxOrOfferIsUp()
+    {
+        Start();
+        PlayerDef player = Game.CurPlayer;
+        BonusBoxSettings settings = Game.BonusBoxSettings;
+        player.miniBoxBonusDayOfYear = UnbiasedTime.Instance.Now().DayOfYear;
+        player.miniBoxDayOfYearCount = settings.miniBoxDailyShowMax + 1;
+        player.currentMiniBonusShowTime = settings.miniBoxShowMins * 60 - 0.5f;
+
+        BonusBox.TrySpawnMiniBonusChest(0.4f);
+        Assert.Equal(0, BonusBox.activeSceneChests);
+        BonusBox.TrySpawnMiniBonusChest(0.2f);
+        Assert.Equal(0, BonusBox.activeSceneChests);
+        Assert.Equal(0f, player.currentMiniBonusShowTime);
+
+        // The next day the count starts again.
+        player.miniBoxBonusDayOfYear--;
+        player.currentMiniBonusShowTime = settings.miniBoxShowMins * 60;
+        BonusBox.TrySpawnMiniBonusChest(0.1f);
+        Assert.Equal(1, BonusBox.activeSceneChests);
+        Assert.Equal(2, player.miniBoxDayOfYearCount);
+
+        BonusBox.TrySpawnMiniBonusChest(1f);
+        Assert.Equal(0f, player.currentMiniBonusShowTime);
+        GameObject.Find("BonusBox(Clone)").GetComponent<BonusBox>().Kill();
+        Game.UI.hud.shoutOutOffer.SetStatus(true);
+        BonusBox.TrySpawnMiniBonusChest(1f);
+        Assert.Equal(0f, player.currentMiniBonusShowTime);
+    }
 }
