@@ -283,6 +283,7 @@ public class HUD : Panel
         containerStamina = base.transform.Find("containerStamina").gameObject;
         containerDistance = base.transform.Find("containerDistance").gameObject;
         containerCheat = base.transform.Find("containerCheat").gameObject;
+        containerCheat.transform.Find("buttonCheats").GetComponent<ButtonNGUI>().ClickCallback = () => Game.PopupM.SetActivePopup("popupCheats", false);
         containerEnemyDetails = base.transform.Find("containerEnemyDetails").gameObject;
         containerProgress = base.transform.Find("containerProgress").gameObject;
         containerDailyDLevel = base.transform.Find("containerDailyDLev").gameObject;

@@ -11,7 +11,6 @@ public class PlayerDef
     public int level = 1;
     public int xp;
     public int skillPoints;
-    public int prestigePoints;
 
     public int currentGold;
     public int currencyEpicCoins;

@@ -195,6 +195,13 @@ public class PopupCheats : NGUIPopup {
 		this.tabContents2 = transform.Find("TabContents_2").gameObject;
 		this.tabContents3 = transform.Find("TabContents_3").gameObject;
 
+		// Outside a debug build no button is armed and the clock is left alone: Start removes the popup.
+		if (!GameDetails.isDebug)
+		{
+			base.Awake();
+			return;
+		}
+
 		// Set up UI callbacks
         this.Tab_0_ButtonNGUI.ClickCallback = () =>
         {
@@ -271,7 +278,7 @@ public class PopupCheats : NGUIPopup {
 
         this.MaxAllSkills_ButtonNGUI.ClickCallback = () =>
         {
-            SkillsQuantity(-1);
+            SkillsQuantity(-999);
             return;
         };
 
@@ -887,7 +894,7 @@ public class PopupCheats : NGUIPopup {
 
         this.GenRandRune_ButtonNGUI.ClickCallback = () =>
         {
-            RuneManager.GenerateRune();
+            RuneManager.AddRuneToPlayerInventory(RuneRarity.Any);
             return;
         };
 
@@ -1134,9 +1141,7 @@ public class PopupCheats : NGUIPopup {
     }
 
     /// <summary>
-    /// The loop runs to ownedSpells.Count but writes curSpells, so curSpells needs at least that
-    /// many entries or the indexer throws. -1 sets each to 10, 0 clears them, and other values are
-    /// added unclamped.
+    /// -1 sets each owned spell count to 10, 0 clears them, and other values are added unclamped.
     /// </summary>
     private void SpellQuantity(int amount)
     {
@@ -1144,30 +1149,30 @@ public class PopupCheats : NGUIPopup {
         {
             for (int i = 0; i < player.ownedSpells.Count; i++)
             {
-                player.curSpells[i] = 10;
+                player.ownedSpells[i] = 10;
             }
         }
         else if (amount == 0)
         {
             for (int i = 0; i < player.ownedSpells.Count; i++)
             {
-                player.curSpells[i] = 0;
+                player.ownedSpells[i] = 0;
             }
         }
         else
             for (int i = 0; i < player.ownedSpells.Count; i++)
             {
-				player.curSpells[i] += amount;
+				player.ownedSpells[i] += amount;
             }
     }
 
     /// <summary>
-    /// -1 sets each skill to its maximum points, looking up the definition by list index, so skill
+    /// -999 sets each skill to its maximum points, looking up the definition by list index, so skill
     /// ids must match positions in ownedSkills. 0 clears, and other values are added unclamped.
     /// </summary>
     private void SkillsQuantity(int amount)
     {
-        if (amount == -1)
+        if (amount == -999)
         {
             for (int i = 0; i < player.ownedSkills.Count; i++)
             {
@@ -1190,12 +1195,12 @@ public class PopupCheats : NGUIPopup {
     }
 
     /// <summary>
-    /// -1 sets every pet level to 5 and 0 clears them. Any other value, including 5, is added to
+    /// 5 sets every pet level to 5 and 0 clears them. Any other value, including -1, is added to
     /// each level unclamped.
     /// </summary>
     private void Pets(int amount)
     {
-        if (amount == -1)
+        if (amount == 5)
         {
             for (int i = 0; i < player.PetInfo.petLevels.Count; i++)
             {
@@ -1281,7 +1286,7 @@ public class PopupCheats : NGUIPopup {
     /// </summary>
     private void LegendaryGear(int amount)
     {
-        if (amount == -1)
+        if (amount == 10)
         {
             for (int i = 0; i < player.ownedGear.Count; i++)
             {
@@ -1381,11 +1386,11 @@ public class PopupCheats : NGUIPopup {
             case E.Currency.Perks:
                 if (amount == -999)
                 {
-                    player.prestigePoints = 999999;
+                    player.LegendInfo.perkPoints = 999999;
                 }
                 else if (amount == 0)
                 {
-                    player.prestigePoints = 0;
+                    player.LegendInfo.perkPoints = 0;
                 }
                 else
                     Game.PlayerM.IncreaseCurrency(E.Currency.Perks, amount);
@@ -1442,8 +1447,8 @@ public class PopupCheats : NGUIPopup {
     }
 
     /// <summary>
-    /// Progress is forwarded by crusade type, so a type held by two crusades receives the amount
-    /// twice.
+    /// 0 resets each crusade's progress. Other amounts are forwarded by crusade type, so a type held
+    /// by two crusades receives the amount twice.
     /// </summary>
     private void QuestAlter(int amount)
     {
@@ -1455,7 +1460,10 @@ public class PopupCheats : NGUIPopup {
             for (int i = 0; i < count; i++)
             {
                 CrusadeDef crusade = crusadeDefs[i];
-                CrusadeManager.UpdateProgress(crusade.type, amount);
+                if (amount == 0)
+                    crusade.progress = 0;
+                else
+                    CrusadeManager.UpdateProgress(crusade.type, amount);
             }
         }
     }
@@ -1492,15 +1500,15 @@ public class PopupCheats : NGUIPopup {
 
     private void GameSpeedAlter(float amount)
     {
-        // The sentinels are exact float compares against the literals the callers pass: 0 sets the
-        // multiplier to 0, and -999 sets it to 6. Other values are added with no clamp. For
+        // The sentinels are exact float compares against the literals the callers pass: 0 resets the
+        // multiplier to 1, and -999 sets it to 6. Other values are added, down to 0.1 at least. For
         // example, 1.0 plus 0.1 twice gives about 1.2 after float rounding.
         if (amount == 0)
-            Game.Clock.timeMultiplier = 0.0f;
+            Game.Clock.timeMultiplier = 1.0f;
         else if (amount == -999)
             Game.Clock.timeMultiplier = 6.0f;
         else
-            Game.Clock.timeMultiplier += amount;
+            Game.Clock.timeMultiplier = Mathf.Max(0.1f, Game.Clock.timeMultiplier + amount);
     }
 
     /// <summary>
