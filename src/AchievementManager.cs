@@ -5,7 +5,8 @@ using UnityEngine;
 /// An achievement unlocks when its progress reaches the goal: its banner shows once, it is
 /// submitted to the platform and its reward is given. The reward types of AchievementData are
 /// 0 gold, 1 use item (id, amount), 2 gear (id), 3 pet orbs, 4 Epic coins, 5 challenge tickets and
-/// 6 a pet (id).
+/// 6 a key item (id): the data gives type 2 the ids 0-19 once each, type 6 only id 18 (past the
+/// three pets).
 /// </summary>
 public class AchievementManager
 {
@@ -99,10 +100,7 @@ public class AchievementManager
                 Game.PlayerM.IncreaseCurrency(E.Currency.Tickets, def.rewardAmount);
                 break;
             case 6:
-                if (Game.PetM.GetPetLevel(def.rewardId) == 0)
-                    Game.PetM.BuyPet(def.rewardId, false);
-                else
-                    Game.PetM.AddPetLevel(def.rewardId, false);
+                Game.KeyItemM.AddKeyItemLevel(def.rewardId, false);
                 break;
         }
     }

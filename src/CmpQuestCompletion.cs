@@ -48,7 +48,8 @@ public class CmpQuestCompletion : MonoBehaviour {
     }
     public void AddQuestComplete(CrusadeDef def) {
         toDisplay.Enqueue(def);
-        Game.StartCR(ProcessQuestCompletionsCR());
+        if(!showingCompletion)
+            Game.StartCR(ProcessQuestCompletionsCR());
     }
     internal IEnumerator FadeInCR() {
         showingCompletion = true;

@@ -12,6 +12,12 @@ public class PopupLegendBonus : MonoBehaviour
   {
   }
 
+  void Start()
+  {
+    Initialize();
+    SetContent();
+  }
+
   public void Initialize()
   {
     var trans = base.transform;

@@ -312,8 +312,13 @@ public class PopupPartyQuest : MonoBehaviour
 		
 		Main_UIWidget.transform.localPosition = hiddenPosition;
 
+        Okay_ButtonNGUI.ClickCallback = delegate()
+        {
+            TransOut();
+        };
+
         // Without both the server goal and the saved info, nothing below runs. The bars then keep
-        // their prefab fill and no click callbacks are assigned.
+        // their prefab fill and the tier buttons get no click callbacks.
         if (ServerManager.CurrentGlobalGoal != null && SaveDataManager.SaveData.goalInformation != null)
         {
             GlobalGoal curGoal = ServerManager.CurrentGlobalGoal;
@@ -495,10 +500,6 @@ public class PopupPartyQuest : MonoBehaviour
                 PopupManager.Instance.CreateConfirmation(new object[] { globalTitle, globalMsg }, true, null, null, null);
             };
 
-            Okay_ButtonNGUI.ClickCallback = delegate()
-            {
-                TransOut();
-            };
         }
 
 
