@@ -138,10 +138,11 @@ public class ActionsTests : IDisposable
             StandIn.Tap(360, 900);
             StandIn.RunFrames(15);
         }
+        float hurt = Hurt();
         Click("containerPetAction/button");
         Assert.Equal(1, player.statsOverall[(int)E.StatsOverall.PetActionsUsed]);
-        Assert.NotNull(GameObject.Find("ProjectilePool/PetActionDragon"));
         Assert.Null(GameObject.Find("containerPetAction/button/spriteArrow"));
+        RunUntil(() => Hurt() > hurt);
 
         int xp = Mathf.RoundToInt(Game.PlayerM.runStats[0] * GameDetails.petXPDistanceModifier);
         Assert.True(xp > 0);
