@@ -266,6 +266,11 @@ public class PetManager
     {
         if (Game.GetRule(ModeRules.NoPets))
         {
+            // The last run's pet goes too.
+            if (curPetGO != null)
+            {
+                DestroyPet();
+            }
             return null;
         }
 

@@ -30,8 +30,8 @@ public class ActionsTests : IDisposable
     }
 
     // The game to its menu; the player past the tutorial and hard to kill, with two of each item (slots in order)
-    // and the spells (the item shop's and the spell shop's calls); then a run of the mode (Endless from the mode panel).
-    static PlayerDef Run(int[] items, int[] spells, GameModeDef mode = null)
+    // and the spells (the item shop's and the spell shop's calls); then an Endless run (the mode panel's call).
+    static PlayerDef Run(int[] items, int[] spells)
     {
         SceneManager.LoadScene("sceneGame");
         StandIn.RunFrames(60);
@@ -46,10 +46,7 @@ public class ActionsTests : IDisposable
         foreach (int spell in spells)
             Game.SpellM.AcquiredSpell(Game.SpellM.GetSpellById(spell));
         Game.PetM.BuyPet(0, false);
-        if (mode == null)
-            Game.StartGameMode(E.GameModes.Endless);
-        else
-            Game.StartGame(mode);
+        Game.StartGameMode(E.GameModes.Endless);
         StandIn.RunFrames(60);
         return player;
     }
@@ -239,7 +236,10 @@ public class ActionsTests : IDisposable
         mode.modeRules[(int)ModeRules.NoUseItems] = 1;
         mode.modeRules[(int)ModeRules.NoUseSpells] = 1;
         mode.modeRules[(int)ModeRules.NoPets] = 1;
-        PlayerDef player = Run(new[] { 0 }, new[] { 0 }, mode);
+        // After a run with the pet.
+        PlayerDef player = Run(new[] { 0 }, new[] { 0 });
+        Game.StartGame(mode);
+        StandIn.RunFrames(60);
 
         Assert.Null(GameObject.Find("buttonItem0"));
         Assert.Null(GameObject.Find("buttonSpell0"));
