@@ -2108,11 +2108,12 @@ public class Game : MonoBehaviour
         // The best-distance flag is placed once the run comes within 8 meters of a high score of
         // at least 25. Example: with a high score of 100 the flag appears at 92, and below a high
         // score of 25 no flag is made. createdFlag keeps it to one flag per run.
-        if (PlayerM.CurPlayer.highScore >= 25 && PlayerM.distance.Get() + 8f >= PlayerM.CurPlayer.highScore && !LevelM.createdFlag)
+        int highScore = ActiveGameMode.gameType == E.GameModes.Hero ? PlayerM.CurPlayer.highScoreHero : PlayerM.CurPlayer.highScore;
+        if (highScore >= 25 && PlayerM.distance.Get() + 8f >= highScore && !LevelM.createdFlag)
         {
             LevelM.CreateBestFlag();
         }
-        if (PlayerM.distance.Get() >= PlayerM.CurPlayer.highScore && !PlayerM.didNewBestEffect)
+        if (PlayerM.distance.Get() >= highScore && !PlayerM.didNewBestEffect)
         {
             PlayerM.didNewBestEffect = true;
             PlayerM.Controller.AnimCheer();
@@ -3091,10 +3092,10 @@ public class Game : MonoBehaviour
             case EnviroEventType.None:
                 break;
             case EnviroEventType.SpawnItem:
-                eventCR = "SpawnItemEventCR";
+                eventCR = "SpawnItemCR";
                 break;
             case EnviroEventType.EnemySpawn:
-                eventCR = "SpawnEnemyEventCR";
+                eventCR = "EnemySpawnCR";
                 break;
             case EnviroEventType.BirdsFlyingAbove:
                 eventCR = "BirdsFlyingAboveCR";
@@ -3136,7 +3137,7 @@ public class Game : MonoBehaviour
         LevelM.activeState = previousState;
     }
 
-    private IEnumerator SpawnItemEventCR()
+    private IEnumerator SpawnItemCR()
     {
         PlayerM.Controller.IsFrozen = true;
         yield return new WaitForSeconds(2);
@@ -3144,7 +3145,7 @@ public class Game : MonoBehaviour
         yield return new WaitForSeconds(2);
     }
 
-    private IEnumerator SpawnEnemyEventCR()
+    private IEnumerator EnemySpawnCR()
     {
         PlayerM.Controller.IsFrozen = true;
         var previousSpeed = PlayerM.relativeSpeed;

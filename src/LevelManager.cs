@@ -354,7 +354,8 @@ public class LevelManager : MonoBehaviour
     {
         createdFlag = true;
         GameObject flag = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Enviro/BestFlag"));
-        float ahead = (Game.PlayerM.CurPlayer.highScore - Game.PlayerM.distance.Get()) * Game.PlayerM.distanceFactor;
+        int highScore = Mode.gameType == E.GameModes.Hero ? Game.PlayerM.CurPlayer.highScoreHero : Game.PlayerM.CurPlayer.highScore;
+        float ahead = (highScore - Game.PlayerM.distance.Get()) * Game.PlayerM.distanceFactor;
         flag.transform.position = Game.PlayerM.PlayerStartPos + Vector3.up * ahead;
         Game.cleanupDestroyList.Add(flag);
     }
