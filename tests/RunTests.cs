@@ -1,0 +1,219 @@
+// A run (issue 6): a mode from the menu, the hero runs and fights, enemies die and drop loot, the hero dies and
+// the GameOver panel shows the run's totals; and the rules of waves, damage, loot kinds and game-over totals.
+using System;
+using System.IO;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class RunTests : IDisposable
+{
+    readonly string dir = Path.Combine(Path.GetTempPath(), "run-" + Guid.NewGuid().ToString("N"));
+
+    // The game from its start, past the tutorial (a player who has seen it), the daily login popup closed.
+    public RunTests()
+    {
+        StandIn.Reset();
+        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
+        SceneManager.LoadScene("sceneGame");
+        StandIn.RunFrames(300);
+        if (GameObject.Find("UI Root/Camera/popupDailyLogin(Clone)") != null)
+            Click("UI Root/Camera/popupDailyLogin(Clone)/buttonClose");
+        Game.PlayerM.CurPlayer.sawTutorial = true;
+    }
+
+    public void Dispose()
+    {
+        Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
+        StandIn.Reset();
+        Directory.Delete(dir, true);
+    }
+
+    static void Click(string path)
+    {
+        GameObject go = GameObject.Find(path);
+        Assert.NotNull(go);
+        go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+        go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+        go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
+        StandIn.RunFrames(30);
+    }
+
+    static string Text(string path)
+    {
+        return GameObject.Find(path).GetComponent<UILabel>().text;
+    }
+
+    static int ActiveEnemies { get { return Game.GetAllActiveEnemies(true, true).Count; } }
+
+    // The hero falls at zero stamina; the GameOver panel comes after the next tap.
+    static void DieAndTap()
+    {
+        Game.PlayerM.IncrementStamina(-100000);
+        StandIn.RunFrames(120);
+        Assert.Equal(UIManager.Panels.HUD, Game.UI.curPanel);
+        StandIn.Tap(360, 640);
+        StandIn.RunFrames(10);
+        Assert.Equal(UIManager.Panels.GameOver, Game.UI.curPanel);
+    }
+
+    [Fact]
+    public void AnEndlessRunFromTheMenuFightsDiesAndSavesItsBest()
+    {
+        Click("panelMainMenu/buttonPlay");
+        Click("panelPlayer/buttonPlay");
+        Click("panelGameMode/buttonHero");
+        Click("panelGameMode/buttonUltra");
+        Assert.Equal(UIManager.Panels.GameMode, Game.UI.curPanel);
+
+        Click("panelGameMode/buttonEndless");
+        Assert.Equal(UIManager.Panels.HUD, Game.UI.curPanel);
+        for (int i = 0; i < 200 && Game.PlayerM.enemyKills == 0; i++)
+        {
+            StandIn.Tap(600, 640);
+            StandIn.RunFrames(25);
+        }
+        Assert.True(Game.PlayerM.enemyKills > 0);
+        StandIn.RunFrames(120);
+        int distance = Game.PlayerM.GetDistance();
+        Assert.True(distance > 0);
+        Assert.Equal(distance.ToString(), Text("panelHUD/containerDistance/labelDistance"));
+        Assert.Equal(Game.PlayerM.gold.ToString(), Text("panelHUD/containerGold/labelGold"));
+
+        // Left alone, the enemies at the hero wear his stamina down.
+        for (int i = 0; i < 600 && !Game.PlayerM.isDying; i++)
+            StandIn.RunFrames(30);
+        Assert.True(Game.PlayerM.isDying);
+        StandIn.RunFrames(120);
+        Assert.Equal(UIManager.Panels.HUD, Game.UI.curPanel);
+        StandIn.Tap(360, 640);
+        StandIn.RunFrames(10);
+
+        distance = Game.PlayerM.GetDistance();
+        Assert.Equal("Game Over", Text("panelGameOver/labelTitle"));
+        Assert.Equal(distance + "m", Text("panelGameOver/labelDistance"));
+        Assert.Equal(Game.PlayerM.enemyKills.ToString(), Text("panelGameOver/labelKills"));
+        var saved = XMLUtil.LoadXMLAs<SaveDataManager.PlayerSaveData>(Path.Combine(dir, "savedata.xml"), false).Players[0];
+        Assert.Equal(distance, saved.highScore);
+        Assert.Equal(distance, saved.MapInfo.modeBest[0]);
+        Assert.Equal(Game.PlayerM.enemyKills, (int)saved.statsOverall[(int)E.StatsOverall.TotalKills]);
+    }
+
+    [Fact]
+    public void WavesSpawnOnTheirRateMoveOnLoopStrongerAndStopWithTheRun()
+    {
+        Game.Data.gameModes.gameModeData[0].levelIds = new int[] { 0 };
+        Game.StartGameMode(E.GameModes.Endless);
+        StandIn.RunFrames(1);
+        LevelManager level = Game.LevelM;
+        WaveDef wave = level.curWaveDef;
+        Assert.Equal(level.levelData.levelData[0].waveIDs[0], wave.id);
+
+        int before = ActiveEnemies;
+        Game.ModifyDistance(wave.GetRate() * 0.9f);
+        Assert.Equal(before, ActiveEnemies);
+        Game.ModifyDistance(wave.GetRate() * 0.2f);
+        Assert.InRange(ActiveEnemies - before, wave.spawnCounts[0], wave.spawnCounts[1]);
+
+        Game.ModifyDistance(wave.GetDistance());
+        Assert.Equal(level.levelData.levelData[0].waveIDs[1], level.curWaveDef.id);
+
+        // The last wave's boss holds the level until it falls.
+        Game.ModifyDistance(1000);
+        StandIn.RunFrames(1);
+        Assert.True(level.curWaveDef.isBossWave);
+        Game.ModifyDistance(1000);
+        Assert.True(level.curWaveDef.isBossWave);
+        Game.KillAllEnemies(false, true, true);
+        Game.ModifyDistance(1);
+        StandIn.RunFrames(100);
+        Assert.Equal(1, level.completionLoops);
+        Assert.Same(level.levelData.levelData[0], level.curLevelDef);
+        Game.KillAllEnemies(false, true, true);
+        Game.ModifyDistance(level.curWaveDef.GetRate() * 1.1f);
+        Assert.All(Game.GetAllActiveEnemies(true, true), e => Assert.True(e.level >= 11));
+
+        // An event that spawns enemies ends with the run.
+        Game.Instance.FireEnviroEvent(EnviroEventType.EnemySpawn);
+        StandIn.RunFrames(90);
+        Game.StopGame();
+        StandIn.RunFrames(5);
+        before = ActiveEnemies;
+        StandIn.RunFrames(300);
+        Assert.Equal(before, ActiveEnemies);
+    }
+
+    [Fact]
+    public void HitsTakeDefenseOffButNotFromTrueDamageABlockTurnsOneAwayAndAKillPays()
+    {
+        Game.StartGameMode(E.GameModes.Endless);
+        StandIn.RunFrames(1);
+        Game.KillAllEnemies(false, true, true);
+
+        BattleObject elf = Game.LevelM.SpawnSpecific(9, 1, new Vector3(0, 6, 0), 0);  // 150 HP, defense 2
+        elf.enemy.TakeDamage(1, DamageType.Physical);
+        elf.enemy.TakeDamage(10, DamageType.Physical);
+        elf.enemy.TakeDamage(10, DamageType.TrueDamage);
+        Assert.Equal(131f / 150f, elf.enemy.GetLifePercent(), 4);
+
+        elf.enemy.TakeDamage(1000, DamageType.Physical);
+        Assert.False(elf.gameObject.activeSelf);
+        Assert.Equal(1, Game.PlayerM.enemyKills);
+        StandIn.RunFrames(60);
+        Assert.True(Game.PlayerM.gold > 0);
+
+        float stamina = Game.PlayerM.GetStamina();
+        Game.PlayerM.Controller.Block();
+        Game.PlayerM.DamagePlayer(10, null);
+        Assert.Equal(stamina, Game.PlayerM.GetStamina());
+        StandIn.RunFrames(60);
+        Game.PlayerM.DamagePlayer(10, null);
+        Assert.Equal(stamina - 10, Game.PlayerM.GetStamina());
+    }
+
+    [Fact]
+    public void EachLootKindGoesWhereItBelongs()
+    {
+        Game.StartGameMode(E.GameModes.Endless);
+        StandIn.RunFrames(1);
+        PlayerDef player = Game.PlayerM.CurPlayer;
+        int potions = player.ownedUseItems[(int)E.LootItemTypes.HPPotion];
+        foreach (E.LootItemTypes type in new[] { E.LootItemTypes.HPPotion, E.LootItemTypes.RuneCommon, E.LootItemTypes.LootChestTier2 })
+            Game.curLootDrops.Add(new Item { type = type });
+
+        Game.ProcessLootDrops(Game.PlayerM.goPlayer.transform);
+
+        Assert.Equal(potions + 1, player.ownedUseItems[(int)E.LootItemTypes.HPPotion]);
+        Assert.Single(player.runeInventory);
+        Assert.Equal(LootChestTier.LootChestTier2, Assert.Single(player.lootChests).tier);
+        Assert.Empty(Game.curLootDrops);
+    }
+
+    [Fact]
+    public void AHeroRunGoesByTheHeroBestAndAddsToTheOverallTotals()
+    {
+        PlayerDef player = Game.PlayerM.CurPlayer;
+        player.highScore = 500;
+        player.highScoreHero = 30;
+        player.statsOverall[(int)E.StatsOverall.TotalDistance] = 100;
+        Game.PlayerM.IncreaseCurrency(E.Currency.Epic, 1);
+        Assert.True(Game.GetHeroModeUnlocked());
+
+        Game.StartGameMode(E.GameModes.Hero);
+        StandIn.RunFrames(1);
+        Game.KillAllEnemies(false, true, true);
+        Game.ModifyDistance(40);
+        Assert.True(Game.PlayerM.didNewBestEffect);
+        Assert.True(Game.LevelM.createdFlag);
+        Game.PlayerM.gold = 7;
+        int gold = player.CurrencyGold;
+        DieAndTap();
+
+        Assert.Equal(40, player.highScoreHero);
+        Assert.Equal(500, player.highScore);
+        Assert.Equal(40, player.MapInfo.modeBest[1]);
+        Assert.Equal(140, player.statsOverall[(int)E.StatsOverall.TotalDistance]);
+        Assert.Equal(gold + 7, player.CurrencyGold);
+        Assert.Equal("Best: 40", Text("panelGameOver/labelBest"));
+    }
+}

@@ -1,0 +1,105 @@
+// The intro and the tutorial (issue 7): before the first run Play opens the intro, whose continue button starts
+// Endless with the tutorial; the hero's attack, block and charge pass its steps, and then the level starts.
+using System;
+using System.IO;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class TutorialTests : IDisposable
+{
+    const string Help = "panelInstructions/labelInstructions";
+    readonly string dir = Path.Combine(Path.GetTempPath(), "tutorial-" + Guid.NewGuid().ToString("N"));
+
+    public TutorialTests()
+    {
+        StandIn.Reset();
+        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
+        SceneManager.LoadScene("sceneGame");
+        StandIn.RunFrames(300);
+        if (GameObject.Find("UI Root/Camera/popupDailyLogin(Clone)") != null)
+            Click("UI Root/Camera/popupDailyLogin(Clone)/buttonClose");
+    }
+
+    public void Dispose()
+    {
+        Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
+        StandIn.Reset();
+        Directory.Delete(dir, true);
+    }
+
+    static void Click(string path)
+    {
+        GameObject go = GameObject.Find(path);
+        Assert.NotNull(go);
+        go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+        go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+        go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
+        StandIn.RunFrames(30);
+    }
+
+    static string Text(string path)
+    {
+        return GameObject.Find(path).GetComponent<UILabel>().text;
+    }
+
+    [Fact]
+    public void TheIntroAndTheTutorialLeadIntoTheFirstEndlessRunOnly()
+    {
+        Click("panelMainMenu/buttonPlay");
+        Assert.Equal(UIManager.Panels.Intro, Game.UI.curPanel);
+        Assert.Null(GameObject.Find("panelIntro/buttonContinue"));
+        StandIn.RunFrames(120);
+        Assert.NotNull(GameObject.Find("panelIntro/labelTap"));
+        Click("panelIntro/buttonContinue");
+
+        Assert.Equal(UIManager.Panels.Instructions, Game.UI.curPanel);
+        Assert.Equal("Tap right to attack", Text(Help));
+        Assert.NotNull(GameObject.Find("prefabTapRing(Clone)"));
+        Assert.Null(Game.LevelM.curLevelDef);
+        StandIn.Tap(600, 640);
+        StandIn.RunFrames(70);
+        Assert.Equal("Tap left to block", Text(Help));
+        StandIn.Tap(100, 640);
+        StandIn.RunFrames(70);
+        Assert.Equal("Hold attack to release a magical charge!", Text(Help));
+        StandIn.Press(600, 640);
+        StandIn.RunFrames(90);
+        StandIn.Release();
+        StandIn.RunFrames(70);
+
+        Assert.Equal(UIManager.Panels.HUD, Game.UI.curPanel);
+        Assert.True(Game.PlayerM.CurPlayer.sawTutorial);
+        Assert.False(Game.instructionsActive);
+        Assert.Same(Game.LevelM.levelData.levelData[0], Game.LevelM.curLevelDef);
+
+        Game.PlayerM.IncrementStamina(-100000);
+        StandIn.RunFrames(70);
+        StandIn.Tap(360, 640);
+        StandIn.RunFrames(10);
+        Assert.True(XMLUtil.LoadXMLAs<SaveDataManager.PlayerSaveData>(Path.Combine(dir, "savedata.xml"), false).Players[0].sawTutorial);
+
+        Click("panelGameOver/buttonContinue");
+        Click("panelPlayer/buttonPlay");
+        Click("panelGameMode/buttonEndless");
+        Assert.Equal(UIManager.Panels.HUD, Game.UI.curPanel);
+        Assert.NotNull(Game.LevelM.curLevelDef);
+    }
+
+    [Fact]
+    public void AWrongActionDoesNotAdvanceAStep()
+    {
+        Game.StartGameMode(E.GameModes.Endless);
+        StandIn.RunFrames(1);
+        StandIn.Tap(100, 640);
+        StandIn.RunFrames(120);
+        Assert.Equal("Tap right to attack", Text(Help));
+        Assert.Null(GameObject.Find("panelInstructions/spriteComplete"));
+
+        StandIn.Tap(600, 640);
+        StandIn.RunFrames(70);
+        StandIn.Tap(600, 640);
+        StandIn.RunFrames(120);
+        Assert.Equal("Tap left to block", Text(Help));
+    }
+}
