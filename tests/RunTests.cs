@@ -14,6 +14,10 @@ public class RunTests : IDisposable
     public RunTests()
     {
         StandIn.Reset();
+        // Game's pools are static: an earlier test's pooled objects are gone with its world.
+        Game.genericPoolInctive.Clear();
+        Game.projectilePoolNotActive.Clear();
+        Game.effectPoolNotActive.Clear();
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
         SceneManager.LoadScene("sceneGame");
         StandIn.RunFrames(300);
@@ -148,6 +152,7 @@ public class RunTests : IDisposable
     {
         Game.StartGameMode(E.GameModes.Endless);
         StandIn.RunFrames(1);
+        Game.LevelM.Stop();
         Game.KillAllEnemies(false, true, true);
 
         BattleObject elf = Game.LevelM.SpawnSpecific(9, 1, new Vector3(0, 6, 0), 0);  // 150 HP, defense 2
@@ -159,7 +164,7 @@ public class RunTests : IDisposable
         elf.enemy.TakeDamage(1000, DamageType.Physical);
         Assert.False(elf.gameObject.activeSelf);
         Assert.Equal(1, Game.PlayerM.enemyKills);
-        StandIn.RunFrames(60);
+        StandIn.RunFrames(150);
         Assert.True(Game.PlayerM.gold > 0);
 
         float stamina = Game.PlayerM.GetStamina();

@@ -14,6 +14,10 @@ public class TutorialTests : IDisposable
     public TutorialTests()
     {
         StandIn.Reset();
+        // Game's pools are static: an earlier test's pooled objects are gone with its world.
+        Game.genericPoolInctive.Clear();
+        Game.projectilePoolNotActive.Clear();
+        Game.effectPoolNotActive.Clear();
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
         SceneManager.LoadScene("sceneGame");
         StandIn.RunFrames(300);
