@@ -168,4 +168,35 @@ public class RewardsTests : IDisposable
         BonusBox.TrySpawnMiniBonusChest(1f);
         Assert.Equal(0f, player.currentMiniBonusShowTime);
     }
+
+    [Fact]
+    public void BonusBoxInARunIsTouchedAndItsOfferPaysItsGoldAsCoinsIntoTheHUD()
+    {
+        Start();
+        Click("popupDailyLogin(Clone)/buttonClose");
+        UnityEngine.Random.InitState(3);
+        PlayerDef player = Game.CurPlayer;
+        player.sawTutorial = true;
+        player.staticAttribs[(int)E.Attribs.MaxHP] = 2000;
+        player.currentMiniBonusShowTime = Game.BonusBoxSettings.miniBoxShowMins * 60 - 1;
+        Game.StartGameMode(E.GameModes.Endless);
+        for (int i = 0; i < 1000 && !CmpShoutoutOffer.ActiveOffer; i++)
+        {
+            StandIn.Tap(600, 640);
+            StandIn.RunFrames(8);
+        }
+        Assert.True(CmpShoutoutOffer.ActiveOffer);
+        Assert.Equal("lootchest_icon_3_1", GameObject.Find("CmpShoutoutOffer/Button").GetComponent<UISprite>().spriteName);
+        Assert.Equal(0, BonusBox.activeSceneChests);
+
+        StandIn.RunFrames(120);
+        int gold = Game.PlayerM.gold;
+        Click("panelHUD/containerOffer/CmpShoutoutOffer/Button");
+        Assert.True(Game.PlayerM.gold < gold + 500);
+        StandIn.RunFrames(60);
+        Assert.Equal(gold + 500, Game.PlayerM.gold);
+        Assert.Equal(Game.PlayerM.gold.ToString(), Label("panelHUD/containerGold/labelGold"));
+        Assert.False(CmpShoutoutOffer.ActiveOffer);
+        Assert.Equal("Bonus Box!", Label("popupTinyPrize/Title"));
+    }
 }
