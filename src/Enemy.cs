@@ -43,6 +43,8 @@ public class Enemy : MonoBehaviour
 
         if (type != DamageType.TrueDamage)
             damage = Mathf.Max(1, damage - battleObject.definition.defense);
+        // Whole points, as the damage label shows them.
+        damage = Mathf.Round(damage);
         life -= damage;
 
         Game.UI.CreateDamageLabel(damage, transform.position, GameDetails.GetColor(E.Colors.DamageRed));
