@@ -1,43 +1,18 @@
 // In-run actions (issue 8): the HUD's item, spell and pet buttons, a battle effect and a boss with states, each
 // through a run of sceneGame; then the rules they rest on (quantity, mana, cooldown, mode rules).
 using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
-public class ActionsTests : IDisposable
+public class ActionsTests : SceneTest
 {
-    readonly string dir = Path.Combine(Path.GetTempPath(), "actions-" + Guid.NewGuid().ToString("N"));
-    readonly TextWriter console = Console.Out;
-    readonly StringWriter log = new StringWriter();
-
-    public ActionsTests()
-    {
-        StandIn.Reset();
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
-        Console.SetOut(log);
-    }
-
-    public void Dispose()
-    {
-        Console.SetOut(console);
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-        StandIn.Reset();
-        if (Directory.Exists(dir))
-            Directory.Delete(dir, true);
-    }
-
     // The game to its menu; the player past the tutorial and hard to kill, with two of each item (slots in order)
     // and the spells (the item shop's and the spell shop's calls); then an Endless run (the mode panel's call).
     static PlayerDef Run(int[] items, int[] spells)
     {
-        SceneManager.LoadScene("sceneGame");
-        StandIn.RunFrames(60);
-        PlayerDef player = Game.PlayerM.CurPlayer;
-        player.sawTutorial = true;
-        player.staticAttribs[(int)E.Attribs.MaxHP] = 10000;
+        StartGame(60);
+        Player.staticAttribs[(int)E.Attribs.MaxHP] = 10000;
         for (int i = 0; i < items.Length; i++)
         {
             Game.UseItemM.BoughtItem(Game.UseItemM.GetItemById(items[i]), false, 2);
@@ -46,23 +21,8 @@ public class ActionsTests : IDisposable
         foreach (int spell in spells)
             Game.SpellM.AcquiredSpell(Game.SpellM.GetSpellById(spell));
         Game.PetM.BuyPet(0, false);
-        Game.StartGameMode(E.GameModes.Endless);
-        StandIn.RunFrames(60);
-        return player;
-    }
-
-    static void Click(string path)
-    {
-        GameObject go = GameObject.Find(path);
-        go.SendMessage("OnPress", true);
-        go.SendMessage("OnPress", false);
-        go.SendMessage("OnClick");
-        StandIn.RunFrames(1);
-    }
-
-    static string Text(string path)
-    {
-        return GameObject.Find(path).GetComponent<UILabel>().text;
+        StartEndless(60);
+        return Player;
     }
 
     // Kills plus the share of life the living enemies have lost.
@@ -94,7 +54,7 @@ public class ActionsTests : IDisposable
         Game.PlayerM.DamagePlayer(100, null);
         float stamina = Game.PlayerM.GetStamina();
 
-        Click("containerItems/buttonItem0");
+        Click("containerItems/buttonItem0", 1);
 
         Assert.Equal(stamina + 25, Game.PlayerM.GetStamina());
         Assert.Equal(1, player.ownedUseItems[0]);
@@ -111,7 +71,7 @@ public class ActionsTests : IDisposable
         RunUntil(() => Game.GetRandomEnemy(true) != null);
         float hurt = Hurt();
 
-        Click("containerSpells/buttonSpell0");
+        Click("containerSpells/buttonSpell0", 1);
         StandIn.RunFrames(5);
 
         Assert.Equal(20, Game.PlayerM.GetMagic());
@@ -126,7 +86,7 @@ public class ActionsTests : IDisposable
     {
         PlayerDef player = Run(new int[0], new int[0]);
         Assert.NotNull(GameObject.Find("Pet_Dragon(Clone)"));
-        Click("containerPetAction/button");
+        Click("containerPetAction/button", 1);
         Assert.Equal(0, player.statsOverall[(int)E.StatsOverall.PetActionsUsed]);
 
         // The hero fights his way on (taps attack) until the pet is ready, then the pet breathes fire.
@@ -136,7 +96,7 @@ public class ActionsTests : IDisposable
             StandIn.RunFrames(15);
         }
         float hurt = Hurt();
-        Click("containerPetAction/button");
+        Click("containerPetAction/button", 1);
         Assert.Equal(1, player.statsOverall[(int)E.StatsOverall.PetActionsUsed]);
         Assert.Null(GameObject.Find("containerPetAction/button/spriteArrow"));
         RunUntil(() => Hurt() > hurt);
@@ -154,12 +114,14 @@ public class ActionsTests : IDisposable
     [Fact]
     public void ATornadoHurtsTheEnemiesItTouchesThenThrowsItsDebrisOnceAndGoes()
     {
-        // Cast while an enemy holds the hero, so the tornado stays where the enemies are.
+        // Cast while an enemy holds the hero, who is stunned for the tornado's life so that he stays, and the
+        // tornado where the enemies are (freed, he would run on and the world carry the tornado away).
         Run(new int[0], new[] { 9 });
         RunUntil(() => Game.LevelM.enemiesAtPlayer > 0);
+        Game.PlayerM.StunPlayer(7);
         float hurt = Hurt();
 
-        Click("containerSpells/buttonSpell0");
+        Click("containerSpells/buttonSpell0", 1);
         Assert.NotNull(GameObject.Find("Tornado(Clone)"));
         StandIn.RunFrames(60 * 7);
 

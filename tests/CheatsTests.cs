@@ -1,58 +1,31 @@
 // The debug cheats popup (issue 16): opened from the HUD's containerCheat in a debug build only; in a release
 // build the popup, if loaded, removes itself at Start with the clock running. Each tab's buttons change what
 // they name, and the okay button closes it.
-using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
-public class CheatsTests : IDisposable
+public class CheatsTests : SceneTest
 {
     const string Popup = "UI Root/Camera/popupCheats";
-    readonly string dir = Path.Combine(Path.GetTempPath(), "cheats-" + Guid.NewGuid().ToString("N"));
-
-    public CheatsTests()
-    {
-        StandIn.Reset();
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
-    }
-
-    public void Dispose()
-    {
-        GameDetails.isDebug = false;
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-        StandIn.Reset();
-        Directory.Delete(dir, true);
-    }
 
     // Starts sceneGame and a run with the HUD up.
-    static void StartRun()
+    static void StartRun(bool debugBuild)
     {
-        SceneManager.LoadScene("sceneGame");
-        StandIn.RunFrames(300);
-        Game.PlayerM.CurPlayer.sawTutorial = true;
-        Game.StartGameMode(E.GameModes.Endless);
-        StandIn.RunFrames(120);
+        StartGame(300, debugBuild);
+        StartEndless(120);
     }
 
     // A debug build: the run, then the cheats button in the HUD opens the popup on the tab.
     static PlayerDef OpenCheats(int tab)
     {
-        GameDetails.isDebug = true;
-        StartRun();
+        StartRun(true);
         Click("panelHUD/containerCheat/buttonCheats");
         Assert.True(Game.Clock.isPaused);
         Click(Popup + "/Tab_" + tab);
         Assert.True(GameObject.Find(Popup + "/TabContents_" + tab).activeSelf);
-        return Game.PlayerM.CurPlayer;
-    }
-
-    static void Click(string path)
-    {
-        GameObject.Find(path).GetComponent<ButtonNGUI>().OnClick();
-        StandIn.RunFrames(20);
+        return Player;
     }
 
     static void Press(int tab, params string[] buttons)
@@ -64,11 +37,13 @@ public class CheatsTests : IDisposable
     [Fact]
     public void ReleaseHidesTheOpenerAndALoadedPopupRemovesItselfGrantingNothingWithTheClockRunning()
     {
-        StartRun();
+        StartRun(false);
         Assert.Null(GameObject.Find("panelHUD/containerCheat/buttonCheats"));
         int epic = Game.PlayerM.CurPlayer.CurrencyEpicCoins;
         GameObject popup = GameResources.Instantiate(Resources.Load<GameObject>("UI/Popups/popupCheats"), Game.UI.uiCamera.transform);
         popup.transform.Find("TabContents_0/EpicMax").GetComponent<ButtonNGUI>().OnClick();
+        // No enemy holds the hero, so the distance grows while the clock runs.
+        Game.KillAllEnemies(false, true, true);
         float distance = Game.LevelM.curLevelDistance;
         StandIn.RunFrames(60);
 

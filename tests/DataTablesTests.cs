@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Xunit;
 
 // The ids one data table names must exist in the table they point at.
-public class DataTablesTests
+public class DataTablesTests : SceneTest
 {
     [Fact]
     public void EveryModePaysItsOwnExistingPrizes()
@@ -87,7 +87,6 @@ public class DataTablesTests
     [Fact]
     public void SpawnedEnemiesExistAndTheirPrefabsLoadAsEnemies()
     {
-        UnityEngine.StandIn.Reset();
         BattleObjectDef[] enemies = new BattleObjectData().battleObjectData;
         WaveDef[] waves = new WaveData().waveData;
         // Game's ooze and baby bat events (12, 40), its enemy event (30-59), the pickup item's 26-28, the bosses.
@@ -151,7 +150,6 @@ public class DataTablesTests
     [Fact]
     public void DropTablesRollOnlyTheirOwnItemsOfKindsThatPayAndEveryNamedTableExists()
     {
-        UnityEngine.StandIn.Reset();
         DropTables file = XMLUtil.LoadXMLAsFromResources<DropTables>("LootTable/DropTables_0", false);
         UseItemDef[] useItems = new UseItemData().useItemData;
         foreach (LootTable table in file.tables)

@@ -4,42 +4,22 @@ using System;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
-public class DungeonTests : IDisposable
+public class DungeonTests : SceneTest
 {
-    readonly string dir = Path.Combine(Path.GetTempPath(), "dungeon-" + Guid.NewGuid().ToString("N"));
-
     public DungeonTests()
     {
-        StandIn.Reset();
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
-        SceneManager.LoadScene("sceneGame");
-        StandIn.RunFrames(600);
-        Click(Popup("popupConfirmation"), "buttonNo");   // the start's notification question
-        Click(Popup("popupDailyLogin"), "buttonClose");
+        StartGame(600);
+        CloseNotices();
         UnityEngine.Random.InitState(7);
     }
 
-    public void Dispose()
-    {
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-        StandIn.Reset();
-        Directory.Delete(dir, true);
-    }
-
-    static GameObject Popup(string name) { return GameObject.Find("UI Root/Camera/" + name + "(Clone)"); }
+    static GameObject Popup(string name) { return GameObject.Find(Cam + name + "(Clone)"); }
 
     static string Text(GameObject root, string path) { return root.transform.Find(path).GetComponent<UILabel>().text; }
 
-    static void Click(GameObject root, string path)
-    {
-        root.transform.Find(path).GetComponent<ButtonNGUI>().OnClick();
-        StandIn.RunFrames(30);   // the button's pop, then a closing popup's fade
-    }
-
-    static PlayerDef Player { get { return Game.PlayerM.CurPlayer; } }
+    static void Click(GameObject root, string path) { Click(root.transform.Find(path).gameObject); }
 
     [Fact]
     public void FromTheMapNodeTheDungeonRunsToItsFirstPrize()
@@ -48,7 +28,7 @@ public class DungeonTests : IDisposable
         Game.MapM.DoNodeAction(Game.MapM.GetMapNodeByID(68));
         Click(Popup("popupDungeonMain"), "buttonEnter");
         Assert.Equal(E.GameModes.DailyDungeon, Game.ActiveGameMode.gameType);
-        Assert.Equal("lv. 1", GameObject.Find("UI Root/Camera/panelHUD/containerDailyDLev/labelLevel").GetComponent<UILabel>().text);
+        Assert.Equal("lv. 1", Text(Cam + "panelHUD/containerDailyDLev/labelLevel"));
 
         // The hero runs and strikes (taps on the right half) until the prize chest ahead opens.
         GameObject reward = null;

@@ -4,12 +4,8 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
-public class EngineTests
+public class EngineTests : SceneTest
 {
-    public EngineTests() { StandIn.Reset(); }
-
     [Fact]
     public void TinyRandWeightsPicksByWeightAndNeverAZeroWeight()
     {

@@ -5,52 +5,20 @@ using System;
 using System.IO;
 using UnityEngine;
 using UnityEngine.Purchasing;
-using UnityEngine.SceneManagement;
 using Xunit;
 
-public class PaidTests : IDisposable
+public class PaidTests : SceneTest
 {
     const string Shop = "UI Root/Camera/popupPremiumShop(Clone)";
-    readonly string dir = Path.Combine(Path.GetTempPath(), "paid-" + Guid.NewGuid().ToString("N"));
 
-    public PaidTests()
-    {
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
-        Directory.CreateDirectory(dir);
-    }
-
-    public void Dispose()
-    {
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-        StandIn.Reset();
-        Directory.Delete(dir, true);
-    }
-
-    // Starts the game with the data folder as it is, answers the push notification question if asked and closes the daily login popup.
+    // Starts the game with the data folder as it is, the start's notices closed.
     static void Start()
     {
-        StandIn.Reset();
-        SceneManager.LoadScene("sceneGame");
-        StandIn.RunFrames(300);
-        if (GameObject.Find("UI Root/Camera/popupConfirmation(Clone)") != null)
-            Click("UI Root/Camera/popupConfirmation(Clone)/buttonYes");
-        if (GameObject.Find("UI Root/Camera/popupDailyLogin(Clone)") != null)
-            Click("UI Root/Camera/popupDailyLogin(Clone)/buttonClose");
+        StartGame();
+        CloseNotices();
     }
 
-    // A tap as NGUI delivers it; its callbacks run after the button's pop.
-    static void Click(string path, int frames = 30)
-    {
-        GameObject.Find(path).GetComponent<ButtonNGUI>().OnClick();
-        StandIn.RunFrames(frames);
-    }
-
-    static string Text(string path)
-    {
-        return GameObject.Find(path).GetComponent<UILabel>().text;
-    }
-
-    static int Gold { get { return Game.PlayerM.CurPlayer.CurrencyGold; } }
+    static int Gold { get { return Player.CurrencyGold; } }
 
     [Fact]
     public void PremiumShopFromTheNotEnoughPopupGrantsNothingUnpaidAndAPaidPileOfGoldOnce()
@@ -90,14 +58,12 @@ public class PaidTests : IDisposable
         Assert.Equal("2,500", popup.offer1.offerGoldLabel.text);
 
         int gold = Gold;
-        popup.offer1.offerBuy.OnClick();
-        StandIn.RunFrames(30);
+        Click(popup.offer1.offerBuy.gameObject);
         Assert.Equal(gold, Gold);
         Assert.NotEqual("OKAY", popup.offer1.buyLabel.text);
 
         StandInStore.SucceedNextPurchaseForTest();
-        popup.offer1.offerBuy.OnClick();
-        StandIn.RunFrames(120);
+        Click(popup.offer1.offerBuy.gameObject, 120);
         Assert.Equal(gold + 2500, Gold);
         Assert.Equal("OKAY", popup.offer1.buyLabel.text);
         Assert.False(popup.offer1.offerBuy.enabled);
@@ -138,7 +104,7 @@ public class PaidTests : IDisposable
 
         Click(offer + "/buttonBuy", 120);
         Assert.Null(GameObject.Find(root));
-        Assert.Null(Game.PlayerM.CurPlayer.bundleOffer);
+        Assert.Null(Player.bundleOffer);
         Assert.Equal(gold + 10000, Gold);
     }
 

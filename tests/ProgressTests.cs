@@ -2,55 +2,20 @@
 // prize, squire, legend bonus and perks, pets), through sceneGame and the game's own calls.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.SocialPlatforms;
 using Xunit;
 
-public class ProgressTests : IDisposable
+public class ProgressTests : SceneTest
 {
-    const string Cam = "UI Root/Camera/";
-    readonly string dir = Path.Combine(Path.GetTempPath(), "progress-" + Guid.NewGuid().ToString("N"));
-
-    public ProgressTests()
-    {
-        StandIn.Reset();
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
-    }
-
-    public void Dispose()
-    {
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-        StandIn.Reset();
-        Directory.Delete(dir, true);
-    }
-
     // The game started to the player panel, the start's notices closed.
     static PlayerDef Start()
     {
-        SceneManager.LoadScene("sceneGame");
-        StandIn.RunFrames(300);
-        foreach (string notice in new[] { "popupDailyLogin(Clone)/buttonClose", "popupConfirmation(Clone)/buttonNo" })
-            if (GameObject.Find(Cam + notice) != null)
-                Click(notice);
+        StartGame();
+        CloseNotices();
         Game.UI.ShowPanel(UIManager.Panels.Player);
         StandIn.RunFrames(60);
-        return Game.PlayerM.CurPlayer;
-    }
-
-    static void Click(string path, int frames = 30)
-    {
-        GameObject go = GameObject.Find(Cam + path);
-        go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
-        go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
-        go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
-        StandIn.RunFrames(frames);
-    }
-
-    static string Label(string path)
-    {
-        return GameObject.Find(Cam + path).GetComponent<UILabel>().text;
+        return Player;
     }
 
     static bool Shown(string path)
@@ -67,7 +32,7 @@ public class ProgressTests : IDisposable
         // A block (PlayerController's report): "I Blocked!" (goal 1, 50 gold) unlocks, "Blocker" (goal 10) counts.
         Game.AchievementM.UpdateProgress(Sloot.ACHIEVEMENT_TYPE_BLOCK, 1f);
         StandIn.RunFrames(30);
-        Assert.Equal("I Blocked!", Label("panelComponents/cmpAchievementUnlocked/labelName"));
+        Assert.Equal("I Blocked!", Text(Cam + "panelComponents/cmpAchievementUnlocked/labelName"));
         Assert.True(GameObject.Find(Cam + "panelComponents/cmpAchievementUnlocked").GetComponent<UIWidget>().alpha > 0.9f);
         Assert.Equal(100d, ((Local)Social.Active).Achievements["ANDROID_ACHIEVEMENT_ID_23"]);
         Game.AchievementM.UpdateProgress(Sloot.ACHIEVEMENT_TYPE_BLOCK, 1f);
@@ -106,9 +71,9 @@ public class ProgressTests : IDisposable
 
         const string banner = "panelComponents/cmpQuestCompletion/labelDesc";
         StandIn.RunFrames(100);
-        Assert.Equal("Defeat 2 enemies", Label(banner));
+        Assert.Equal("Defeat 2 enemies", Text(Cam + banner));
         StandIn.RunFrames(100);
-        Assert.Equal("Block 1 attack", Label(banner));
+        Assert.Equal("Block 1 attack", Text(Cam + banner));
     }
 
     [Fact]
@@ -117,7 +82,6 @@ public class ProgressTests : IDisposable
         Start();
         SaveDataManager.SaveData.Players[0].KeyItemInfo.keyItemLevels[(int)E.KeyItemType.CrusadeKeyItem] = 1;
         SaveDataManager.SavePlayerData(false);
-        StandIn.Reset();
 
         Start();
         List<CrusadeDef> crusades = SaveDataManager.SaveData.Players[0].crusades;
@@ -135,25 +99,25 @@ public class ProgressTests : IDisposable
         ServerManager.TryAddProgress(GlobalGoalType.DISTALL, 2500);
         StandIn.RunFrames(5);
 
-        Click("panelPlayer/buttonPartyQuest", 90);
+        Click(Cam + "panelPlayer/buttonPartyQuest", 90);
         const string pq = "popupPartyQuest/Main/";
-        Assert.Equal("Tier 2", Label(pq + "Bar1/Bar1_TitleTier"));
-        Assert.Equal("Next tier in 2500 m", Label(pq + "Bar1/Bar1_Label"));
+        Assert.Equal("Tier 2", Text(Cam + pq + "Bar1/Bar1_TitleTier"));
+        Assert.Equal("Next tier in 2500 m", Text(Cam + pq + "Bar1/Bar1_Label"));
         Assert.Equal(500f / 3000f, GameObject.Find(Cam + pq + "Bar1/Bar1_Fill").GetComponent<UISprite>().fillAmount, 3);
-        Assert.Equal("Prize in " + (1000000 - ServerManager.CurrentGlobalGoal.Current) + " m", Label(pq + "Bar2/Bar2_Label"));
-        Assert.Equal("You've completed the First Quest!", Label("popupConfirmation(Clone)/labelMessage"));
-        Click("popupConfirmation(Clone)/buttonNo");
-        Click(pq + "Okay");
+        Assert.Equal("Prize in " + (1000000 - ServerManager.CurrentGlobalGoal.Current) + " m", Text(Cam + pq + "Bar2/Bar2_Label"));
+        Assert.Equal("You've completed the First Quest!", Text(Cam + "popupConfirmation(Clone)/labelMessage"));
+        Click(Cam + "popupConfirmation(Clone)/buttonNo");
+        Click(Cam + pq + "Okay");
         Assert.False(Shown("popupPartyQuest"));
 
-        Click("panelPlayer/buttonPartyQuest", 90);
+        Click(Cam + "panelPlayer/buttonPartyQuest", 90);
         Assert.False(Shown("popupConfirmation(Clone)"));
-        Click(pq + "Okay");
+        Click(Cam + pq + "Okay");
 
         ServerManager.CurrentGlobalGoal = null;
         Game.PopupM.SetActivePopup("popupPartyQuest", false);
         StandIn.RunFrames(30);
-        Click(pq + "Okay");
+        Click(Cam + pq + "Okay");
         Assert.False(Shown("popupPartyQuest"));
     }
 
@@ -172,9 +136,9 @@ public class ProgressTests : IDisposable
         Assert.False(Shown(pp + "Item2/Item2_Lock"));
         Assert.True(Shown(pp + "Item3/Item3_Lock"));
         Assert.False(Shown(pp + "Item4/Item4_Lock"));
-        Assert.Equal("Missed next reward by 5000 m", Label(pp + "PersonalProgress/PersonalProgress_Label"));
-        Assert.Equal("Complete!", Label(pp + "Item4/Item4_BarLabel"));
-        Click(pp + "Okay");
+        Assert.Equal("Missed next reward by 5000 m", Text(Cam + pp + "PersonalProgress/PersonalProgress_Label"));
+        Assert.Equal("Complete!", Text(Cam + pp + "Item4/Item4_BarLabel"));
+        Click(Cam + pp + "Okay");
         Assert.False(Shown("popupPartyPrize"));
     }
 
@@ -184,18 +148,18 @@ public class ProgressTests : IDisposable
         Start();
         Game.PopupM.SetActivePopup(E.PopupList.TinyPrize).GetComponent<PopupTinyPrize>().SetContentsCurrency(E.Currency.Orbs, 3, "Bonus Box!", "You found");
         StandIn.RunFrames(30);
-        Assert.Equal("x3", Label("popupTinyPrize/Currency/Currency_Amount"));
+        Assert.Equal("x3", Text(Cam + "popupTinyPrize/Currency/Currency_Amount"));
         Assert.Equal("icon_petorb", GameObject.Find(Cam + "popupTinyPrize/Currency/Currency_Icon").GetComponent<UISprite>().spriteName);
-        Click("popupTinyPrize/Okay");
+        Click(Cam + "popupTinyPrize/Okay");
         Assert.False(Shown("popupTinyPrize"));
 
         // The boosts tab of the item shop brings the squire until the boost shop is seen.
-        Click("panelPlayer/buttonItems", 60);
-        Click("popupItems(Clone)/buttonBuffsTab");
+        Click(Cam + "panelPlayer/buttonItems", 60);
+        Click(Cam + "popupItems(Clone)/buttonBuffsTab");
         Assert.False(Shown("popupSquire/Close"));
         StandIn.RunFrames(300);
-        Assert.Equal("Welcome to the new Boost Shop! First one is on the house!", Label("popupSquire/SlideOutStory/Scroll/Story"));
-        Click("popupSquire/Close", 90);
+        Assert.Equal("Welcome to the new Boost Shop! First one is on the house!", Text(Cam + "popupSquire/SlideOutStory/Scroll/Story"));
+        Click(Cam + "popupSquire/Close", 90);
         Assert.False(Shown("popupSquire"));
     }
 

@@ -1,73 +1,28 @@
 // Issue 11: the daily login reward, loot chests and bonus boxes, through sceneGame and the game's own calls.
 using System;
 using System.Globalization;
-using System.IO;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
-public class RewardsTests : IDisposable
+public class RewardsTests : SceneTest
 {
-    readonly string dir = Path.Combine(Path.GetTempPath(), "rewards-" + Guid.NewGuid().ToString("N"));
-
-    public RewardsTests()
-    {
-        StandIn.Reset();
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
-    }
-
-    public void Dispose()
-    {
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-        StandIn.Reset();
-        BonusBox.activeSceneChests = 0;
-        CmpShoutoutOffer.ActiveOffer = false;
-        Directory.Delete(dir, true);
-    }
-
-    static void Start()
-    {
-        SceneManager.LoadScene("sceneGame");
-        StandIn.RunFrames(300);
-    }
-
-    static void Click(string path)
-    {
-        GameObject go = GameObject.Find("UI Root/Camera/" + path);
-        go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
-        go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
-        go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
-        StandIn.RunFrames(30);
-    }
-
-    static string Label(string path)
-    {
-        return GameObject.Find("UI Root/Camera/" + path).GetComponent<UILabel>().text;
-    }
-
-    static SaveDataManager.PlayerSaveData Saved(string dir)
-    {
-        return XMLUtil.LoadXMLAs<SaveDataManager.PlayerSaveData>(Path.Combine(dir, "savedata.xml"), false);
-    }
-
     [Fact]
     public void StartADayAfterTheLastLoginPaysTheNextRewardOfTheCycleShowsItAndSaves()
     {
-        Start();
+        StartGame();
         // The first start has no last login: day 1 of the cycle, prize 250 (500 gold).
-        Assert.Equal("500 Gold", Label("popupDailyLogin(Clone)/rewards/reward0/labelName"));
-        Assert.Equal(500, Saved(dir).Players[0].currentGold);
+        Assert.Equal("500 Gold", Text(Cam + "popupDailyLogin(Clone)/rewards/reward0/labelName"));
+        Assert.Equal(500, Saved().Players[0].currentGold);
 
         PlayerDef player = Game.CurPlayer;
         player.LoginInfo.LastLoginTime = (Game.Server.Settings.CurrentTimeUTC - TimeSpan.FromHours(25)).ToString();
         SaveDataManager.SavePlayerData(false);
-        StandIn.Reset();
-        Start();
+        StartGame();
 
-        Assert.Equal("Day [FFC407]2[-] of 5", Label("popupDailyLogin(Clone)/labelDay"));
-        Assert.Equal("3x Warrior's Drink", Label("popupDailyLogin(Clone)/rewards/reward1/labelName"));
-        Assert.True(GameObject.Find("UI Root/Camera/popupDailyLogin(Clone)/rewards/reward0/spriteClaimed").activeInHierarchy);
-        DailyLoginInfo saved = Saved(dir).Players[0].LoginInfo;
+        Assert.Equal("Day [FFC407]2[-] of 5", Text(Cam + "popupDailyLogin(Clone)/labelDay"));
+        Assert.Equal("3x Warrior's Drink", Text(Cam + "popupDailyLogin(Clone)/rewards/reward1/labelName"));
+        Assert.True(GameObject.Find(Cam + "popupDailyLogin(Clone)/rewards/reward0/spriteClaimed").activeInHierarchy);
+        DailyLoginInfo saved = Saved().Players[0].LoginInfo;
         Assert.Equal(1, saved.LoginStreak);
         Assert.Equal(2, saved.LoginCycle);
     }
@@ -75,8 +30,8 @@ public class RewardsTests : IDisposable
     [Fact]
     public void StreakGrowsFrom22To48HoursResetsAfterAndPaysItsGoldOnce()
     {
-        Start();
-        Click("popupDailyLogin(Clone)/buttonClose");
+        StartGame();
+        Click(Cam + "popupDailyLogin(Clone)/buttonClose");
         PlayerDef player = Game.CurPlayer;
         DailyLoginInfo info = player.LoginInfo;
         DateTime now = DateTime.UtcNow;
@@ -96,8 +51,8 @@ public class RewardsTests : IDisposable
         Assert.Equal(10, info.LoginStreak);
         Assert.Equal(1, info.LoginCycle);
         Assert.Equal(gold + 2000, player.currentGold);
-        Assert.Equal("Streak Bonus [FFC407]x2[-]", Label("popupDailyLogin(Clone)/labelStreak"));
-        Click("popupDailyLogin(Clone)/buttonClose");
+        Assert.Equal("Streak Bonus [FFC407]x2[-]", Text(Cam + "popupDailyLogin(Clone)/labelStreak"));
+        Click(Cam + "popupDailyLogin(Clone)/buttonClose");
 
         DailyLoginManager.CheckLoginStreak(player, now.AddHours(1));
         Assert.Equal(10, info.LoginStreak);
@@ -119,7 +74,7 @@ public class RewardsTests : IDisposable
     [Fact]
     public void LootChestDropIsKeptWithItsTierAndOpensOnlyAfterItsTime()
     {
-        Start();
+        StartGame();
         PlayerDef player = Game.CurPlayer;
         Game.curLootDrops.Add(new Item { type = E.LootItemTypes.LootChestTier2 });
         Game.ProcessLootDrops();
@@ -141,7 +96,7 @@ public class RewardsTests : IDisposable
     [Fact]
     public void MiniBonusBoxComesAfterItsMinutesWithinTheDailyLimitAndNotWhileABoxOrOfferIsUp()
     {
-        Start();
+        StartGame();
         PlayerDef player = Game.CurPlayer;
         BonusBoxSettings settings = Game.BonusBoxSettings;
         player.miniBoxBonusDayOfYear = UnbiasedTime.Instance.Now().DayOfYear;
@@ -172,8 +127,8 @@ public class RewardsTests : IDisposable
     [Fact]
     public void BonusBoxInARunIsTouchedAndItsOfferPaysItsGoldAsCoinsIntoTheHUD()
     {
-        Start();
-        Click("popupDailyLogin(Clone)/buttonClose");
+        StartGame();
+        Click(Cam + "popupDailyLogin(Clone)/buttonClose");
         UnityEngine.Random.InitState(3);
         PlayerDef player = Game.CurPlayer;
         player.sawTutorial = true;
@@ -191,12 +146,12 @@ public class RewardsTests : IDisposable
 
         StandIn.RunFrames(120);
         int gold = Game.PlayerM.gold;
-        Click("panelHUD/containerOffer/CmpShoutoutOffer/Button");
+        Click(Cam + "panelHUD/containerOffer/CmpShoutoutOffer/Button");
         Assert.True(Game.PlayerM.gold < gold + 500);
         StandIn.RunFrames(60);
         Assert.Equal(gold + 500, Game.PlayerM.gold);
-        Assert.Equal(Game.PlayerM.gold.ToString(), Label("panelHUD/containerGold/labelGold"));
+        Assert.Equal(Game.PlayerM.gold.ToString(), Text(Cam + "panelHUD/containerGold/labelGold"));
         Assert.False(CmpShoutoutOffer.ActiveOffer);
-        Assert.Equal("Bonus Box!", Label("popupTinyPrize/Title"));
+        Assert.Equal("Bonus Box!", Text(Cam + "popupTinyPrize/Title"));
     }
 }

@@ -1,51 +1,16 @@
 // A run (issue 6): a mode from the menu, the hero runs and fights, enemies die and drop loot, the hero dies and
 // the GameOver panel shows the run's totals; and the rules of waves, damage, loot kinds and game-over totals.
-using System;
-using System.IO;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
-public class RunTests : IDisposable
+public class RunTests : SceneTest
 {
-    readonly string dir = Path.Combine(Path.GetTempPath(), "run-" + Guid.NewGuid().ToString("N"));
-
-    // The game from its start, past the tutorial (a player who has seen it), the daily login popup closed.
+    // The game from its start, past the tutorial (a player who has seen it), the start's notices closed.
     public RunTests()
     {
-        StandIn.Reset();
-        // Game's pools are static: an earlier test's pooled objects are gone with its world.
-        Game.genericPoolInctive.Clear();
-        Game.projectilePoolNotActive.Clear();
-        Game.effectPoolNotActive.Clear();
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
-        SceneManager.LoadScene("sceneGame");
-        StandIn.RunFrames(300);
-        if (GameObject.Find("UI Root/Camera/popupDailyLogin(Clone)") != null)
-            Click("UI Root/Camera/popupDailyLogin(Clone)/buttonClose");
-        Game.PlayerM.CurPlayer.sawTutorial = true;
-    }
-
-    public void Dispose()
-    {
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-        StandIn.Reset();
-        Directory.Delete(dir, true);
-    }
-
-    static void Click(string path)
-    {
-        GameObject go = GameObject.Find(path);
-        Assert.NotNull(go);
-        go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
-        go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
-        go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
-        StandIn.RunFrames(30);
-    }
-
-    static string Text(string path)
-    {
-        return GameObject.Find(path).GetComponent<UILabel>().text;
+        StartGame();
+        CloseNotices();
+        Player.sawTutorial = true;
     }
 
     static int ActiveEnemies { get { return Game.GetAllActiveEnemies(true, true).Count; } }
@@ -97,7 +62,7 @@ public class RunTests : IDisposable
         Assert.Equal("Game Over", Text("panelGameOver/labelTitle"));
         Assert.Equal(distance + "m", Text("panelGameOver/labelDistance"));
         Assert.Equal(Game.PlayerM.enemyKills.ToString(), Text("panelGameOver/labelKills"));
-        var saved = XMLUtil.LoadXMLAs<SaveDataManager.PlayerSaveData>(Path.Combine(dir, "savedata.xml"), false).Players[0];
+        var saved = Saved().Players[0];
         Assert.Equal(distance, saved.highScore);
         Assert.Equal(distance, saved.MapInfo.modeBest[0]);
         Assert.Equal(Game.PlayerM.enemyKills, (int)saved.statsOverall[(int)E.StatsOverall.TotalKills]);

@@ -12,37 +12,9 @@ using UnityEngine.SceneManagement;
 using UnityEngine.SocialPlatforms;
 using Xunit;
 
-public class SaveTests : IDisposable
+public class SaveTests : SceneTest
 {
-    readonly string dir = Path.Combine(Path.GetTempPath(), "save-" + Guid.NewGuid().ToString("N"));
-    readonly TextWriter console = Console.Out;
-    readonly StringWriter log = new StringWriter();
-
-    public SaveTests()
-    {
-        StandIn.Reset();
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
-        Console.SetOut(log);
-    }
-
-    public void Dispose()
-    {
-        Console.SetOut(console);
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-        StandIn.Reset();
-        if (Directory.Exists(dir))
-            Directory.Delete(dir, true);
-    }
-
     string SaveFile { get { return Path.Combine(dir, "savedata.xml"); } }
-
-    // One start of the game: the scene loads, Game wakes, signs in (the initial sync) and saves.
-    static void StartGame()
-    {
-        StandIn.Reset();
-        SceneManager.LoadScene("sceneGame");
-        StandIn.RunFrames(60);
-    }
 
     static string Players()
     {
@@ -55,7 +27,7 @@ public class SaveTests : IDisposable
     // distances, a map node, the dungeon's cooldown and the tutorial.
     static void MakeProgress()
     {
-        PlayerDef player = Game.PlayerM.CurPlayer;
+        PlayerDef player = Player;
         // On top of the first start's daily login prize (500 gold).
         Game.PlayerM.IncreaseCurrency(E.Currency.Gold, 1234);
         Game.PlayerM.IncreaseCurrency(E.Currency.Epic, 56);
@@ -76,7 +48,7 @@ public class SaveTests : IDisposable
     [Fact]
     public void ProgressAndSettingsSurviveARestart()
     {
-        StartGame();
+        StartGame(60);
         MakeProgress();
         SaveDataManager.Settings.hasRated = true;
         SaveDataManager.SaveSettings();
@@ -84,7 +56,7 @@ public class SaveTests : IDisposable
         string saved = Players();
         int dungeonDay = SaveDataManager.Settings.dungeonDay;
 
-        StartGame();
+        StartGame(60);
 
         Assert.Equal(saved, Players());
         PlayerDef player = Game.PlayerM.CurPlayer;
@@ -102,7 +74,7 @@ public class SaveTests : IDisposable
     [Fact]
     public void TheInitialSyncLoadsTheCloudCopyOnlyOverALocalSaveWithFewerSessions()
     {
-        StartGame();
+        StartGame(60);
         MakeProgress();
         SaveDataManager.SavePlayerDataToCloud();
         string saved = Players();
@@ -113,14 +85,14 @@ public class SaveTests : IDisposable
 
         // The local save is lost: the cloud copy comes back into the slots.
         File.Delete(SaveFile);
-        StartGame();
+        StartGame(60);
         Assert.Equal(saved, Players());
         Assert.Contains("[Save] Loaded the cloud player data (1 sessions)", log.ToString());
 
         // The local save has played on since: it stays.
         Game.PlayerM.IncreaseCurrency(E.Currency.Gold, 1);
         SaveDataManager.SavePlayerData();
-        StartGame();
+        StartGame(60);
         Assert.Equal(500 + 1235, Game.PlayerM.CurPlayer.CurrencyGold);
         Assert.Contains("[Save] Kept the local player data (2 sessions, cloud 1)", log.ToString());
     }
@@ -128,10 +100,9 @@ public class SaveTests : IDisposable
     [Fact]
     public void AMissingFileStartsAnewAndAnUnreadableOneIsReportedThenSavedOver()
     {
-        Directory.CreateDirectory(dir);
         File.WriteAllText(SaveFile, "<PlayerSaveData><Players><PlayerDef><level>");
 
-        StartGame();
+        StartGame(60);
 
         Assert.Contains("[Save] Couldn't read " + SaveFile, log.ToString());
         Assert.DoesNotContain("settings.xml", log.ToString());

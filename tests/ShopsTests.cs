@@ -1,63 +1,25 @@
 // Shops (issue 12): the item shop and the rune screen from the player panel's buttons, the holiday shop as its
 // prefab, and the price, currency and slot rules of the use items, gear and runes they rest on.
 using System;
-using System.IO;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
-public class ShopsTests : IDisposable
+public class ShopsTests : SceneTest
 {
     const string Confirm = "UI Root/Camera/popupConfirmation(Clone)";
     const string Info = "UI Root/Camera/popupItems(Clone)/ItemsTab/containerInfo/cmpShopItemInfo";
     const string Desc = "popupHolidayShop/Main/Desc";
-    readonly string dir = Path.Combine(Path.GetTempPath(), "shops-" + Guid.NewGuid().ToString("N"));
-
-    public ShopsTests()
-    {
-        StandIn.Reset();
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
-    }
-
-    public void Dispose()
-    {
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-        StandIn.Reset();
-        if (Directory.Exists(dir))
-            Directory.Delete(dir, true);
-    }
 
     // The game started to the player panel with the currencies given.
     static PlayerDef Start(int gold, int epic)
     {
-        SceneManager.LoadScene("sceneGame");
-        StandIn.RunFrames(300);
-        if (GameObject.Find(Confirm) != null)
-            Click(Confirm + "/buttonNo");
+        StartGame();
+        CloseNotices();
         Game.UI.ShowPanel(UIManager.Panels.Player);
         StandIn.RunFrames(60);
-        Game.PlayerM.CurPlayer.CurrencyGold = gold;
-        Game.PlayerM.CurPlayer.CurrencyEpicCoins = epic;
-        return Game.PlayerM.CurPlayer;
-    }
-
-    // A tap as NGUI delivers it (UIButton or ButtonNGUI), then the frames for the pop and slides.
-    static void Click(string path, int frames = 30)
-    {
-        Click(GameObject.Find(path), frames);
-    }
-
-    static void Click(GameObject go, int frames = 30)
-    {
-        go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
-        go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
-        go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
-        StandIn.RunFrames(frames);
-    }
-
-    static string Text(string path)
-    {
-        return GameObject.Find(path).GetComponent<UILabel>().text;
+        Player.CurrencyGold = gold;
+        Player.CurrencyEpicCoins = epic;
+        return Player;
     }
 
     [Fact]

@@ -1,50 +1,16 @@
 // The intro and the tutorial (issue 7): before the first run Play opens the intro, whose continue button starts
 // Endless with the tutorial; the hero's attack, block and charge pass its steps, and then the level starts.
-using System;
-using System.IO;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
-public class TutorialTests : IDisposable
+public class TutorialTests : SceneTest
 {
     const string Help = "panelInstructions/labelInstructions";
-    readonly string dir = Path.Combine(Path.GetTempPath(), "tutorial-" + Guid.NewGuid().ToString("N"));
 
     public TutorialTests()
     {
-        StandIn.Reset();
-        // Game's pools are static: an earlier test's pooled objects are gone with its world.
-        Game.genericPoolInctive.Clear();
-        Game.projectilePoolNotActive.Clear();
-        Game.effectPoolNotActive.Clear();
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
-        SceneManager.LoadScene("sceneGame");
-        StandIn.RunFrames(300);
-        if (GameObject.Find("UI Root/Camera/popupDailyLogin(Clone)") != null)
-            Click("UI Root/Camera/popupDailyLogin(Clone)/buttonClose");
-    }
-
-    public void Dispose()
-    {
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-        StandIn.Reset();
-        Directory.Delete(dir, true);
-    }
-
-    static void Click(string path)
-    {
-        GameObject go = GameObject.Find(path);
-        Assert.NotNull(go);
-        go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
-        go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
-        go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
-        StandIn.RunFrames(30);
-    }
-
-    static string Text(string path)
-    {
-        return GameObject.Find(path).GetComponent<UILabel>().text;
+        StartGame();
+        CloseNotices();
     }
 
     [Fact]
@@ -81,7 +47,7 @@ public class TutorialTests : IDisposable
         StandIn.RunFrames(70);
         StandIn.Tap(360, 640);
         StandIn.RunFrames(10);
-        Assert.True(XMLUtil.LoadXMLAs<SaveDataManager.PlayerSaveData>(Path.Combine(dir, "savedata.xml"), false).Players[0].sawTutorial);
+        Assert.True(Saved().Players[0].sawTutorial);
 
         Click("panelGameOver/buttonContinue");
         Click("panelPlayer/buttonPlay");

@@ -1,45 +1,14 @@
 // The world map (issue 9): nodes open their popups from a tap, a node run pays its prizes at its end
 // (Game.StopGameCR), and the unlock, prize, master and consolation rules of MapManager and the popups.
-using System;
-using System.IO;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
-public class WorldMapTests : IDisposable
+public class WorldMapTests : SceneTest
 {
-    readonly string dir = Path.Combine(Path.GetTempPath(), "map-" + Guid.NewGuid().ToString("N"));
-
     public WorldMapTests()
     {
-        StandIn.Reset();
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
-        SceneManager.LoadScene("sceneGame");
-        StandIn.RunFrames(120);
-        Click("popupDailyLogin(Clone)/buttonClose");
-    }
-
-    public void Dispose()
-    {
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-        StandIn.Reset();
-        Directory.Delete(dir, true);
-    }
-
-    // An NGUI tap on the object, as the host's click; the button's callback runs after its pop.
-    static void Click(string path)
-    {
-        GameObject go = GameObject.Find(path);
-        Assert.NotNull(go);
-        go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
-        go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
-        go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
-        StandIn.RunFrames(30);
-    }
-
-    static string Text(string path)
-    {
-        return GameObject.Find(path).GetComponent<UILabel>().text;
+        StartGame(120);
+        CloseNotices();
     }
 
     // Ends the node's run as the level's end does, taps away each prize shown, and returns to the map.
