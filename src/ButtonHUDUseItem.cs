@@ -5,24 +5,11 @@ using UnityEngine;
 /// item bought in the dungeon hub. It shows the item, how many are left and its cooldown; a tap
 /// uses one, unless the button is gooed or frozen.
 /// </summary>
-public class ButtonHUDUseItem : ButtonNGUI
+public class ButtonHUDUseItem : ButtonHUDUse
 {
     public UILabel labelQty;
-    public UISprite spriteCooldown;
-    public GameObject spriteGoop;
-    public GameObject spriteFrozen;
 
-    int itemId = -1;
     bool isSpecial;
-    bool gooed;
-    bool frozen;
-
-    public override void Awake()
-    {
-        base.Awake();
-        dontRunPopOnClick = true;
-        ClickCallback = Use;
-    }
 
     public void Init()
     {
@@ -45,52 +32,40 @@ public class ButtonHUDUseItem : ButtonNGUI
     /// An empty slot hides its button; the special button stays on and shows its item once one is
     /// bought.
     /// </summary>
-    void SetItem(int id)
+    void SetItem(int itemId)
     {
-        itemId = Game.UseItemM.GetItemById(id) == null ? -1 : id;
+        id = Game.UseItemM.GetItemById(itemId) == null ? -1 : itemId;
         if (!isSpecial)
-            gameObject.SetActive(itemId != -1);
-        sprite.alpha = itemId == -1 ? 0f : 1f;
-        labelQty.gameObject.SetActive(itemId != -1 && !isSpecial);
-        spriteCooldown.gameObject.SetActive(itemId != -1);
-        if (itemId != -1)
-            SetButtonSprite("itemIcon_" + itemId);
+            gameObject.SetActive(id != -1);
+        sprite.alpha = id == -1 ? 0f : 1f;
+        labelQty.gameObject.SetActive(id != -1 && !isSpecial);
+        spriteCooldown.gameObject.SetActive(id != -1);
+        if (id != -1)
+            SetButtonSprite("itemIcon_" + id);
         SetMudGoop(false);
         SetFrozen(false);
         Refresh();
     }
 
-    public void SetMudGoop(bool isGooed)
-    {
-        gooed = isGooed && itemId != -1;
-        spriteGoop.SetActive(gooed);
-    }
-
-    public void SetFrozen(bool isFrozen)
-    {
-        frozen = isFrozen && itemId != -1;
-        spriteFrozen.SetActive(frozen);
-    }
-
     public override void Update()
     {
         base.Update();
-        if (isSpecial && SpecialId() != itemId)
+        if (isSpecial && SpecialId() != id)
             SetItem(SpecialId());
         Refresh();
     }
 
     void Refresh()
     {
-        if (itemId == -1)
+        if (id == -1)
             return;
-        labelQty.text = Game.UseItemM.GetItemQuantity(itemId).ToString();
-        spriteCooldown.fillAmount = Game.UseItemM.GetCooldownPercent(itemId);
+        labelQty.text = Game.UseItemM.GetItemQuantity(id).ToString();
+        spriteCooldown.fillAmount = Game.UseItemM.GetCooldownPercent(id);
     }
 
-    void Use()
+    protected override void Use()
     {
-        if (itemId != -1 && !gooed && !frozen && Game.UseItemM.UseItem(itemId))
+        if (Game.UseItemM.UseItem(id))
             Refresh();
     }
 }

@@ -4,29 +4,24 @@ using UnityEngine;
 /// The warning over an enemy about to strike (pooled by UIManager from UI/Cmps/cmpAttackSymbol):
 /// it follows the enemy and pulses until the hit lands or the enemy is gone.
 /// </summary>
-public class CmpAttackSymbol : MonoBehaviour
+public class CmpAttackSymbol : CmpFollowTarget
 {
-    static readonly Vector3 kOffset = new Vector3(0, 0.15f, 0);
-
     UISprite spriteSymbol;
-    Transform target;
+
+    protected override Vector3 Offset
+    {
+        get { return new Vector3(0, 0.15f, 0); }
+    }
 
     public void Init()
     {
         spriteSymbol = transform.Find("spriteSymbol").GetComponent<UISprite>();
     }
 
-    public void Follow(Transform _target)
+    protected override void LateUpdate()
     {
-        target = _target;
-        UIManager.UIFollowTarget(transform, target, kOffset);
-    }
-
-    void LateUpdate()
-    {
-        if (target == null)
-            return;
-        UIManager.UIFollowTarget(transform, target, kOffset);
-        spriteSymbol.alpha = 0.5f + 0.5f * Mathf.Abs(Mathf.Sin(Game.Clock.time * 10f));
+        base.LateUpdate();
+        if (target != null)
+            spriteSymbol.alpha = 0.5f + 0.5f * Mathf.Abs(Mathf.Sin(Game.Clock.time * 10f));
     }
 }

@@ -1,12 +1,11 @@
 using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
 /// A line of text that slides in from the right, stays a moment and slides back out. Texts queue
 /// up and show one after another.
 /// </summary>
-public class CmpTextSlideout : MonoBehaviour
+public class CmpTextSlideout : QueuedBanner<string>
 {
     const float SlideTime = 0.3f;
     const float ShowTime = 2f;
@@ -15,10 +14,8 @@ public class CmpTextSlideout : MonoBehaviour
     public UILabel labelText;
 
     Vector3 shownPos;
-    readonly Queue<string> toShow = new Queue<string>();
-    bool showing;
 
-    void Awake()
+    protected override void Awake()
     {
         shownPos = transform.localPosition;
         transform.localPosition = shownPos + HiddenOffset;
@@ -26,21 +23,14 @@ public class CmpTextSlideout : MonoBehaviour
 
     public void AddText(string text)
     {
-        toShow.Enqueue(text);
-        if (!showing)
-            StartCoroutine(ShowCR());
+        Enqueue(text);
     }
 
-    IEnumerator ShowCR()
+    protected override IEnumerator Show(string text)
     {
-        showing = true;
-        while (toShow.Count > 0)
-        {
-            labelText.text = toShow.Dequeue();
-            yield return Coroutines.Move(transform, shownPos + HiddenOffset, shownPos, SlideTime);
-            yield return new WaitForSeconds(ShowTime);
-            yield return Coroutines.Move(transform, shownPos, shownPos + HiddenOffset, SlideTime);
-        }
-        showing = false;
+        labelText.text = text;
+        yield return Coroutines.Move(transform, shownPos + HiddenOffset, shownPos, SlideTime);
+        yield return new WaitForSeconds(ShowTime);
+        yield return Coroutines.Move(transform, shownPos, shownPos + HiddenOffset, SlideTime);
     }
 }

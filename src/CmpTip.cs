@@ -1,34 +1,21 @@
 using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
 /// A tip with an icon, shown for the tip's display time or until CloseText closes it. Tips queue up
 /// and show one after another.
 /// </summary>
-public class CmpTip : MonoBehaviour
+public class CmpTip : QueuedBanner<MapNodeTipInfo>
 {
-    const float FadeTime = 0.3f;
-
     public UILabel labelText;
     public UISprite spriteIcon;
 
-    UIWidget widget;
-    readonly Queue<MapNodeTipInfo> toShow = new Queue<MapNodeTipInfo>();
     MapNodeTipInfo current;
     bool closeCurrent;
 
-    void Awake()
-    {
-        widget = GetComponent<UIWidget>();
-        widget.alpha = 0f;
-    }
-
     public void Add(MapNodeTipInfo tip)
     {
-        toShow.Enqueue(tip);
-        if (current == null)
-            StartCoroutine(ShowCR());
+        Enqueue(tip);
     }
 
     /// <summary>
@@ -40,19 +27,19 @@ public class CmpTip : MonoBehaviour
             closeCurrent = true;
     }
 
-    IEnumerator ShowCR()
+    protected override IEnumerator Show(MapNodeTipInfo tip)
     {
-        while (toShow.Count > 0)
-        {
-            current = toShow.Dequeue();
-            closeCurrent = false;
-            labelText.text = current.text;
-            spriteIcon.spriteName = current.spriteName;
-            yield return Coroutines.Fade(widget, 0f, 1f, FadeTime);
-            for (float t = 0f; t < current.displayTime && !closeCurrent; t += Time.deltaTime)
-                yield return null;
-            yield return Coroutines.Fade(widget, 1f, 0f, FadeTime);
-        }
+        current = tip;
+        closeCurrent = false;
+        labelText.text = tip.text;
+        spriteIcon.spriteName = tip.spriteName;
+        yield return FadeShown(WaitShown());
         current = null;
+    }
+
+    IEnumerator WaitShown()
+    {
+        for (float t = 0f; t < current.displayTime && !closeCurrent; t += Time.deltaTime)
+            yield return null;
     }
 }

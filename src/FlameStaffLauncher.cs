@@ -1,26 +1,15 @@
-using System.Collections;
 using UnityEngine;
 
 /// <summary>
 /// A flame staff: values {fireballs, min damage, max damage, seconds}; fireballs at random
 /// enemies over the seconds, each also thawing half the frostbite built up.
 /// </summary>
-public class FlameStaffLauncher : MonoBehaviour
+public class FlameStaffLauncher : VolleyLauncher
 {
-    public void Launch(float[] values)
+    protected override void Shoot(float[] values)
     {
-        StartCoroutine(ShootCR(values));
-    }
-
-    IEnumerator ShootCR(float[] values)
-    {
-        for (int i = 0; i < values[0]; i++)
-        {
-            Vector3 pos = Game.PlayerM.goPlayer.transform.position;
-            SpellManager.Fire("Fireball", pos, SpellManager.TargetPos(pos), 7f, Random.Range(values[1], values[2]), DamageType.Burn, 1);
-            EnviroEffect.curAmount *= 0.5f;
-            yield return new CustomWait(values[3] / values[0], () => { return !Game.Clock.isPaused; });
-        }
-        Game.GenericDead(this, name);
+        Vector3 pos = Game.PlayerM.goPlayer.transform.position;
+        SpellManager.Fire("Fireball", pos, SpellManager.TargetPos(pos), 7f, Random.Range(values[1], values[2]), DamageType.Burn, 1);
+        EnviroEffect.curAmount *= 0.5f;
     }
 }

@@ -4,22 +4,11 @@ using UnityEngine;
 /// The end of a challenge or minigame run: its score and the score the node's next prize needs.
 /// Okay goes back to the world map.
 /// </summary>
-public class PopupChallengeOver : NGUIPopup
+public class PopupChallengeOver : PopupRunEnd
 {
     public UILabel labelName;
     public UILabel labelScore;
     public UILabel labelNextPrize;
-    public ButtonNGUI buttonOkay;
-
-    public override void Awake()
-    {
-        base.Awake();
-        buttonOkay.ClickCallback = () =>
-        {
-            Remove();
-            Game.UI.ShowPanel(UIManager.Panels.WorldMap);
-        };
-    }
 
     public void SetValue(MapNodeDef node, int score)
     {

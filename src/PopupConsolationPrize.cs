@@ -4,22 +4,11 @@ using UnityEngine;
 /// The prize a challenge or minigame run earns when it wins no node prize: paid when shown. Okay
 /// goes back to the world map, since the run shows no other end screen then.
 /// </summary>
-public class PopupConsolationPrize : NGUIPopup
+public class PopupConsolationPrize : PopupRunEnd
 {
     public UILabel labelTier;
     public UILabel labelDesc;
     public UISprite spriteIcon;
-    public ButtonNGUI buttonOkay;
-
-    public override void Awake()
-    {
-        base.Awake();
-        buttonOkay.ClickCallback = () =>
-        {
-            Remove();
-            Game.UI.ShowPanel(UIManager.Panels.WorldMap);
-        };
-    }
 
     public void SetValue(PrizeDef prize, int tier)
     {

@@ -1,29 +1,23 @@
-using System.Collections;
 using UnityEngine;
 
 /// <summary>
 /// Beams of holy light from the sky: values {beams, min damage, max damage}; each beam falls on a
-/// random enemy.
+/// random enemy, a quarter second apart.
 /// </summary>
-public class SmiteBeam : MonoBehaviour
+public class SmiteBeam : VolleyLauncher
 {
-    public void Launch(float[] values)
+    protected override void Shoot(float[] values)
     {
-        StartCoroutine(SmiteCR(values));
+        Enemy enemy = Game.GetRandomEnemy(true);
+        if (enemy)
+        {
+            transform.position = enemy.transform.position;
+            enemy.TakeDamage(Random.Range(values[1], values[2]), DamageType.Magic);
+        }
     }
 
-    IEnumerator SmiteCR(float[] values)
+    protected override float Pause(float[] values)
     {
-        for (int i = 0; i < values[0]; i++)
-        {
-            Enemy enemy = Game.GetRandomEnemy(true);
-            if (enemy)
-            {
-                transform.position = enemy.transform.position;
-                enemy.TakeDamage(Random.Range(values[1], values[2]), DamageType.Magic);
-            }
-            yield return new CustomWait(0.25f, () => { return !Game.Clock.isPaused; });
-        }
-        Game.GenericDead(this, name);
+        return 0.25f;
     }
 }
