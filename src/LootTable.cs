@@ -73,19 +73,10 @@ public class LootTable
     /// </summary>
     public Item TableRoll()
     {
-        int total = 0;
-        for (int i = 0; i < items.Count; i++)
-            total += items[i].itemWeight;
-        if (total <= 0)
+        int[] weights = items.ConvertAll(item => item.itemWeight).ToArray();
+        if (weights.Sum() <= 0)
             return null;
-
-        int pick = UnityEngine.Random.Range(0, total);
-        for (int i = 0; i < items.Count; i++)
-        {
-            pick -= items[i].itemWeight;
-            if (pick < 0)
-                return UnityEngine.Random.Range(0f, 100f) < items[i].itemPercent ? items[i] : null;
-        }
-        return null;
+        Item picked = items[TinyRand.Weights(weights)];
+        return UnityEngine.Random.Range(0f, 100f) < picked.itemPercent ? picked : null;
     }
 }

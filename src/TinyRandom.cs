@@ -1,5 +1,3 @@
-using UnityEngine;
-
 public static class TinyRandom
 {
     /// <summary>
@@ -7,6 +5,6 @@ public static class TinyRandom
     /// </summary>
     public static bool RollChance100(float percent)
     {
-        return Random.Range(0f, 100f) < percent;
+        return Utils.RollChance(percent, 0);
     }
 }
