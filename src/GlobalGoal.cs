@@ -3,7 +3,7 @@ using System.Globalization;
 
 /// <summary>
 /// The party quest: a goal the players reach together (Current of Goal, counted in the measure of
-/// its Type) between StartTime and EndTime (UTC), and the three personal tiers each player's own
+/// its Type) until EndTime (UTC), and the three personal tiers each player's own
 /// share is measured against (TierGoals, cumulative). Sent by the game's server.
 /// </summary>
 public class GlobalGoal
@@ -15,7 +15,6 @@ public class GlobalGoal
     public int Goal;
     public int Current;
     public int[] TierGoals = new int[3];
-    public string StartTime;
     public string EndTime;
 
     /// <summary>

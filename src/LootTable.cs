@@ -11,9 +11,6 @@ public class LootTable
     [XmlAttribute("Id")]
     public int id;
 
-    [XmlAttribute("Name")]
-    public string name;
-
     [XmlArray]
     [XmlArrayItem]
     public List<Item> items = new List<Item>();

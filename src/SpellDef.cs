@@ -12,5 +12,4 @@ public class SpellDef
     public float[] values;
     public string prefab;
     public int cost;
-    public int costType;
 }

@@ -88,11 +88,6 @@ public class SpellManager : MonoBehaviour
         SaveDataManager.SavePlayerData();
     }
 
-    public float GetCooldown(int id)
-    {
-        return GetSpellById(id) == null ? 0f : cooldowns[id];
-    }
-
     public float GetCooldownPercent(int id)
     {
         SpellDef def = GetSpellById(id);

@@ -139,11 +139,6 @@ public class UseItemManager : MonoBehaviour
         return true;
     }
 
-    public float GetCooldown(int id)
-    {
-        return GetItemById(id) == null ? 0f : cooldowns[id];
-    }
-
     /// <summary>
     /// The part of the item's cooldown still to run, 1 just after a use and 0 when ready.
     /// </summary>

@@ -4,17 +4,11 @@ using UnityEngine;
 
 public static class AppLovin
 {
-    static string sdkKey;
     static string listenerName;
-
-    public static void SetSdkKey(string key)
-    {
-        sdkKey = key;
-    }
 
     public static void InitializeSdk()
     {
-        Debug.Log("[AppLovin] SDK initialized" + (string.IsNullOrEmpty(sdkKey) ? " without an SDK key" : ""));
+        Debug.Log("[AppLovin] SDK initialized");
     }
 
     public static void SetUnityAdListener(string gameObjectToNotify)

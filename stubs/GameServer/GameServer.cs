@@ -1,8 +1,8 @@
 // Stands in for the game's own server, in process and without a network: its clock, the settings
 // (Resources/ServerSettings.xml, or a ServerSettings.xml in Application.persistentDataPath, which
 // stands for settings changed on the server), the party quest (the settings' GlobalGoal, with the progress all
-// players added), and the metrics, leaderboard entries, logins and progress it is sent, kept in
-// memory and appended to GameServer.log under Application.persistentDataPath.
+// players added), and the metrics, leaderboard entries, logins and progress it is sent, appended to
+// GameServer.log under Application.persistentDataPath.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -12,11 +12,6 @@ using UnityEngine;
 
 public static class GameServer
 {
-    /// <summary>
-    /// Every request recorded, in order, as "action key=value ...".
-    /// </summary>
-    public static readonly List<string> Records = new List<string>();
-
     static string LogPath
     {
         get { return Path.Combine(Application.persistentDataPath, "GameServer.log"); }
@@ -71,7 +66,6 @@ public static class GameServer
         foreach (var pair in fields)
             parts.Add(pair.Key + "=" + pair.Value);
         string line = string.Join(" ", parts);
-        Records.Add(line);
         File.AppendAllText(LogPath, line + "\n");
     }
 

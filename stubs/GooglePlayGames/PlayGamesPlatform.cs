@@ -50,11 +50,6 @@ namespace GooglePlayGames
             get { return configuration.EnableSavedGames ? savedGameClient : null; }
         }
 
-        public bool IsAuthenticated()
-        {
-            return authenticated;
-        }
-
         public void ShowLeaderboardUI(string leaderboardId)
         {
             long score;

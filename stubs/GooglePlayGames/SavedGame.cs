@@ -25,7 +25,6 @@ namespace GooglePlayGames.BasicApi.SavedGame
     {
         bool IsOpen { get; }
         string Filename { get; }
-        string Description { get; }
         TimeSpan TotalTimePlayed { get; }
     }
 

@@ -1,14 +1,12 @@
 // Stands in for NGUI's UITweener: the base of the Tween* components, which play from `from` to
-// `to` once over `duration` seconds of real time after `delay`, then disable themselves.
+// `to` once over `duration` seconds of real time, then disable themselves.
 using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
 {
-    public float delay = 0f;
     public float duration = 1f;
 
     float mFactor;
-    float mWait;
     bool mStarted;
 
     protected void Update()
@@ -17,13 +15,7 @@ public abstract class UITweener : MonoBehaviour
         if (!mStarted)
         {
             mStarted = true;
-            mWait = delay;
             delta = 0f;
-        }
-        if (mWait > 0f)
-        {
-            mWait -= delta;
-            return;
         }
         mFactor += (duration > 0f) ? delta / duration : 1f;
         if (duration == 0f || mFactor >= 1f)

@@ -31,12 +31,6 @@ namespace UnityEngine
 
         public AnimationCurve() : this(new Keyframe[0]) { }
 
-        public Keyframe[] keys
-        {
-            get { return (Keyframe[])m_Keys.Clone(); }
-            set { m_Keys = (Keyframe[])value.Clone(); Array.Sort(m_Keys, (a, b) => a.time.CompareTo(b.time)); }
-        }
-
         public int length { get { return m_Keys.Length; } }
 
         // Clamped before the first and after the last key; cubic Hermite with the keys' tangents between.

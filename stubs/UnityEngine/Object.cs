@@ -34,12 +34,6 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original) { return Clone(original, null, false, null); }
 
-        public static Object Instantiate(Object original, Transform parent) { return Clone(original, parent, false, null); }
-
-        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) { return Clone(original, parent, instantiateInWorldSpace, null); }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Clone(original, null, false, new Pose(position, rotation)); }
-
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) { return Clone(original, parent, false, new Pose(position, rotation)); }
 
         public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original, null, false, null); }

@@ -10,7 +10,5 @@ namespace UnityEngine
         internal TextAsset(string file) { this.file = file; }
 
         public string text { get { return File.ReadAllText(file); } }
-
-        public byte[] bytes { get { return File.ReadAllBytes(file); } }
     }
 }

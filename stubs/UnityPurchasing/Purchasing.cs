@@ -40,15 +40,11 @@ namespace UnityEngine.Purchasing
 
     public class ProductMetadata
     {
-        public readonly decimal localizedPrice;
         public readonly string localizedPriceString;
-        public readonly string isoCurrencyCode;
 
         internal ProductMetadata(decimal price)
         {
-            localizedPrice = price;
             localizedPriceString = "$" + price.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
-            isoCurrencyCode = "USD";
         }
     }
 
@@ -99,7 +95,6 @@ namespace UnityEngine.Purchasing
     public interface IStoreController
     {
         ProductCollection products { get; }
-        void InitiatePurchase(Product product);
         void InitiatePurchase(string productId);
     }
 

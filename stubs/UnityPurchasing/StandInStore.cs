@@ -49,7 +49,7 @@ namespace UnityEngine.Purchasing
             InitiatePurchase(collection.WithID(productId) ?? new Product(new ProductDefinition(productId, ProductType.Consumable), new ProductMetadata(0m), false));
         }
 
-        public void InitiatePurchase(Product product)
+        void InitiatePurchase(Product product)
         {
             bool paid = succeedNextPurchase && product.availableToPurchase;
             if (paid)
