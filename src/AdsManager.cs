@@ -34,13 +34,11 @@ public class AdsManager
     {
         if (!force && SaveDataManager.Settings.purchaseRemovedAds)
             return;
-        foreach (E.AdNetworks net in force ? new List<E.AdNetworks> { network } : interNetworks)
+        if ((force ? network == E.AdNetworks.AppLovin : interNetworks.Contains(E.AdNetworks.AppLovin))
+            && AppLovin.HasPreloadedInterstitial())
         {
-            if (net == E.AdNetworks.AppLovin && AppLovin.HasPreloadedInterstitial())
-            {
-                AppLovin.ShowInterstitial();
-                return;
-            }
+            AppLovin.ShowInterstitial();
+            return;
         }
         Debug.Log("[Ads] No interstitial ready");
         AppLovin.PreloadInterstitial();
@@ -54,16 +52,12 @@ public class AdsManager
     public void ShowVideoAd(bool force, Action<bool> callback, bool useNetwork = false, E.AdNetworks network = E.AdNetworks.AppLovin)
     {
         curCall = callback;
-        if (force || Game.ServerSettings.Misc.AdGoldWatch)
+        if ((force || Game.ServerSettings.Misc.AdGoldWatch)
+            && (useNetwork ? network == E.AdNetworks.AppLovin : videoNetworks.Contains(E.AdNetworks.AppLovin))
+            && AppLovin.IsIncentInterstitialReady())
         {
-            foreach (E.AdNetworks net in useNetwork ? new List<E.AdNetworks> { network } : videoNetworks)
-            {
-                if (net == E.AdNetworks.AppLovin && AppLovin.IsIncentInterstitialReady())
-                {
-                    AppLovin.ShowRewardedInterstitial();
-                    return;
-                }
-            }
+            AppLovin.ShowRewardedInterstitial();
+            return;
         }
         Debug.Log("[Ads] No rewarded video to show");
         AppLovin.LoadRewardedInterstitial();
