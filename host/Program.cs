@@ -1,4 +1,4 @@
-// The start: plays the Unity player's part (see ../shared/DESIGN.md, "The host"). Loads the scene listing, then reads
+// The start: plays the Unity player's part (see README.md, "Start"). Loads the scene listing, then reads
 // commands from standard input, one a line: frames N, seconds S, click PATH, tap X Y, press X Y, release, key NAME, show [PATH],
 // load PREFAB, quit.
 using System;
