@@ -84,33 +84,30 @@ namespace UnityEngine.SocialPlatforms
 
         public void ReportScore(long score, string board, Action<bool> callback)
         {
-            if (signedIn)
-            {
-                long best;
-                if (!Scores.TryGetValue(board, out best) || score > best)
-                    Scores[board] = score;
-                Debug.Log("[Social] Score " + score + " reported to " + board);
-            }
-            else
-            {
-                Debug.Log("[Social] Score not reported: not signed in");
-            }
-            if (callback != null)
-                callback(signedIn);
+            Report(Scores, board, score, "Score", "Score " + score + " reported to " + board, callback);
         }
 
         public void ReportProgress(string achievementID, double progress, Action<bool> callback)
         {
+            Report(Achievements, achievementID, progress, "Achievement", "Achievement " + achievementID + " at " + progress, callback);
+        }
+
+        /// <summary>
+        /// While signed in, keeps the value if it is the key's highest and logs the report; callback
+        /// learns whether it was taken.
+        /// </summary>
+        void Report<T>(Dictionary<string, T> highest, string key, T value, string kind, string report, Action<bool> callback) where T : IComparable<T>
+        {
             if (signedIn)
             {
-                double old;
-                if (!Achievements.TryGetValue(achievementID, out old) || progress > old)
-                    Achievements[achievementID] = progress;
-                Debug.Log("[Social] Achievement " + achievementID + " at " + progress);
+                T old;
+                if (!highest.TryGetValue(key, out old) || value.CompareTo(old) > 0)
+                    highest[key] = value;
+                Debug.Log("[Social] " + report);
             }
             else
             {
-                Debug.Log("[Social] Achievement not reported: not signed in");
+                Debug.Log("[Social] " + kind + " not reported: not signed in");
             }
             if (callback != null)
                 callback(signedIn);
