@@ -15,7 +15,6 @@ public class UnityServices : MonoBehaviour, IStoreListener
     Action<string> purchaseSucceeded;
     Action<string> purchaseFailed;
     Action<InitializationFailureReason> storeInitFailed;
-    Action onBought;
 
     void Awake()
     {
@@ -76,17 +75,12 @@ public class UnityServices : MonoBehaviour, IStoreListener
     {
         Product product = instance.store.products.WithID(productId);
         GameProduct gameProduct = new GameProduct();
-        gameProduct.id = productId;
         gameProduct.localizedPrice = product.metadata.localizedPriceString;
         return gameProduct;
     }
 
-    /// <summary>
-    /// Asks the store for the product; onBought runs after the purchase succeeded and was granted.
-    /// </summary>
-    public static void BuyProduct(string productId, Action onBought = null)
+    public static void BuyProduct(string productId)
     {
-        instance.onBought = onBought;
         instance.store.InitiatePurchase(productId);
     }
 
@@ -104,17 +98,12 @@ public class UnityServices : MonoBehaviour, IStoreListener
     public PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs e)
     {
         purchaseSucceeded(e.purchasedProduct.definition.id);
-        Action bought = onBought;
-        onBought = null;
-        if (bought != null)
-            bought();
         return PurchaseProcessingResult.Complete;
     }
 
     public void OnPurchaseFailed(Product product, PurchaseFailureReason reason)
     {
         Debug.Log("[Services] Purchase of " + product.definition.id + " failed: " + reason);
-        onBought = null;
         purchaseFailed(product.definition.id);
     }
 }
