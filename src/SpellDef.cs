@@ -5,11 +5,8 @@
 public class SpellDef
 {
     public int id;
-    public string name;
-    public string desc;
     public float manaCost;
     public float cooldown;
     public float[] values;
     public string prefab;
-    public int cost;
 }

@@ -18,30 +18,30 @@ public class SpellManager : MonoBehaviour
     {
         spellData = new SpellDef[]
         {
-            Def(0, "Magic Missile", "Fires magic missiles at your foes.", 10, 2, "MagicMissile", 250, 1, 40),
-            Def(1, "Fireball", "Hurls a burning fireball.", 15, 3, "Fireball", 500, 80),
-            Def(2, "Recover", "Restores HP and cures ailments.", 20, 10, "Recover", 500, 50),
-            Def(3, "Barrier", "Raises your defense for a short time.", 20, 15, "Barrier", 750, 0.5f, 5),
-            Def(4, "Lightning", "Calls lightning down on a foe.", 25, 5, "LightningStrike", 1000, 1, 150),
-            Def(5, "Enchant", "Enchants your weapon with extra damage.", 25, 20, "Enchant", 1000, 0.5f, 10),
-            Def(6, "Ice Shard", "Fires a freezing shard.", 15, 3, "IceProjectile", 750, 70),
-            Def(7, "Snow Flurry", "Sprays a fan of ice flakes.", 20, 4, "FlakeProjectile", 1000, 5, 30),
-            Def(8, "Iceblast", "A blast of ice that pierces every foe.", 30, 6, "Iceblast", 2000, 150),
-            Def(9, "Tornado", "Summons a tornado that hurls debris.", 35, 12, "Tornado", 2500, 40, 6, 1.5f, 5, 10),
-            Def(10, "Earth Smash", "Smashes the ground under a foe.", 30, 8, "Smash", 2500, 2, 200),
-            Def(11, "Starburst", "Lightning orbs burst out all around you.", 40, 10, "Starburst", 3000, 8, 50, 100),
-            Def(12, "Magic Missile II", "Fires a volley of magic missiles.", 20, 2, "MagicMissile", 4000, 3, 60),
-            Def(13, "Fireball II", "Hurls a huge fireball.", 30, 3, "Fireball", 5000, 200),
-            Def(14, "Recover II", "Restores much HP and cures ailments.", 35, 10, "Recover", 5000, 150),
-            Def(15, "Lightning II", "Calls lightning down on three foes.", 45, 5, "LightningStrike", 6000, 3, 250),
-            Def(16, "Tornado II", "Summons a raging tornado.", 60, 12, "Tornado", 8000, 80, 8, 2, 8, 20)
+            Def(0, 10, 2, "MagicMissile", 1, 40),
+            Def(1, 15, 3, "Fireball", 80),
+            Def(2, 20, 10, "Recover", 50),
+            Def(3, 20, 15, "Barrier", 0.5f, 5),
+            Def(4, 25, 5, "LightningStrike", 1, 150),
+            Def(5, 25, 20, "Enchant", 0.5f, 10),
+            Def(6, 15, 3, "IceProjectile", 70),
+            Def(7, 20, 4, "FlakeProjectile", 5, 30),
+            Def(8, 30, 6, "Iceblast", 150),
+            Def(9, 35, 12, "Tornado", 40, 6, 1.5f, 5, 10),
+            Def(10, 30, 8, "Smash", 2, 200),
+            Def(11, 40, 10, "Starburst", 8, 50, 100),
+            Def(12, 20, 2, "MagicMissile", 3, 60),
+            Def(13, 30, 3, "Fireball", 200),
+            Def(14, 35, 10, "Recover", 150),
+            Def(15, 45, 5, "LightningStrike", 3, 250),
+            Def(16, 60, 12, "Tornado", 80, 8, 2, 8, 20)
         };
         cooldowns = new float[spellData.Length];
     }
 
-    static SpellDef Def(int id, string name, string desc, float mana, float cooldown, string prefab, int cost, params float[] values)
+    static SpellDef Def(int id, float mana, float cooldown, string prefab, params float[] values)
     {
-        return new SpellDef { id = id, name = name, desc = desc, manaCost = mana, cooldown = cooldown, prefab = prefab, cost = cost, values = values };
+        return new SpellDef { id = id, manaCost = mana, cooldown = cooldown, prefab = prefab, values = values };
     }
 
     void Update()
@@ -67,20 +67,13 @@ public class SpellManager : MonoBehaviour
     }
 
     /// <summary>
-    /// The player owns the spell from now on (a purchase pays its gold first) and it goes into the
-    /// first empty spell slot.
+    /// The player owns the spell from now on and it goes into the first empty spell slot.
     /// </summary>
-    public void AcquiredSpell(SpellDef def, bool purchased = false)
+    public void AcquiredSpell(SpellDef def, bool purchased)
     {
         PlayerDef player = Game.PlayerM.CurPlayer;
         if (def == null || player.ownedSpells[def.id] > 0)
             return;
-        if (purchased)
-        {
-            if (!Game.PlayerM.HasCurrency(E.Currency.Gold, def.cost))
-                return;
-            Game.PlayerM.DecreaseCurrency(E.Currency.Gold, def.cost);
-        }
         player.ownedSpells[def.id] = 1;
         int free = System.Array.IndexOf(player.curSpells, -1);
         if (free != -1)

@@ -19,7 +19,7 @@ public class ActionsTests : SceneTest
             Game.UseItemM.EquipItem(Game.UseItemM.GetItemById(items[i]), i);
         }
         foreach (int spell in spells)
-            Game.SpellM.AcquiredSpell(Game.SpellM.GetSpellById(spell));
+            Game.SpellM.AcquiredSpell(Game.SpellM.GetSpellById(spell), false);
         Game.PetM.BuyPet(0, false);
         StartEndless(60);
         return Player;
