@@ -19,11 +19,7 @@ namespace UnityEngine
 
         public T[] GetComponents<T>() { return go.GetComponents<T>(); }
 
-        public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(false); }
-
         public T GetComponentInChildren<T>(bool includeInactive) { return go.GetComponentInChildren<T>(includeInactive); }
-
-        public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(false); }
 
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return go.GetComponentsInChildren<T>(includeInactive); }
     }

@@ -47,7 +47,6 @@ namespace UnityEngine
     // Unity's key codes for the keys the scripts read.
     public enum KeyCode
     {
-        None = 0,
         Escape = 27,
         L = 108,
         N = 110,

@@ -11,7 +11,6 @@ namespace UnityEngine
         public float width;
         public float height;
 
-        public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
         public Rect(Vector2 position, Vector2 size) { x = position.x; y = position.y; width = size.x; height = size.y; }
 
         public Vector2 size { get { return new Vector2(width, height); } set { width = value.x; height = value.y; } }
