@@ -55,8 +55,6 @@ public class TypewriterEffect : MonoBehaviour
         float delay = 1f / Mathf.Max(1, charsPerSecond);
         while (mCurrentOffset < mFullText.Length && mNextChar <= mTime)
         {
-            // Markup such as [ff0000] or [-] appears whole, with the character after it.
-            while (SkipSymbol(mFullText, ref mCurrentOffset)) { }
             ++mCurrentOffset;
             mNextChar += delay;
         }
@@ -83,31 +81,5 @@ public class TypewriterEffect : MonoBehaviour
             mLabel.text = mFullText;
         }
         if (finishCallBack != null) finishCallBack();
-    }
-
-    /// <summary>Steps over the NGUI markup symbol at index, if one starts there.</summary>
-    static bool SkipSymbol(string text, ref int index)
-    {
-        if (index >= text.Length || text[index] != '[') return false;
-        int close = text.IndexOf(']', index + 1);
-        if (close < 0) return false;
-        string sym = text.Substring(index + 1, close - index - 1);
-        bool known = sym == "-" || sym.StartsWith("url=");
-        string plain = sym.StartsWith("/") ? sym.Substring(1) : sym;
-        if (plain == "b" || plain == "i" || plain == "u" || plain == "s" || plain == "c" || plain == "t"
-            || plain == "sub" || plain == "sup" || plain == "url") known = true;
-        if ((sym.Length == 2 || sym.Length == 6 || sym.Length == 8) && IsHex(sym)) known = true;
-        if (!known) return false;
-        index = close + 1;
-        return true;
-    }
-
-    static bool IsHex(string s)
-    {
-        foreach (char c in s)
-        {
-            if (!System.Uri.IsHexDigit(c)) return false;
-        }
-        return true;
     }
 }
