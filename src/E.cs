@@ -139,7 +139,6 @@ namespace E
         XP
     }
 
-    // The monster abilities, in the order of DamageDef.effects.
     public enum DamageAbilities
     {
         MBurn,

@@ -3,15 +3,5 @@
 /// </summary>
 public class KeyItemDef
 {
-    public int id;
-    public string name;
-    public string desc;
     public int maxLevel = 1;
-
-    public KeyItemDef(int _id, string _name, string _desc)
-    {
-        id = _id;
-        name = _name;
-        desc = _desc;
-    }
 }

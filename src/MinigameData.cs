@@ -4,6 +4,6 @@ public class MinigameData
 
     public MinigameData()
     {
-        data[0] = new MinigameDef(0, "TargetRange", "Hit the targets to earn points and win prizes!");
+        data[0] = new MinigameDef("TargetRange", "Hit the targets to earn points and win prizes!");
     }
 }

@@ -3,13 +3,11 @@
 /// </summary>
 public class MinigameDef
 {
-    public int id;
     public string name;
     public string desc;
 
-    public MinigameDef(int _id, string _name, string _desc)
+    public MinigameDef(string _name, string _desc)
     {
-        id = _id;
         name = _name;
         desc = _desc;
     }

@@ -4,9 +4,6 @@
 public class PetCharmDef
 {
     public int id;
-    public string name;
-    public string desc;
-    public int cost;
     public float[] values;
 
     public int GetStatus()

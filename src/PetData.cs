@@ -9,8 +9,6 @@ public class PetData
     {
         petData[0] = new PetDef();
         petData[0].id = 0;
-        petData[0].name = "Dragon";
-        petData[0].desc = "Breathes fire at the enemy ahead.";
         petData[0].prefab = "Pet_Dragon";
         petData[0].costType = 1;
         petData[0].cost = 50;
@@ -24,8 +22,6 @@ public class PetData
 
         petData[1] = new PetDef();
         petData[1].id = 1;
-        petData[1].name = "Ghost";
-        petData[1].desc = "Frightens nearby enemies, slowing them.";
         petData[1].prefab = "Pet_Ghost";
         petData[1].costType = 0;
         petData[1].cost = 5000;
@@ -39,8 +35,6 @@ public class PetData
 
         petData[2] = new PetDef();
         petData[2].id = 2;
-        petData[2].name = "Falcon";
-        petData[2].desc = "Finds more gold and pet XP on the road.";
         petData[2].prefab = "Pet_Falcon";
         petData[2].costType = 1;
         petData[2].cost = 75;

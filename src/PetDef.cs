@@ -5,8 +5,6 @@
 public class PetDef
 {
     public int id;
-    public string name;
-    public string desc;
     public string prefab;
     // 1: Epic coins, otherwise gold.
     public int costType;

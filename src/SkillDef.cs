@@ -3,9 +3,6 @@
 /// </summary>
 public class SkillDef
 {
-    public int id;
-    public string name;
-    public string desc;
     public E.Attribs attrib;
     public float[] values;
     public int maxPoints;
