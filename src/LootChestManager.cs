@@ -20,10 +20,9 @@ public class LootChestManager : MonoBehaviour
     }
 
     static LootChest[] defs;
-    static DropTables chestTables;
 
     /// <summary>
-    /// Builds the chest of each tier and loads their loot tables (table id = tier).
+    /// Builds the chest of each tier.
     /// </summary>
     public static void Init()
     {
@@ -34,7 +33,6 @@ public class LootChestManager : MonoBehaviour
         AddDef(LootChestTier.LootSackTier1, "Small Loot Sack", "A small sack of potions.", "lootsack_icon_1", 1, 2, 0, 0);
         AddDef(LootChestTier.LootSackTier2, "Loot Sack", "A sack of potions and runes.", "lootsack_icon_2", 2, 3, 0, 0);
         AddDef(LootChestTier.LootSackTier3, "Big Loot Sack", "A big sack of potions and epic runes.", "lootsack_icon_3", 3, 5, 0, 0);
-        chestTables = XMLUtil.LoadXMLAsFromResources<DropTables>("LootTable/LootChests", false);
     }
 
     static void AddDef(LootChestTier tier, string name, string descMinusEnding, string icon, int rollsMin, int rollsMax, int hours, int cost)
@@ -95,30 +93,6 @@ public class LootChestManager : MonoBehaviour
         chest.hoursUnilOpenable = def.hoursUnilOpenable;
         chest.costAtMaxHours = def.costAtMaxHours;
         Game.PlayerM.CurPlayer.lootChests.Add(chest);
-    }
-
-    /// <summary>
-    /// Opens one of the current player's chests once its time has run out: it is removed and pays
-    /// rollsMin to rollsMax rolls of its tier's loot table. False (nothing changes) before then.
-    /// </summary>
-    public static bool OpenLootChest(LootChest chest)
-    {
-        if (DateTime.UtcNow < DateTime.Parse(chest.endTime, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind))
-            return false;
-
-        Game.PlayerM.CurPlayer.lootChests.Remove(chest);
-        LootChest def = defs[(int)chest.tier];
-        LootTable table = chestTables.GetTableOfId((int)chest.tier);
-        int rolls = UnityEngine.Random.Range(def.rollsMin, def.rollsMax + 1);
-        for (int i = 0; i < rolls; i++)
-        {
-            Item item = table.TableRoll();
-            if (item != null)
-                Game.curLootDrops.Add(item);
-        }
-        Game.ProcessLootDrops();
-        SaveDataManager.SavePlayerData(false);
-        return true;
     }
 
 }

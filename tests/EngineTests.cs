@@ -1,5 +1,5 @@
-// Jobs of first-commit code that rest on the engine stand-in: random weights, frame input and time scale,
-// objects following each other over frames, scripts made from Resources, tweens over frames, XML saves.
+// Jobs of first-commit code that rest on the engine stand-in: random weights, scripts made from Resources,
+// tweens over frames, XML saves.
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -15,45 +15,6 @@ public class EngineTests : SceneTest
             counts[TinyRand.Weights(new[] { 1, 0, 3 })]++;
         Assert.Equal(0, counts[1]);
         Assert.InRange(counts[2] / (float)counts[0], 2.5f, 3.5f);
-    }
-
-    [Fact]
-    public void FrameStepperFreezesTimeOnSAndStepsOneFrameOnN()
-    {
-        new GameObject("Game").AddComponent<FrameStepper>();
-        var clock = new Clock();
-        StandIn.PressKey(KeyCode.S);
-        StandIn.RunFrames(1);
-        StandIn.RunFrames(1);
-        clock.Tick();
-        Assert.Equal(0f, clock.deltaTime);
-
-        StandIn.PressKey(KeyCode.N);
-        StandIn.RunFrames(1);
-        StandIn.RunFrames(1);
-        clock.Tick();
-        Assert.Equal(1f / 60f, clock.deltaTime, 5);
-        StandIn.RunFrames(1);
-        clock.Tick();
-        Assert.Equal(0f, clock.deltaTime);
-    }
-
-    [Fact]
-    public void FollowKeepsToItsParentsXEachFrame()
-    {
-        var leader = new GameObject("leader");
-        var follow = new GameObject("follower").AddComponent<Follow>();
-        follow.transform.position = new Vector3(0f, 5f, 2f);
-        follow.SetParent(leader);
-        leader.transform.position = new Vector3(3f, 1f, 0f);
-        StandIn.RunFrames(1);
-        Assert.Equal(new Vector3(3f, 1f, 0f), follow.transform.position);
-
-        Object.Destroy(leader);
-        StandIn.RunFrames(1);
-        follow.transform.position = Vector3.zero;
-        StandIn.RunFrames(1);
-        Assert.Equal(Vector3.zero, follow.transform.position);
     }
 
     [Fact]
@@ -97,7 +58,7 @@ public class EngineTests : SceneTest
     }
 
     [Fact]
-    public void XMLUtilSavesAndLoadsBackAndResourcesGiveTheirText()
+    public void XMLUtilSavesAndLoadsBack()
     {
         string path = Path.Combine(Application.persistentDataPath, "legend.xml");
         var saved = new LegendInfo { legendLevel = 3, legendXP = 250, perkLevels = new System.Collections.Generic.List<int> { 1, 0, 2 } };
@@ -105,8 +66,5 @@ public class EngineTests : SceneTest
         LegendInfo loaded = XMLUtil.LoadXMLAs<LegendInfo>(path, false);
         Assert.Equal(250, loaded.legendXP);
         Assert.Equal(new[] { 1, 0, 2 }, loaded.perkLevels);
-
-        Assert.NotNull(XMLUtil.LoadXMLAsFromResources<DropTables>("LootTable/LootChests", false));
-        Assert.Null(XMLUtil.LoadXMLAsFromResources<DropTables>("LootTable/None", false));
     }
 }

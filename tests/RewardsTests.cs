@@ -1,6 +1,5 @@
-// Issue 11: the daily login reward, loot chests and bonus boxes, through sceneGame and the game's own calls.
+// Issue 11: the daily login reward and bonus boxes, through sceneGame and the game's own calls.
 using System;
-using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -61,36 +60,6 @@ public class RewardsTests : SceneTest
         DailyLoginManager.CheckLoginStreak(player, now.AddHours(49));
         Assert.Equal(0, info.LoginStreak);
         Assert.Equal(0, info.LoginCycle);
-    }
-
-    static int Loot(PlayerDef player)
-    {
-        int count = player.ownedUseItems[1] + player.ownedUseItems[3];
-        foreach (RuneDef rune in player.runeInventory)
-            count += rune.stackAmount;
-        return count;
-    }
-
-    [Fact]
-    public void LootChestDropIsKeptWithItsTierAndOpensOnlyAfterItsTime()
-    {
-        StartGame();
-        PlayerDef player = Game.CurPlayer;
-        Game.curLootDrops.Add(new Item { type = E.LootItemTypes.LootChestTier2 });
-        Game.ProcessLootDrops();
-
-        LootChest chest = Assert.Single(player.lootChests);
-        Assert.Equal(LootChestTier.LootChestTier2, chest.tier);
-        Assert.Equal("Silver Chest", LootChestManager.GetDefString(chest.tier, LootChest.DefValues.name));
-        Assert.False(LootChestManager.OpenLootChest(chest));
-        Assert.Single(player.lootChests);
-
-        chest.endTime = DateTime.UtcNow.AddMinutes(-1).ToString("o", CultureInfo.InvariantCulture);
-        int before = Loot(player);
-        Assert.True(LootChestManager.OpenLootChest(chest));
-        Assert.Empty(player.lootChests);
-        // A silver chest rolls its table (drinks and runes, each sure to drop) two or three times.
-        Assert.InRange(Loot(player) - before, 2, 3);
     }
 
     [Fact]
