@@ -210,8 +210,6 @@ public class PetManager
             // Orbs are charged only for upgrades, never for the first level.
             if (removeOrbs && petDef.GetLevel() > 0 && !petDef.GetIsMaxLevel())
             {
-                if (Game.PlayerM.CurPlayer.PetInfo.PetOrbs < petDef.upgradeCost[petDef.GetLevel() - 1])
-                    return;
                 Game.PlayerM.CurPlayer.PetInfo.PetOrbs -= petDef.upgradeCost[petDef.GetLevel() - 1];
             }
 
@@ -237,8 +235,7 @@ public class PetManager
         {
             EquipPet(id);
         }
-        // Player data is saved on every call that is not refused for want of orbs, even when no
-        // level was added.
+        // Player data is saved on every call, even when no level was added.
         SaveDataManager.SavePlayerData(false);
     }
 
@@ -370,11 +367,11 @@ public class PetManager
             return;
         }
 
-        if (GetXPNeeded(petID) > 0)
+        if (GetXPNeeded() > 0)
         {
             // The amount is clamped so XP never passes the next level's threshold. Levelling is
             // not done here.
-            amount = Mathf.Min(amount, GetXPNeeded(petID));
+            amount = Mathf.Min(amount, GetXPNeeded());
             Game.PlayerM.CurPlayer.PetInfo.petXP[petID] += amount;
         }
     }

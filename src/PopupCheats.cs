@@ -1500,15 +1500,15 @@ public class PopupCheats : NGUIPopup {
 
     private void GameSpeedAlter(float amount)
     {
-        // The sentinels are exact float compares against the literals the callers pass: 0 resets the
-        // multiplier to 1, and -999 sets it to 6. Other values are added, down to 0.1 at least. For
+        // The sentinels are exact float compares against the literals the callers pass: 0 sets the
+        // multiplier to 0, and -999 sets it to 6. Other values are added with no clamp. For
         // example, 1.0 plus 0.1 twice gives about 1.2 after float rounding.
         if (amount == 0)
-            Game.Clock.timeMultiplier = 1.0f;
+            Game.Clock.timeMultiplier = 0.0f;
         else if (amount == -999)
             Game.Clock.timeMultiplier = 6.0f;
         else
-            Game.Clock.timeMultiplier = Mathf.Max(0.1f, Game.Clock.timeMultiplier + amount);
+            Game.Clock.timeMultiplier += amount;
     }
 
     /// <summary>

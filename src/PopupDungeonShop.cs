@@ -369,8 +369,8 @@ public class PopupDungeonShop : MonoBehaviour
 
 					// If gold does not cover the full refill, the offer is as many units as gold
 					// buys. With 25 gold, a cost of 10 and 5 missing, maxCost is 50, so 2 units
-					// are offered for 20. Gold below one unit's cost offers the full refill.
-					if (playerGold < maxCost && playerGold >= itemCost)
+					// are offered for 20. Gold below one unit's cost offers 0 units for 0.
+					if (playerGold < maxCost)
 					{
 						realFillAmount = playerGold / itemToFill.cost;
 						realCost = itemCost * realFillAmount;

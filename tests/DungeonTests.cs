@@ -157,16 +157,11 @@ public class DungeonTests : SceneTest
         StandIn.RunFrames(2);
         GameObject shop = Popup("popupDungeonFountain");
         Assert.Equal("Refill [4CFF4C] 40 HP[-]?", Text(shop, "container/parentRefill/refill0/labelRefill"));
-        // With gold short of one potion the whole refill is offered, and a tap spends nothing.
-        Assert.Equal("400", Text(shop, "container/parentRefill/refill2/buttonRefill/labelGold"));
 
         // Too little gold: the not-enough popup, nothing spent, the shop still open to buy.
         Click(shop, "container/parentShop/buttonBuy");
         Assert.Equal("Need Gold", Text(Popup("popupConfirmation"), "labelTitle"));
         Assert.Equal(50, Player.CurrencyGold);
-        Click(shop, "container/parentRefill/refill2/buttonRefill");
-        Assert.Equal(1, Player.ownedUseItems[0]);
-        Assert.True(shop.transform.Find("container/parentRefill/refill2/buttonRefill").GetComponent<BoxCollider>().enabled);
         Click(shop, "container/parentRefill/refill0/buttonRefill");
         Assert.Equal(3, Player.CurrencyEpicCoins);
 

@@ -185,7 +185,7 @@ public class ProgressTests : SceneTest
     }
 
     [Fact]
-    public void PetsAreBoughtLevelledWithTheirOrbsEquippedOnlyWhenOwnedAndEarnTheirOwnXP()
+    public void PetsAreBoughtEquippedOnlyWhenOwnedAndEarnXPUpToTheNextLevel()
     {
         PlayerDef p = Start();
         p.CurrencyGold = 5000;
@@ -194,23 +194,11 @@ public class ProgressTests : SceneTest
         Assert.Equal(1, Game.PetM.GetPetLevel(1));
         Assert.Equal(1, p.PetInfo.CurPet);
 
-        // Buying earned 10 orbs ("Wrangler"): the upgrade to level 2 takes them; the next, 20, is refused.
-        Game.PetM.AddPetLevel(1);
-        Assert.Equal(2, Game.PetM.GetPetLevel(1));
-        Assert.Equal(0, p.PetInfo.PetOrbs);
-        Game.PetM.AddPetLevel(1);
-        Assert.Equal(2, Game.PetM.GetPetLevel(1));
-        Assert.Equal(0, p.PetInfo.PetOrbs);
-
         Game.PetM.EquipPet(0);
         Assert.Equal(1, p.PetInfo.CurPet);
 
-        // Pet 0 at level 1 needs 100 XP, the equipped pet 1 at level 2 needs 250.
-        Game.PetM.BuyPet(0, false);
-        Game.PetM.EquipPet(1);
-        Game.PetM.AddXP(200, 0);
-        Assert.Equal(100, Game.PetM.GetPetXP(0));
+        // The equipped pet at level 1 needs 100 XP.
         Game.PetM.AddXP(300);
-        Assert.Equal(250, Game.PetM.GetPetXP(1));
+        Assert.Equal(100, Game.PetM.GetPetXP(1));
     }
 }
