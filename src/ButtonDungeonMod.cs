@@ -8,7 +8,7 @@ public class ButtonDungeonMod : ButtonNGUI
 {
     public static ButtonDungeonMod Instance;
 
-    const float SlideTime = 0.3f;
+    const float kSlideTime = 0.3f;
     static readonly Vector3 HiddenOffset = new Vector3(-300f, 0f, 0f);
 
     Vector3 shownPos;
@@ -29,6 +29,6 @@ public class ButtonDungeonMod : ButtonNGUI
     public void SlideIn()
     {
         gameObject.SetActive(true);
-        StartCoroutine(Coroutines.Move(transform, shownPos + HiddenOffset, shownPos, SlideTime));
+        StartCoroutine(Coroutines.Move(transform, shownPos + HiddenOffset, shownPos, kSlideTime));
     }
 }

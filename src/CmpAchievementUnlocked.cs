@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class CmpAchievementUnlocked : QueuedBanner<AchievementDef>
 {
-    const float ShowTime = 3f;
+    const float kShowTime = 3f;
 
     public UILabel labelName;
     public UILabel labelDesc;
@@ -23,6 +23,6 @@ public class CmpAchievementUnlocked : QueuedBanner<AchievementDef>
         labelDesc.text = def.desc;
         spriteIcon.spriteName = def.iconName;
         Game.SoundM.Play2DSound(E.SoundList.UIAchievementComplete);
-        return FadeShown(new WaitForSeconds(ShowTime));
+        return FadeShown(new WaitForSeconds(kShowTime));
     }
 }

@@ -7,8 +7,8 @@ using UnityEngine;
 /// </summary>
 public class CmpTextSlideout : QueuedBanner<string>
 {
-    const float SlideTime = 0.3f;
-    const float ShowTime = 2f;
+    const float kSlideTime = 0.3f;
+    const float kShowTime = 2f;
     static readonly Vector3 HiddenOffset = new Vector3(800f, 0f, 0f);
 
     public UILabel labelText;
@@ -29,8 +29,8 @@ public class CmpTextSlideout : QueuedBanner<string>
     protected override IEnumerator Show(string text)
     {
         labelText.text = text;
-        yield return Coroutines.Move(transform, shownPos + HiddenOffset, shownPos, SlideTime);
-        yield return new WaitForSeconds(ShowTime);
-        yield return Coroutines.Move(transform, shownPos, shownPos + HiddenOffset, SlideTime);
+        yield return Coroutines.Move(transform, shownPos + HiddenOffset, shownPos, kSlideTime);
+        yield return new WaitForSeconds(kShowTime);
+        yield return Coroutines.Move(transform, shownPos, shownPos + HiddenOffset, kSlideTime);
     }
 }

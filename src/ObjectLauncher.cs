@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class ObjectLauncher : MonoBehaviour
 {
-    const float FlightTime = 0.6f;
+    const float kFlightTime = 0.6f;
 
     Vector3 start;
     Vector3 target;
@@ -28,7 +28,7 @@ public class ObjectLauncher : MonoBehaviour
         if (Game.Clock.isPaused)
             return;
         timer += Game.Clock.deltaTime;
-        float t = Mathf.Clamp01(timer / FlightTime);
+        float t = Mathf.Clamp01(timer / kFlightTime);
         transform.position = Vector3.Lerp(start, target, t) + Vector3.up * Mathf.Sin(t * Mathf.PI) * 1.5f;
         if (t >= 1f)
         {

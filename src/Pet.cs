@@ -10,7 +10,7 @@ using UnityEngine;
 public class Pet : MonoBehaviour
 {
     static readonly Vector3 offset = new Vector3(-0.9f, -0.5f);
-    const float GhostRange = 4f;
+    const float kGhostRange = 4f;
 
     float cooldown;
 
@@ -60,7 +60,7 @@ public class Pet : MonoBehaviour
                 break;
             case 1:
                 foreach (Enemy enemy in Game.IterateEnemies())
-                    if (enemy && Vector3.Distance(enemy.transform.position, transform.position) <= GhostRange + value)
+                    if (enemy && Vector3.Distance(enemy.transform.position, transform.position) <= kGhostRange + value)
                         Game.StatusEffectM.AddCreatureEffect(enemy, (int)E.StatusEffects.Slow);
                 break;
             default:

@@ -10,8 +10,8 @@ using UnityEngine;
 /// </summary>
 public class PopupManager
 {
-    const string PopupPath = "UI/Popups/";
-    const float FadeOutTime = 0.25f;
+    const string kPopupPath = "UI/Popups/";
+    const float kFadeOutTime = 0.25f;
 
     class Entry
     {
@@ -55,7 +55,7 @@ public class PopupManager
 
     public GameObject SetActivePopup(string name, bool queue = true, bool hideCurrent = true, Action onRemoved = null, bool pauseGame = false)
     {
-        GameObject go = GameResources.Instantiate(Resources.Load<GameObject>(PopupPath + name), Game.UI.uiCamera.transform);
+        GameObject go = GameResources.Instantiate(Resources.Load<GameObject>(kPopupPath + name), Game.UI.uiCamera.transform);
         Entry entry = new Entry { go = go, onRemoved = onRemoved, pauseGame = pauseGame };
         if (active != null && queue)
         {
@@ -100,7 +100,7 @@ public class PopupManager
         UIPanel panel = entry.go.GetComponent<UIPanel>();
         if (fadeOut && panel != null)
         {
-            Game.StartCR(Coroutines.Fade(panel, panel.alpha, 0f, FadeOutTime, null, 0f, () => UnityEngine.Object.Destroy(entry.go)));
+            Game.StartCR(Coroutines.Fade(panel, panel.alpha, 0f, kFadeOutTime, null, 0f, () => UnityEngine.Object.Destroy(entry.go)));
         }
         else
         {
@@ -133,7 +133,7 @@ public class PopupManager
     /// </summary>
     public void CreateConfirmation(string title, string message, bool okOnly, Action yes, Action no = null, string frameSprite = null)
     {
-        GameObject go = GameResources.Instantiate(Resources.Load<GameObject>(PopupPath + "popupConfirmation"), Game.UI.uiCamera.transform);
+        GameObject go = GameResources.Instantiate(Resources.Load<GameObject>(kPopupPath + "popupConfirmation"), Game.UI.uiCamera.transform);
         activeOtherUI.Add(go);
         go.GetComponent<PopupConfirmation>().SetValues(title, message, okOnly, yes, no, frameSprite);
     }

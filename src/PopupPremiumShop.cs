@@ -9,7 +9,7 @@ public class PopupPremiumShop : NGUIPopup
 {
     public static PopupPremiumShop Instance;
 
-    const int TabCount = 3;
+    const int kTabCount = 3;
 
     public UIGrid gridItems;
     public GameObject spriteClickShield;
@@ -20,7 +20,7 @@ public class PopupPremiumShop : NGUIPopup
     {
         base.Awake();
         Instance = this;
-        for (int i = 0; i < TabCount; i++)
+        for (int i = 0; i < kTabCount; i++)
         {
             int tab = i;
             transform.Find("buttonTab" + i).GetComponent<ButtonNGUI>().ClickCallback = () => Init(tab);

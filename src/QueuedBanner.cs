@@ -8,7 +8,7 @@ using UnityEngine;
 /// </summary>
 public abstract class QueuedBanner<T> : MonoBehaviour
 {
-    const float FadeTime = 0.3f;
+    const float kFadeTime = 0.3f;
 
     protected UIWidget widget;
     readonly Queue<T> toShow = new Queue<T>();
@@ -42,8 +42,8 @@ public abstract class QueuedBanner<T> : MonoBehaviour
     /// </summary>
     protected IEnumerator FadeShown(object hold)
     {
-        yield return Coroutines.Fade(widget, 0f, 1f, FadeTime);
+        yield return Coroutines.Fade(widget, 0f, 1f, kFadeTime);
         yield return hold;
-        yield return Coroutines.Fade(widget, 1f, 0f, FadeTime);
+        yield return Coroutines.Fade(widget, 1f, 0f, kFadeTime);
     }
 }

@@ -45,8 +45,8 @@ public static class SaveDataManager
         public GlobalGoalInfo goalInformation;
     }
 
-    const int PlayerSlots = 3;
-    const string CloudFileName = "SaveData";
+    const int kPlayerSlots = 3;
+    const string kCloudFileName = "SaveData";
 
     public static SettingsData Settings;
     public static PlayerSaveData SaveData;
@@ -83,7 +83,7 @@ public static class SaveDataManager
     /// </summary>
     static void InitPlayers()
     {
-        while (SaveData.Players.Count < PlayerSlots)
+        while (SaveData.Players.Count < kPlayerSlots)
             SaveData.Players.Add(new PlayerDef());
         foreach (PlayerDef player in SaveData.Players)
             player.Init();
@@ -112,7 +112,7 @@ public static class SaveDataManager
     {
         XMLUtil.SaveXMLAs(SaveData, SaveDataPath, false);
         if (toCloud)
-            TinyGPS.SaveToCloud(CloudFileName);
+            TinyGPS.SaveToCloud(kCloudFileName);
     }
 
     public static void SavePlayerDataToCloud()
@@ -135,7 +135,7 @@ public static class SaveDataManager
     public static void InitialSync_Begin()
     {
         TinyGPS.OnLoadDataSuccess = OnLoadDataSuccess;
-        TinyGPS.LoadFromCloud(CloudFileName);
+        TinyGPS.LoadFromCloud(kCloudFileName);
     }
 
     /// <summary>

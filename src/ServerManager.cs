@@ -12,7 +12,7 @@ using UnityEngine;
 /// </summary>
 public class ServerManager : MonoBehaviour
 {
-    const string ServerUrl = "gameserver/";
+    const string kServerUrl = "gameserver/";
 
     public static ServerManager Instance;
     public static GlobalGoal CurrentGlobalGoal;
@@ -45,7 +45,7 @@ public class ServerManager : MonoBehaviour
     static void Send(string action, WWWForm form, Action<bool, string> callback)
     {
         WWWFormRequest request = new WWWFormRequest();
-        request.www = new WWW(ServerUrl + action, form ?? new WWWForm());
+        request.www = new WWW(kServerUrl + action, form ?? new WWWForm());
         request.callback = callback;
         Instance.requests.Add(request);
     }

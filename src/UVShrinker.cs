@@ -7,10 +7,10 @@ using UnityEngine;
 /// </summary>
 public class UVShrinker : MonoBehaviour
 {
-    const float FullSize = 1f;
+    const float kFullSize = 1f;
 
     Material material;
-    float curSize = FullSize;
+    float curSize = kFullSize;
 
     void Awake()
     {
@@ -33,7 +33,7 @@ public class UVShrinker : MonoBehaviour
 
     public void Reset()
     {
-        curSize = FullSize;
+        curSize = kFullSize;
         material.SetFloat("_Size", curSize);
         gameObject.SetActive(false);
     }

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class WindProj : MonoBehaviour
 {
-    const float Speed = 5f;
+    const float kSpeed = 5f;
 
     float[] values;
     float timer;
@@ -28,7 +28,7 @@ public class WindProj : MonoBehaviour
         if (Game.Clock.isPaused || values == null)
             return;
         timer += Game.Clock.deltaTime;
-        transform.Translate(Vector3.up * Speed * Game.Clock.deltaTime, Space.World);
+        transform.Translate(Vector3.up * kSpeed * Game.Clock.deltaTime, Space.World);
         if (timer >= values[3])
         {
             values = null;
