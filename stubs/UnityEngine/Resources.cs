@@ -1,7 +1,7 @@
 // Stand-in for UnityEngine.Resources: assets read from Resources/ in the build output. <path>.prefab is a prefab
 // listing (a template), .xml/.txt/.bytes a TextAsset, .asset a one-line file naming the asset's class. Without a
 // file: a Component or GameObject type gives a blank template, a ScriptableObject a fresh instance, art and audio
-// types a blank placeholder named after the path; TextAsset and untyped loads give null.
+// types and untyped loads a blank placeholder named after the path; TextAsset and abstract types give null.
 using System;
 using System.Collections.Generic;
 using System.IO;
