@@ -258,6 +258,18 @@ public class BattleObject : MonoBehaviour
             coin.Init(E.CollectItemTypes.Gold, goldAmount);
         }
 
+        // The epic value is the Epic coins a kill pays on average: its whole coins, and one more at a
+        // chance equal to its fraction (a monster's 0.05 to 0.2, the first bosses' 0.5).
+        if (mode.currency == GameProgress.CurrencyTypes.Epic)
+        {
+            int epicAmount = (int)definition.epic + (UnityEngine.Random.value < definition.epic % 1f ? 1 : 0);
+            if (epicAmount > 0)
+            {
+                CollectItem coin = Game.GetGeneric<CollectItem>("CollectItem", transform.position, Quaternion.identity);
+                coin.Init(E.CollectItemTypes.Epic, Game.KeyItemM.Owned(10) ? epicAmount * 2 : epicAmount);
+            }
+        }
+
         if (!ignoreLootDrop)
             Game.HandleLootDrop(definition, transform);
     }

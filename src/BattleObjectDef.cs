@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// An enemy, boss, prop or pickup a level spawns (prefab under Resources/Prefabs/Enemy). Its stats
-/// are those of level 1; xp and gold are what defeating it gives.
+/// are those of level 1; xp, gold and epic (Epic coins, in a mode paid in them) are what defeating it gives.
 /// </summary>
 public class BattleObjectDef
 {
@@ -20,13 +20,14 @@ public class BattleObjectDef
     public float moveSpeed;
     public int xp;
     public int gold;
+    public float epic;
 
     // DropTables ids rolled when it is defeated.
     public int[] lootTableIds;
 
     BattleObject prefabObject;
 
-    public BattleObjectDef(int _id, string _name, E.SpawnTypes _type, string _prefab, bool _moves, float _hp, float _damage, float _attackRate, float _defense, float _moveSpeed, int _xp, int _gold)
+    public BattleObjectDef(int _id, string _name, E.SpawnTypes _type, string _prefab, bool _moves, float _hp, float _damage, float _attackRate, float _defense, float _moveSpeed, int _xp, int _gold, float _epic = 0f)
     {
         id = _id;
         name = _name;
@@ -40,6 +41,7 @@ public class BattleObjectDef
         moveSpeed = _moveSpeed;
         xp = _xp;
         gold = _gold;
+        epic = _epic;
     }
 
     public int GetID()

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// A pooled pickup (gold, HP or MP) left where an enemy fell. It flies to the hero and is taken
+/// A pooled pickup (gold, HP, MP or Epic coins) left where an enemy fell. It flies to the hero and is taken
 /// when it reaches him; left behind by the world, it goes back to the pool.
 /// </summary>
 public class CollectItem : MonoBehaviour
@@ -48,6 +48,12 @@ public class CollectItem : MonoBehaviour
                 Game.CreateGoldFX(transform.position, 0);
                 Game.PlayerM.UpdateCurrencies();
                 CrusadeManager.UpdateProgress(CrusadeType.AquireGold, amount);
+                break;
+            case E.CollectItemTypes.Epic:
+                Game.PlayerM.currencyEpicCoins += amount;
+                Game.CreateGoldFX(transform.position, 0, (int)E.Currency.Epic);
+                Game.UI.hud.UpdateGold();
+                Game.UI.hud.PopEpic();
                 break;
             case E.CollectItemTypes.HP:
                 Game.PlayerM.IncrementStamina(amount);

@@ -112,7 +112,8 @@ namespace E
     {
         Gold,
         HP,
-        MP
+        MP,
+        Epic
     }
 
     public enum Colors

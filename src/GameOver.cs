@@ -35,7 +35,7 @@ public class GameOver : Panel
 
         labelTitle.text = (bool)ctx["FinishedMode"] ? "Complete!" : "Game Over";
         labelDistance.text = Game.PlayerM.GetDistance() + "m";
-        labelGold.text = Game.PlayerM.gold.ToString();
+        labelGold.text = (Game.ActiveGameMode.currency == GameProgress.CurrencyTypes.Epic ? Game.PlayerM.currencyEpicCoins : Game.PlayerM.gold).ToString();
         labelKills.text = Game.PlayerM.enemyKills.ToString();
         labelBest.text = "Best: " + (isDailyD ? Game.PlayerM.CurPlayer.furthestDailyDungeonDist : Game.PlayerM.CurPlayer.MapInfo.modeBest[Game.ActiveGameMode.id]);
     }

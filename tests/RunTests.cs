@@ -62,6 +62,9 @@ public class RunTests : SceneTest
         Assert.Equal("Game Over", Text("panelGameOver/labelTitle"));
         Assert.Equal(distance + "m", Text("panelGameOver/labelDistance"));
         Assert.Equal(Game.PlayerM.enemyKills.ToString(), Text("panelGameOver/labelKills"));
+        Assert.True(Game.PlayerM.gold > 0);
+        Assert.Equal(Game.PlayerM.gold.ToString(), Text("panelGameOver/labelGold"));
+        Assert.Equal(0, Game.PlayerM.currencyEpicCoins);
         var saved = Saved().Players[0];
         Assert.Equal(distance, saved.highScore);
         Assert.Equal(distance, saved.MapInfo.modeBest[0]);
@@ -175,15 +178,26 @@ public class RunTests : SceneTest
         Game.ModifyDistance(40);
         Assert.True(Game.PlayerM.didNewBestEffect);
         Assert.True(Game.LevelM.createdFlag);
-        Game.PlayerM.gold = 7;
-        int gold = player.CurrencyGold;
+
+        // An Ooze Queen pays 1 Epic coin, 2 with the Epic Coin Doubler; felled at the hero, its coin is taken at once.
+        int epic = player.CurrencyEpicCoins;
+        Assert.Equal("0", Text("panelHUD/containerEpic/labelEpic"));
+        Game.LevelM.SpawnSpecific(22, 1, Game.PlayerPos, 0).enemy.TakeDamage(100000, DamageType.TrueDamage);
+        StandIn.RunFrames(2);
+        Assert.Equal("1", Text("panelHUD/containerEpic/labelEpic"));
+        SaveDataManager.Settings.purchaseEpicCoinDoubler = true;
+        Game.CheckKeyItems();
+        Game.LevelM.SpawnSpecific(22, 1, Game.PlayerPos, 0).enemy.TakeDamage(100000, DamageType.TrueDamage);
+        StandIn.RunFrames(2);
+        Assert.Equal("3", Text("panelHUD/containerEpic/labelEpic"));
         DieAndTap();
 
         Assert.Equal(40, player.highScoreHero);
         Assert.Equal(500, player.highScore);
         Assert.Equal(40, player.MapInfo.modeBest[1]);
         Assert.Equal(140, player.statsOverall[(int)E.StatsOverall.TotalDistance]);
-        Assert.Equal(gold + 7, player.CurrencyGold);
+        Assert.Equal("3", Text("panelGameOver/labelGold"));
+        Assert.Equal(epic + 3, player.CurrencyEpicCoins);
         Assert.Equal("Best: 40", Text("panelGameOver/labelBest"));
     }
 }
