@@ -11,7 +11,7 @@ namespace UnityEngine
 {
     internal static class Serialization
     {
-        const int MaxDepth = 7;
+        const int kMaxDepth = 7;
         static Dictionary<string, Type> types;
         static readonly Dictionary<Type, List<FieldInfo>> fields = new Dictionary<Type, List<FieldInfo>>();
         static readonly Assembly stubs = typeof(Object).Assembly;
@@ -70,7 +70,7 @@ namespace UnityEngine
         /// <summary>Unity's serializer leaves no string, list, array or serializable class field null.</summary>
         internal static void FillDefaults(object obj, int depth)
         {
-            if (depth > MaxDepth)
+            if (depth > kMaxDepth)
                 return;
             foreach (FieldInfo f in Fields(obj.GetType()))
             {
@@ -141,7 +141,7 @@ namespace UnityEngine
                 return v;
             if (v is Object o)
                 return map.TryGetValue(o, out object mapped) ? mapped : o;
-            if (depth > MaxDepth)
+            if (depth > kMaxDepth)
                 return null;
             Type t = v.GetType();
             if (v is Array a)
