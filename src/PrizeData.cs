@@ -1,7 +1,8 @@
 /// <summary>
-/// Every prize, indexed by id: the stage finish and master prizes GameModeData names, the node, found
-/// and consolation prizes MapNodeData names, the daily login prizes (250-254) and the daily dungeon's
-/// distance prizes (260-280). Ids no table names stay empty.
+/// Every prize, indexed by id: the stage finish and master prizes GameModeData names (gold, the spells,
+/// the Lantern), the node, found and consolation prizes MapNodeData names (the Quest Board among
+/// them), the daily login prizes (250-254) and the daily dungeon's distance prizes (260-280). Ids no
+/// table names stay empty.
 /// </summary>
 public class PrizeData
 {
@@ -33,6 +34,17 @@ public class PrizeData
             data[i] = new PrizeDef(i, gold + " Gold", PrizeTypes.Gold, gold);
         }
 
+        // The spells (SpellManager ids 0-16) in map order: the finish prize of every other stage back
+        // from each area's boss stage.
+        int[] spellPrizes = new int[] { 7, 9, 11, 19, 21, 23, 32, 34, 36, 47, 49, 51, 63, 65, 67, 83, 85 };
+        string[] spellNames = new string[] { "Magic Missile", "Fireball", "Recover", "Barrier", "Lightning", "Enchant", "Ice Shard", "Snow Flurry", "Iceblast",
+            "Tornado", "Earth Smash", "Starburst", "Magic Missile II", "Fireball II", "Recover II", "Lightning II", "Tornado II" };
+        for (int spell = 0; spell < spellPrizes.Length; spell++)
+            data[spellPrizes[spell]] = new PrizeDef(spellPrizes[spell], spellNames[spell] + " Spell", PrizeTypes.Spell, spell);
+
+        // The ghost's lantern (node 66) comes with the first master clear of 2-6 (node 12), which node 66 also needs.
+        data[29] = new PrizeDef(29, "the Lantern", PrizeTypes.KeyItem, 15);
+
         // The five main prizes of each challenge node (46-51), in score order.
         int[] challengeScoreStep = new int[] { 10000, 2500, 9000, 2500, 2500, 2500 };
         for (int node = 0; node < 6; node++)
@@ -44,6 +56,9 @@ public class PrizeData
             data[first + 2] = new PrizeDef(first + 2, "20 Epic Coins", PrizeTypes.EpicCoins, 20);
             data[first + 3] = new PrizeDef(first + 3, "15 Pet Orbs", PrizeTypes.PetOrbs, 15);
             data[first + 4] = new PrizeDef(first + 4, "3 Challenge Tickets", PrizeTypes.ChallengeTickets, 3);
+            // Bat Battalion's last prize, also found at the Marsh Shop (node 63), is the daily crusades' board.
+            if (first + 4 == 111)
+                data[111] = new PrizeDef(111, "the Quest Board", PrizeTypes.KeyItem, (int)E.KeyItemType.CrusadeKeyItem);
             for (int j = 0; j < 5; j++)
                 data[first + j].scoreRequired = step * (j + 1);
         }

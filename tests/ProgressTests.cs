@@ -80,7 +80,8 @@ public class ProgressTests : SceneTest
     public void DailyCrusadesAreDrawnAtTheStartForThePlayerWithTheQuestBoard()
     {
         Start();
-        SaveDataManager.SaveData.Players[0].KeyItemInfo.keyItemLevels[(int)E.KeyItemType.CrusadeKeyItem] = 1;
+        // The Marsh Shop (node 63) hands over the Quest Board it hides.
+        Game.MapM.DoNodeAction(Game.MapM.GetMapNodeByID(63));
         SaveDataManager.SavePlayerData(false);
 
         Start();

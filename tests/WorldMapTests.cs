@@ -47,18 +47,20 @@ public class WorldMapTests : SceneTest
         Assert.Equal("Found the Speaking Stone", Text("panelComponents/cmpTip/labelText"));
         Assert.Null(GameObject.Find("panelWorldMap/gridNodes/node2/spriteLock"));
 
-        int gold = Game.PlayerM.CurPlayer.CurrencyGold;
         for (int run = 0; run < 2; run++)
         {
             Click("node2");
             Click("popupNodeBattle(Clone)/buttonPlay");
             Assert.Same(Game.MapM.GetMapNodeByID(2), Game.ActiveMapNode);
             Assert.Equal(UIManager.Panels.HUD, Game.UI.curPanel);
+            // The spell won on the first run is on the HUD in the next.
+            GameObject spell = GameObject.Find("panelHUD/containerSpells/buttonSpell0");
+            Assert.Equal(run == 1 ? "spellIcon_0" : null, spell == null ? null : spell.GetComponent<UISprite>().spriteName);
             if (run == 0)
             {
                 Game.StopGame(true, Game.ActiveGameMode.finishStatus);
                 StandIn.RunFrames(5);
-                Assert.Equal("100 Gold", Text("popupPrize(Clone)/labelDesc"));
+                Assert.Equal("Magic Missile Spell", Text("popupPrize(Clone)/labelDesc"));
                 StandIn.Tap(360, 640);
                 StandIn.RunFrames(30);
                 Assert.Null(PopupManager.activePopup);
@@ -70,7 +72,7 @@ public class WorldMapTests : SceneTest
                 Assert.Equal(0, FinishRun());
             }
             Assert.Equal(1, Game.MapM.GetNodeStatus(2));
-            Assert.Equal(gold + 100, Game.PlayerM.CurPlayer.CurrencyGold);
+            Assert.Equal(new[] { 0, -1, -1 }, Game.PlayerM.CurPlayer.curSpells);
         }
         Assert.Equal("0", Text("panelWorldMap/gridNodes/node3/labelStatus"));
     }
@@ -79,14 +81,22 @@ public class WorldMapTests : SceneTest
     public void ANodeOpensOnlyWithNodeOneItsRequiredNodesAndKeyItems()
     {
         MapManager map = Game.MapM;
-        // The Cemetary needs the Giant Bat (node 12) mastered once and the Lantern (key item 15).
+        // The Cemetary needs the Giant Bat (node 12) mastered once and the Lantern (key item 15), the
+        // prize of 2-6's first master clear.
         map.SetNodeStatus(1, 1);
+        map.SetNodeStatus(11, 1);
         map.SetNodeStatus(12, 1);
         Assert.False(map.GetIsNodeUnlocked(66));
         map.SetNodeStatus(12, 2);
-        Assert.False(map.GetIsNodeUnlocked(66));
-        Game.KeyItemM.AddKeyItemLevel(15, false);
-        Assert.True(map.GetIsNodeUnlocked(66));
+        Game.StartGameMode(E.GameModes.Challenge);
+        StandIn.RunFrames(2);
+        Assert.Null(GameObject.Find("node66"));
+        Click("node12");
+        Click("popupNodeBattle(Clone)/buttonMaster");
+        Assert.Equal(1, FinishRun());
+        Assert.True(Game.KeyItemM.Owned(15));
+        Click("node66");
+        Assert.Equal("Cemetary Secret Node", Text("popupNodeStory(Clone)/labelName"));
 
         map.SetNodeStatus(1, 0);
         Assert.False(map.GetIsNodeUnlocked(66));
@@ -123,14 +133,14 @@ public class WorldMapTests : SceneTest
     {
         PlayerDef player = Game.PlayerM.CurPlayer;
         int gold = player.CurrencyGold;
-        Assert.True(Game.MapM.AwardPrize(7, false));
-        Assert.False(Game.MapM.AwardPrize(7, false));
-        Assert.Equal(gold + 100, player.CurrencyGold);
+        Assert.True(Game.MapM.AwardPrize(8, false));
+        Assert.False(Game.MapM.AwardPrize(8, false));
+        Assert.Equal(gold + 125, player.CurrencyGold);
 
         // Daily login prize 250 may be won again.
         Assert.True(Game.MapM.AwardPrize(250, false));
         Assert.True(Game.MapM.AwardPrize(250, false));
-        Assert.Equal(gold + 1100, player.CurrencyGold);
+        Assert.Equal(gold + 1125, player.CurrencyGold);
 
         // Goblin Horde: 1000 Gold at 10000, then 2x Elixir at 20000.
         MapNodeDef horde = Game.MapM.GetMapNodeByID(46);
