@@ -46,6 +46,7 @@ public class Enemy : MonoBehaviour
         // Whole points, as the damage label shows them.
         damage = Mathf.Round(damage);
         life -= damage;
+        CrusadeManager.UpdateProgress(CrusadeType.DealDamage, damage);
 
         Game.UI.CreateDamageLabel(damage, transform.position, GameDetails.GetColor(E.Colors.DamageRed));
         if (battleObject.definition.IsBoss())

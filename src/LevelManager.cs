@@ -209,6 +209,8 @@ public class LevelManager : MonoBehaviour
         levelRunning = false;
         curWaveDef = null;
         CrusadeManager.UpdateProgress(CrusadeType.CompleteStage, 1);
+        if (InDungeon)
+            CrusadeManager.UpdateProgress(CrusadeType.DungeonFloor, 1);
         if (Mode.showAreaComplete && Game.UI.curPanel == UIManager.Panels.HUD)
             Game.UI.hud.ShowAreaComplete();
         nextLevel = StartCoroutine(NextLevelCR());

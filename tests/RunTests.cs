@@ -120,11 +120,13 @@ public class RunTests : SceneTest
         Game.LevelM.Stop();
         Game.KillAllEnemies(false, true, true);
 
+        Player.crusades.Add(new CrusadeDef("Deal 5000 damage", CrusadeType.DealDamage, 5000, PrizeTypes.Gold, 600));
         BattleObject elf = Game.LevelM.SpawnSpecific(9, 1, new Vector3(0, 6, 0), 0);  // 150 HP, defense 2
         elf.enemy.TakeDamage(1, DamageType.Physical);
         elf.enemy.TakeDamage(10, DamageType.Physical);
         elf.enemy.TakeDamage(10, DamageType.TrueDamage);
         Assert.Equal(131f / 150f, elf.enemy.GetLifePercent(), 4);
+        Assert.Equal(19f, Player.crusades[0].progress);
 
         elf.enemy.TakeDamage(1000, DamageType.Physical);
         Assert.False(elf.gameObject.activeSelf);
@@ -139,6 +141,20 @@ public class RunTests : SceneTest
         StandIn.RunFrames(60);
         Game.PlayerM.DamagePlayer(10, null);
         Assert.Equal(stamina - 10, Game.PlayerM.GetStamina());
+    }
+
+    [Fact]
+    public void ADailyDungeonFloorClearedAdvancesItsCrusade()
+    {
+        Player.crusades.Add(new CrusadeDef("Clear 3 Daily Dungeon floors", CrusadeType.DungeonFloor, 3, PrizeTypes.EpicCoins, 10));
+        Game.StartDailyD();
+        for (int i = 0; i < 20 && Player.crusades[0].progress == 0; i++)
+        {
+            Game.KillAllEnemies(false, true, true);
+            Game.ModifyDistance(100);
+            StandIn.RunFrames(10);
+        }
+        Assert.Equal(1f, Player.crusades[0].progress);
     }
 
     [Fact]
