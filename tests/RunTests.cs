@@ -173,6 +173,11 @@ public class RunTests : SceneTest
         Assert.Single(player.runeInventory);
         Assert.Equal(LootChestTier.LootChestTier2, Assert.Single(player.lootChests).tier);
         Assert.Empty(Game.curLootDrops);
+
+        // The banner names each find in turn.
+        Assert.Equal("Found Common Rune!", Text("panelComponents/cmpItemFound/labelName"));
+        StandIn.RunFrames(160);
+        Assert.Equal("Found Silver Chest!", Text("panelComponents/cmpItemFound/labelName"));
     }
 
     [Fact]
