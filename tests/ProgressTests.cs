@@ -2,6 +2,7 @@
 // prize, squire, legend bonus and perks, pets), through sceneGame and the game's own calls.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
 using Xunit;
@@ -120,6 +121,13 @@ public class ProgressTests : SceneTest
         StandIn.RunFrames(30);
         Click(Cam + pq + "Okay");
         Assert.False(Shown("popupPartyQuest"));
+
+        // A server without a party quest leaves the button hidden.
+        string xml = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "ServerSettings.xml"));
+        int goal = xml.IndexOf("<GlobalGoal>");
+        File.WriteAllText(Path.Combine(dir, "ServerSettings.xml"), xml.Remove(goal, xml.IndexOf("</GlobalGoal>") + 13 - goal));
+        Start();
+        Assert.False(Shown("panelPlayer/buttonPartyQuest"));
     }
 
     [Fact]
