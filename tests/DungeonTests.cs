@@ -1,5 +1,6 @@
 // The daily dungeon (issue 10): from the world map's dungeon node a run reaches its first distance
-// prize; the rules of its asset, floors and loops, the hub's shop, the prizes and the re-entry wait.
+// prize and the bosses closing its sets; the rules of its asset, floors and loops, the hub's shop,
+// the prizes and the re-entry wait.
 using System;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -22,23 +23,18 @@ public class DungeonTests : SceneTest
     static void Click(GameObject root, string path) { Click(root.transform.Find(path).gameObject); }
 
     [Fact]
-    public void FromTheMapNodeTheDungeonRunsToItsFirstPrize()
+    public void FromTheMapNodeTheDungeonRunsToItsFirstPrizeAndItsBosses()
     {
         Player.DungeonInfo.AccumulatedDistance = 300;   // run earlier today
+        Player.staticAttribs[(int)E.Attribs.MaxHP] = 1000;            // a hero with the life and the
+        Player.staticAttribs[(int)E.Attribs.BlockDamage] = 100000;    // block damage for the bosses
         Game.MapM.DoNodeAction(Game.MapM.GetMapNodeByID(68));
         Click(Popup("popupDungeonMain"), "buttonEnter");
         Assert.Equal(E.GameModes.DailyDungeon, Game.ActiveGameMode.gameType);
         Assert.Equal("lv. 1", Text(Cam + "panelHUD/containerDailyDLev/labelLevel"));
 
         // The hero runs and strikes (taps on the right half) until the prize chest ahead opens.
-        GameObject reward = null;
-        for (int i = 0; i < 400 && reward == null; i++)
-        {
-            StandIn.Tap(600, 900);
-            StandIn.RunFrames(15);
-            reward = Popup("popupDungeonFinal");
-        }
-        Assert.NotNull(reward);
+        GameObject reward = RunTo(() => Popup("popupDungeonFinal"), 400);
         Assert.Equal(1, Player.DungeonInfo.AwardedPrizes);
         Assert.StartsWith("You've Received", Text(reward, "container/parentItem/labelReward"));
         Assert.Equal("Dash another [00FF00]333m[-] to earn the next one!", Text(reward, "container/labelItemStatus"));
@@ -47,17 +43,42 @@ public class DungeonTests : SceneTest
         Click(reward, "container/buttonOkay");
         Assert.Null(Popup("popupDungeonFinal"));
         Assert.False(Game.Clock.isPaused);
+
+        // The boss wave closing the first set brings the wraith, which moves by its states and
+        // throws its sonic wave; the hero blocks until it falls (his block hurts it) and goes on from
+        // the hub to the second set, whose boss wave brings the stone dragon.
+        RunTo(() => GameObject.Find("Enemies/Enemy_99(Clone)"), 400);
+        RunTo(() => GameObject.Find("GAME_DO_NOT_CHANGE/GenericsParent/Proj_SonicWave"), 100, 100);
+        Click(RunTo(() => GameObject.Find(Cam + "panelHUD/containerDailyDHub/buttonHub"), 400, 100));
+        RunTo(() => GameObject.Find("Enemies/Enemy_107(Clone)"), 2000);
+        StandIn.RunFrames(300);
+        Assert.DoesNotContain("Exception", log.ToString());
+    }
+
+    // Runs, the hero striking (or blocking, with x on the left half), until found gives an object;
+    // the object.
+    static GameObject RunTo(Func<GameObject> found, int taps, int x = 600)
+    {
+        GameObject go = null;
+        for (int i = 0; i < taps && go == null; i++)
+        {
+            StandIn.Tap(x, 900);
+            StandIn.RunFrames(15);
+            go = found();
+        }
+        Assert.NotNull(go);
+        return go;
     }
 
     // The shipped asset (Resources/DailyDungeonDefs/TestDungeon_1) is exactly what these editor calls
     // build: two sets of three floors of three waves, a fourth wave on each last floor, a rule for
     // the second set; enemy waves of Goblins (a Snake or Shroom added on the second), level ends,
-    // and the Goblin King closing the second set.
+    // the wraith closing the first set and the stone dragon the second.
     static DailyDungeonEditorDef BuildTestDungeon()
     {
         DailyDungeonEditorDef d = new DailyDungeonEditorDef();
         d.name = "Test Dungeon";
-        d.description = "Three floors of the goblin hills, then three of the dark forest with the goblin king.";
+        d.description = "Three floors of the goblin hills with the wraith, then three of the dark forest with the stone dragon.";
         d.CreateEmpty(2, 3, 3);
         d.currentLevelSetIndex = 0; d.AddWave(2);
         d.currentLevelSetIndex = 1; d.AddWave(2); d.AlterGameRules(1);
@@ -84,7 +105,7 @@ public class DungeonTests : SceneTest
                     }
                 }
                 WaveStatEditor end = s.waveStats[lev][last].waveStats[0];
-                if (set == 1 && lev == 2) { end.type = E.WaveType.Boss; end.bossType = E.Boss.GoblinKing; }
+                if (lev == 2) { end.type = E.WaveType.Boss; end.bossType = set == 0 ? E.Boss.Wraith : E.Boss.StoneDragon; }
                 else { end.type = E.WaveType.Misc; end.miscType = E.Misc.Levelend; }
             }
             d.Recalc();
@@ -114,7 +135,7 @@ public class DungeonTests : SceneTest
         Assert.Equal(new[] { 5, 5 }, wave.spawnIDS);
         Assert.Equal(new[] { 2, 2 }, wave.spawnMaxLevel);
         LevelDef bossFloor = dd.levelSets[1]._LevelDefs[2];
-        Assert.Equal("icon_bossOgre", bossFloor.bossIcon);
+        Assert.Equal("icon_boss_rockdragon", bossFloor.bossIcon);
         Assert.True(bossFloor.lastLevOfSet);
 
         // Past a set's last floor the next set starts with the hub; past the last set every set
@@ -244,5 +265,6 @@ public class DungeonTests : SceneTest
         Assert.Equal(0, Player.DungeonInfo.AccumulatedDistance);
         StandIn.RunFrames(1);
         Assert.True(main.transform.Find("buttonEnter").gameObject.activeSelf);
+
     }
 }
