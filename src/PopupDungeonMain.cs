@@ -4,7 +4,8 @@ using UnityEngine;
 /// <summary>
 /// The daily dungeon's popup from the world map's dungeon node: today's dungeon, the distance run
 /// toward its reward, and enter, which starts it once the wait after the last exit is over (until
-/// then the wait shows in place of enter). The reward button opens the reward teaser.
+/// then the wait shows in place of enter), while the day's dungeon settings are valid. The reward
+/// button opens the reward teaser.
 /// </summary>
 public class PopupDungeonMain : NGUIPopup
 {
@@ -34,7 +35,7 @@ public class PopupDungeonMain : NGUIPopup
     void Update()
     {
         int wait = Game.CurDungeonInfo.GetSecondsTillNextRun();
-        buttonEnter.gameObject.SetActive(wait == 0);
+        buttonEnter.gameObject.SetActive(wait == 0 && Game.DungeonSettings.Valid);
         labelWait.text = wait > 0 ? "Enter again in " + TimeSpan.FromSeconds(wait).ToString(@"hh\:mm\:ss") : string.Empty;
     }
 }

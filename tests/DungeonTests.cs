@@ -1,6 +1,6 @@
 // The daily dungeon (issue 10): from the world map's dungeon node a run reaches its first distance
 // prize and the bosses closing its sets; the rules of its asset, floors and loops, the hub's shop,
-// the prizes and the re-entry wait.
+// the prizes, the re-entry wait and a day whose dungeon is not valid.
 using System;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -153,10 +153,6 @@ public class DungeonTests : SceneTest
         Assert.Equal(0, dd.curLevelSetIndex);
         Assert.Equal(7, dd.curLevelDef.dailyDungeonLev);
         Assert.Equal(2f, dd.levelSets[0]._GameModeDef.goldMultiple);
-
-        // A dungeon without an asset marks the day's dungeon invalid.
-        Game.AllocateDungeonDirect(99, 142, 1000);
-        Assert.False(Game.DungeonSettings.Valid);
     }
 
     [Fact]
@@ -243,7 +239,7 @@ public class DungeonTests : SceneTest
     }
 
     [Fact]
-    public void LeavingSetsAWaitByDistanceAndANewDayClearsIt()
+    public void LeavingSetsAWaitByDistanceANewDayClearsItAndAnInvalidDungeonIsNotOffered()
     {
         Game.StartDailyD();
         Game.DailyDungeon.currentAccumulatedDist = 100;
@@ -266,5 +262,13 @@ public class DungeonTests : SceneTest
         StandIn.RunFrames(1);
         Assert.True(main.transform.Find("buttonEnter").gameObject.activeSelf);
 
+        // Server settings naming a dungeon without an asset: the day's dungeon is invalid and not entered.
+        string xml = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "ServerSettings.xml"));
+        File.WriteAllText(Path.Combine(dir, "ServerSettings.xml"), xml.Replace("<int>1</int>\n    </Dungeons>", "<int>99</int>\n    </Dungeons>"));
+        StartGame(600);
+        CloseNotices();
+        Game.MapM.DoNodeAction(Game.MapM.GetMapNodeByID(68));
+        Assert.False(Game.DungeonSettings.Valid);
+        Assert.False(Popup("popupDungeonMain").transform.Find("buttonEnter").gameObject.activeSelf);
     }
 }
