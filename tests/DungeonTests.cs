@@ -28,6 +28,7 @@ public class DungeonTests : SceneTest
         Player.DungeonInfo.AccumulatedDistance = 300;   // run earlier today
         Player.staticAttribs[(int)E.Attribs.MaxHP] = 1000;            // a hero with the life and the
         Player.staticAttribs[(int)E.Attribs.BlockDamage] = 100000;    // block damage for the bosses
+        Player.crusades.Add(new CrusadeDef("Clear 3 Daily Dungeon floors", CrusadeType.DungeonFloor, 3, PrizeTypes.EpicCoins, 10));
         Game.MapM.DoNodeAction(Game.MapM.GetMapNodeByID(68));
         Click(Popup("popupDungeonMain"), "buttonEnter");
         Assert.Equal(E.GameModes.DailyDungeon, Game.ActiveGameMode.gameType);
@@ -50,6 +51,7 @@ public class DungeonTests : SceneTest
         RunTo(() => GameObject.Find("Enemies/Enemy_99(Clone)"), 400);
         RunTo(() => GameObject.Find("GAME_DO_NOT_CHANGE/GenericsParent/Proj_SonicWave"), 100, 100);
         Click(RunTo(() => GameObject.Find(Cam + "panelHUD/containerDailyDHub/buttonHub"), 400, 100));
+        Assert.Equal(CrusadeStatus.collectedAward, Player.crusades[0].status);   // its three floors cleared
         RunTo(() => GameObject.Find("Enemies/Enemy_107(Clone)"), 2000);
         StandIn.RunFrames(300);
         Assert.DoesNotContain("Exception", log.ToString());

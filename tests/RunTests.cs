@@ -147,20 +147,6 @@ public class RunTests : SceneTest
     }
 
     [Fact]
-    public void ADailyDungeonFloorClearedAdvancesItsCrusade()
-    {
-        Player.crusades.Add(new CrusadeDef("Clear 3 Daily Dungeon floors", CrusadeType.DungeonFloor, 3, PrizeTypes.EpicCoins, 10));
-        Game.StartDailyD();
-        for (int i = 0; i < 20 && Player.crusades[0].progress == 0; i++)
-        {
-            Game.KillAllEnemies(false, true, true);
-            Game.ModifyDistance(100);
-            StandIn.RunFrames(10);
-        }
-        Assert.Equal(1f, Player.crusades[0].progress);
-    }
-
-    [Fact]
     public void EachLootKindGoesWhereItBelongs()
     {
         Game.StartGameMode(E.GameModes.Endless);
