@@ -56,12 +56,11 @@ public class PrizeData
             data[first + 2] = new PrizeDef(first + 2, "20 Epic Coins", PrizeTypes.EpicCoins, 20);
             data[first + 3] = new PrizeDef(first + 3, "15 Pet Orbs", PrizeTypes.PetOrbs, 15);
             data[first + 4] = new PrizeDef(first + 4, "3 Challenge Tickets", PrizeTypes.ChallengeTickets, 3);
-            // Bat Battalion's last prize, also found at the Marsh Shop (node 63), is the daily crusades' board.
-            if (first + 4 == 111)
-                data[111] = new PrizeDef(111, "the Quest Board", PrizeTypes.KeyItem, (int)E.KeyItemType.CrusadeKeyItem);
             for (int j = 0; j < 5; j++)
                 data[first + j].scoreRequired = step * (j + 1);
         }
+        // Bat Battalion's last prize, also found at the Marsh Shop (node 63), is the daily crusades' board.
+        data[111] = new PrizeDef(111, "the Quest Board", PrizeTypes.KeyItem, (int)E.KeyItemType.CrusadeKeyItem) { scoreRequired = data[111].scoreRequired };
 
         // Found at the Cemetary (node 66) and Camp 6 (node 67).
         data[138] = new PrizeDef(138, "Pet Ghost", PrizeTypes.Pet, 1);
