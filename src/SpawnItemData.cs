@@ -703,7 +703,7 @@ public class SpawnItemData
 		spawnItemData[28].SetAttribs(750.0f, 14.0f, 1.75f, 0.0f, 2.0f, 0.04f);
 		spawnItemData[28].SetAbilities(0.2f, 0f, 0.0f, 0.0f, 0.0f, 0f, 0f, 0f, 1f);
 		spawnItemData[28].SetLoot(100.0f, 375f, 0.0f);
-		spawnItemData[28].bonusLootDropIDs = new int[]{0, 2, 1, 2};
+		spawnItemData[28].bonusLootDropIDs = new int[]{0, 2, 1, 2, -1};
 		spawnItemData[28].bonusLootDropChances = new int[]{5, 5, 10, 10, 5};
 		spawnItemData[28].appearsIn = new int[]{2};
 		spawnItemData[28].rarity = 2;
