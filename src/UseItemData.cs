@@ -451,7 +451,7 @@ public class UseItemData
 		useItemData[ 58 ].name = "Hero's Bow";
 		useItemData[ 58 ].desc = "Fires 5 arrows. Valid until next shop.";
 		useItemData[ 58 ].SetProps( 5f, 500f, 15f, 1f, 0f );
-		useItemData[ 58 ].values = new float[]{ 3, 500, 700, 2f };
+		useItemData[ 58 ].values = new float[]{ 5, 500, 700, 2f };
 		useItemData[ 58 ].canBeDuped = false;
 		useItemData[ 58 ].sortVal = 236;
 		useItemData[ 58 ].enabled = false;
@@ -460,7 +460,7 @@ public class UseItemData
 		useItemData[ 59 ].name = "Hero's Slingshot";
 		useItemData[ 59 ].desc = "Fires 3 mini-bombs. Valid until next shop.";
 		useItemData[ 59 ].SetProps( 5f, 500f, 15f, 1f, 0f );
-		useItemData[ 59 ].values = new float[]{ 1, 100, 150, 2f };
+		useItemData[ 59 ].values = new float[]{ 3, 100, 150, 2f };
 		useItemData[ 59 ].canBeDuped = false;
 		useItemData[ 59 ].sortVal = 236;
 		useItemData[ 59 ].enabled = false;

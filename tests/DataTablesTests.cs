@@ -185,4 +185,16 @@ public class DataTablesTests : SceneTest
                 Assert.Contains(tables, t => t.items.Contains(item));
         }
     }
+
+    [Fact]
+    public void AVolleyItemFiresTheShotsItsDescriptionNames()
+    {
+        // UseItemManager hands values to the item's VolleyLauncher, which fires values[0] shots.
+        foreach (UseItemDef item in new UseItemData().useItemData)
+        {
+            System.Text.RegularExpressions.Match m = System.Text.RegularExpressions.Regex.Match(item == null ? "" : item.desc + "", @"^Fires (\d+) ");
+            if (m.Success)
+                Assert.True(int.Parse(m.Groups[1].Value) == item.values[0], item.name);
+        }
+    }
 }
