@@ -486,8 +486,7 @@ public class MapNodeData
 		mapData[49].enabled = true;
 
 		mapData[50] = new MapNodeDef(50, "Castle Crusade", E.NodeType.Challenge, 94, -1, 0);
-		// Node 33 is stage 5-6, not the Demon Knight boss at node 35 that the locked text names.
-		mapData[50].requiredNodes = new int[,] { { 33, 1 } };
+		mapData[50].requiredNodes = new int[,] { { 35, 1 } };
 		mapData[50].isSecret = true;
 		mapData[50].lockedText = new string[2] { "Castle Crusade", "Defeat the Demon Knight on the world map to unlock!" };
 		mapData[50].desc = "Challenge the Lich's most powerful armies as you storm the Castle!";
@@ -506,8 +505,7 @@ public class MapNodeData
 		mapData[50].enabled = true;
 
 		mapData[51] = new MapNodeDef(51, "Lich's Legion", E.NodeType.Challenge, 95, -1, 0);
-		// Node 40 is stage 6-5, not the Lich boss at node 45 that the locked text mentions.
-		mapData[51].requiredNodes = new int[,] { { 40, 1 } };
+		mapData[51].requiredNodes = new int[,] { { 45, 1 } };
 		mapData[51].isSecret = true;
 		mapData[51].lockedText = new string[2] { "Lich's Legion", "Defeat the Arch Lich on the world map to unlock!" };
 		mapData[51].desc = "The Lich's final challenge: ogres, dark knights and dragons. Lots of dragons.";
@@ -772,10 +770,8 @@ public class MapNodeData
 
 		mapData[67] = new MapNodeDef(67, "Camp 6", E.NodeType.Story, -1, -1, 0);
 		mapData[67].desc = "Dash, you've done it! You've defeated the Lich, but there's more to do! Try for a top score in Mini-Games and Challenges. Try the Classic Arena, where the challenge never ends! And look for new areas on the map in future updates. Have you gotten 100% on the World Map yet? -Love, Grandpa";
-		mapData[67].lockedText = new string[2] { "Camp 6", "Defeat the Demon Knight on the World Map to unlock." };
-		// The area name here repeats "Camp 5", and the locked text names the Demon Knight, while
-		// the actual requirement is the Lich boss at node 45.
-		mapData[67].areaName = "Camp 5";
+		mapData[67].lockedText = new string[2] { "Camp 6", "Defeat the Lich on the World Map to unlock." };
+		mapData[67].areaName = "Camp 6";
 		mapData[67].isSecret = true;
 		mapData[67].requiredNodes = new int[,] { { 45, 1 } };
 		mapData[67].mapFoundPrize = new int[] { 140, 141, 142 };
