@@ -92,7 +92,7 @@ public static class LegendBonusData
 		BonusDefs[9].values = new float[1] { 0.15f };
 		BonusDefs[9].attribs = new E.Attribs[1] { E.Attribs.PlayerXPRate };
 		BonusDefs[10] = new LegendBonusDef("Auto Fireball +5%, Fire Damage +5%");
-		BonusDefs[10].values = new float[2] { 0.5f, 0.5f };
+		BonusDefs[10].values = new float[2] { 0.05f, 0.05f };
 		BonusDefs[10].attribs = new E.Attribs[2]
 		{
 			E.Attribs.AutoHitFireball,
