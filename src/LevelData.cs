@@ -504,9 +504,7 @@ public class LevelData
 		levelData[64].name = "Castle 5-4";
 		levelData[64].waveIDs = new int[] {0, 26, 27, 0, 26, 27, 0, 26, 27, 0, 26, 27, 26, 0, 9}; 
 		levelData[64].enviroPrefabIndex = 4;
-		// This one level in the castle group uses the swamp boss icon while its scenery and
-		// character icon stay on the castle set (4).
-		levelData[64].bossIcon = "icon_bossSwamp";
+		levelData[64].bossIcon = "icon_bossKnight";
 		levelData[64].charScreenIconID = 4; 
 		
 		levelData[65].name = "Castle 5-5";
@@ -637,6 +635,7 @@ public class LevelData
 		levelData[84].waveIDs = new int[] {0, 30, 27, 0, 26, 30, 0, 28, 30, 0, 30, 0, 9}; 
 		levelData[84].enviroPrefabIndex = 5;
 		levelData[84].bossIcon = "icon_bossLich";
+		levelData[84].musicTrack = E.MusicList.DarkCastle;
 		levelData[84].charScreenIconID = 5;
 		
 		levelData[85].name = "Dark Castle 6-9";
