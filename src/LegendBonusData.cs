@@ -75,14 +75,14 @@ public static class LegendBonusData
 			E.Attribs.PetActionRate
 		};
 		BonusDefs[7] = new LegendBonusDef("Crit Chance +5%, Crit Dmg +50");
-		BonusDefs[7].values = new float[2] { 5f, 0.5f };
+		BonusDefs[7].values = new float[2] { 0.05f, 0.5f };
 		BonusDefs[7].attribs = new E.Attribs[2]
 		{
 			E.Attribs.CritChance,
 			E.Attribs.CritDamage
 		};
 		BonusDefs[8] = new LegendBonusDef("Bomb Dmg +50, Mega Bomb Chance +5%");
-		BonusDefs[8].values = new float[2] { 50f, 5f };
+		BonusDefs[8].values = new float[2] { 0.5f, 5f };
 		BonusDefs[8].attribs = new E.Attribs[2]
 		{
 			E.Attribs.BombDamage,

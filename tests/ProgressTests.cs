@@ -191,6 +191,13 @@ public class ProgressTests : SceneTest
         p.LegendInfo.legendLevel = 25;
         list.GetComponent<PopupLegendBonus>().SetContent();
         Assert.Equal(LegendBonusData.BonusDefs[19].desc, desc(19));
+
+        // Tiers 8 and 9 add what they label, as fractions: Crit Chance +5%, Bomb Dmg +50 (as Crit Dmg +50).
+        Func<E.Attribs, float> at = a => Game.PlayerM.GetAttribValue(a);
+        p.LegendInfo.legendLevel = 7;
+        float[] low = { at(E.Attribs.CritChance), at(E.Attribs.BombDamage) };
+        p.LegendInfo.legendLevel = 9;
+        Assert.Equal(new[] { low[0] + 0.05f, low[1] + 0.5f }, new[] { at(E.Attribs.CritChance), at(E.Attribs.BombDamage) });
     }
 
     [Fact]
