@@ -17,6 +17,11 @@ public class ButtonPremiumShopItem : ButtonNGUI
 
 	public override void OnClick()
 	{
+		// A tap while a button's pop still runs is ignored by the base, and so here.
+		if (ButtonNGUI.popCoroutine != null)
+		{
+			return;
+		}
 		base.OnClick();
 		// The event name includes the item name, so clicks are counted per item.
 		UnityEngine.Analytics.Analytics.CustomEvent("IAP Clicked - " + this.storeItem.name, new Dictionary<string, object>

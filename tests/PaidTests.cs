@@ -3,6 +3,7 @@
 // makes the next purchase succeed.
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using Xunit;
@@ -43,6 +44,11 @@ public class PaidTests : SceneTest
         Assert.Equal(gold + 5000, Gold);
         Assert.False(GameObject.Find(Shop).GetComponent<PopupPremiumShop>().spriteClickShield.activeSelf);
 
+        // A second tap while the first tap's pop still runs starts no second purchase.
+        int seen = log.ToString().Length;
+        Click(tile + "/buttonSelect", 1);
+        Click(tile + "/buttonSelect", 120);
+        Assert.Single(Regex.Matches(log.ToString().Substring(seen), @"Purchase of \w+: "));
     }
 
     [Fact]
