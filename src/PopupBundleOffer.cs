@@ -287,6 +287,11 @@ public class PopupBundleOffer : MonoBehaviour {
 
 	private void ClickCallBackItem1()
 	{
+		// A slot the bundle leaves empty has no details to show.
+		if (Item1Def == null)
+		{
+			return;
+		}
 		// The detail popup reuses amount index 0, which matches the item shown in slot 1.
 		PopupBundleInfo popup = Game.PopupM.SetActivePopup(E.PopupList.BundleInfo, false, false, null ).gameObject.GetComponent<PopupBundleInfo>();
 		popup.labelItemName.text = Item1Def.name;
@@ -298,6 +303,11 @@ public class PopupBundleOffer : MonoBehaviour {
 
 	private void ClickCallBackItem2()
 	{
+		// A slot the bundle leaves empty has no details to show.
+		if (Item2Def == null)
+		{
+			return;
+		}
 		PopupBundleInfo popup = Game.PopupM.SetActivePopup(E.PopupList.BundleInfo, false, false, null ).gameObject.GetComponent<PopupBundleInfo>();
 		popup.labelItemName.text = Item2Def.name;
 		popup.labelAccessoryDesc.text = Item2Def.FinalDesc;
@@ -308,6 +318,11 @@ public class PopupBundleOffer : MonoBehaviour {
 
 	private void ClickCallBackItem3()
 	{
+		// A slot the bundle leaves empty has no details to show.
+		if (Item3Def == null)
+		{
+			return;
+		}
 		String finalAttribString = string.Empty;
 
 		// Each attribute adds a line such as " \n <name> [00ff00]+5[-]". The NGUI markup colours

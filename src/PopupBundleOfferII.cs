@@ -222,6 +222,9 @@ public class PopupBundleOfferII : MonoBehaviour {
 	}
 
 	void ClickCallBackItem1() {
+		// A slot the bundle leaves empty has no details to show.
+		if (Item1Def == null)
+			return;
 		// Amount index 0 must match the UseItemIds index used for Item1 in Awake.
 		PopupBundleInfo popupBundleInfo = Game.PopupM.SetActivePopup (E.PopupList.BundleInfo, false, false).gameObject.GetComponent<PopupBundleInfo>();
 		popupBundleInfo.labelItemName.text = Item1Def.name;
@@ -232,6 +235,9 @@ public class PopupBundleOfferII : MonoBehaviour {
 	}
 
 	void ClickCallBackItem2() {
+		// A slot the bundle leaves empty has no details to show.
+		if (Item2Def == null)
+			return;
 		PopupBundleInfo popupBundleInfo = Game.PopupM.SetActivePopup(E.PopupList.BundleInfo,false,false).gameObject.GetComponent<PopupBundleInfo>();
 		popupBundleInfo.labelItemName.text = Item2Def.name;
 		popupBundleInfo.labelAccessoryDesc.text = Item2Def.FinalDesc;
@@ -245,6 +251,9 @@ public class PopupBundleOfferII : MonoBehaviour {
 	/// example, two attributes give two green bonus lines.
 	/// </summary>
 	void ClickCallBackItem3() {
+		// A slot the bundle leaves empty has no details to show.
+		if (Item3Def == null)
+			return;
 		string attribStr = string.Empty;
 		foreach(var entry in Item3Def.attribsD) {
 			float attribValue = Game.UI.GetAttribDisplayValue(entry.Key,entry.Value.Value,false);

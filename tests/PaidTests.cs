@@ -112,6 +112,15 @@ public class PaidTests : SceneTest
         Assert.Null(GameObject.Find(root));
         Assert.Null(Player.bundleOffer);
         Assert.Equal(gold + 10000, Gold);
+
+        // A bundle without use items or gear: its empty slots open no details and throw nothing.
+        Player.bundleOffer = new BundleDef { name = "Empty", desc = "" };
+        Game.PopupM.SetActivePopup(prefab, false);
+        StandIn.RunFrames(400);
+        foreach (string item in new[] { "Item1", "Item2", "Item3" })
+            Click(offer + "/ContentContainer/" + item);
+        Assert.Null(GameObject.Find("UI Root/Camera/popupBundleInfo(Clone)"));
+        Assert.DoesNotContain("Exception", log.ToString());
     }
 
     [Fact]
