@@ -356,6 +356,9 @@ public class PopupDungeonShop : MonoBehaviour
                     // from 0 to Count-1 can come up.
                     int itemId = nonCappedItems[UnityEngine.Random.Range(0, nonCappedItems.Count)];
                     UseItemDef itemToFill = defs[itemId];
+                    // An item priced in premium coins is capped below by that balance, not gold.
+                    if (itemToFill.costType != 0)
+                        playerGold = player.CurrencyEpicCoins;
 
                     float maxItemQuantity = Game.PlayerM.CurPlayer.staticAttribs[(int)E.Attribs.MaxUseItems];
                     float toFill = maxItemQuantity - itemToFill.GetQuantity();

@@ -205,6 +205,15 @@ public class DungeonTests : SceneTest
         Assert.Equal("200", Text(Popup("popupDungeonFountain"), "container/parentRefill/refill2/buttonRefill/labelGold"));
         Click(Popup("popupDungeonFountain"), "buttonClose");
 
+        // An item priced in Epic coins is offered as far as the Epic coins go, whatever the gold.
+        Player.curUseItems[0] = 46;
+        Player.CurrencyGold = 0;
+        Player.CurrencyEpicCoins = 1000;
+        StandIn.Tap(fountain.x * Screen.width, fountain.y * Screen.height);
+        StandIn.RunFrames(2);
+        Assert.Equal((8 * Game.UseItemM.GetItemById(46).cost).ToString(), Text(Popup("popupDungeonFountain"), "container/parentRefill/refill2/buttonRefill/labelGold"));
+        Click(Popup("popupDungeonFountain"), "buttonClose");
+
         // Leaving the hub sends the hero on to the next set's first floor.
         Click(GameObject.Find("UI Root/Camera/panelHUD"), "containerDailyDHub/buttonHub");
         Assert.False(Game.PlayerM.atDailyDungeonHub);
