@@ -52,6 +52,13 @@ public class CheatsTests : SceneTest
         Assert.True(Game.PlayerM.HasCurrency(E.Currency.Perks, 999999));
         Press(1, "SpellsPlus5");
         Assert.Equal(spell + 5, Player.ownedSpells[0]);
+        Player.ownedSkills[0] = 2;
+        Player.PetInfo.petLevels[0] = 3;
+        Player.legendaryGearLevels[142] = 4;
+        Press(1, "SkillsMinus1");
+        Press(1, "PetsMinus1");
+        Press(1, "LegendaryGearMinus1");
+        Assert.Equal(new[] { 1, 2, 3 }, new[] { Player.ownedSkills[0], Player.PetInfo.petLevels[0], Player.legendaryGearLevels[142] });
         Press(2, "LevelDistPlus100");
         Assert.Equal(distance + 100, Game.LevelM.curLevelDistance);
         Press(3, "GameSpeedMax");
