@@ -36,7 +36,7 @@ public class PopupRuneEquip : MonoBehaviour
         runeDesc.text = RuneManager.GetDesc(def);
         runeName.text = RuneManager.GetFinalName(def);
         runeName.color = RuneManager.GetTextColor(def);
-        bool a0 = def.attribsApplied.Count == 1;
+        bool a0 = def.attribsApplied.Count >= 1;
         bool a1 = def.attribsApplied.Count == 2;
         attrib0.SetActive(a0);
         attrib1.SetActive(a1);
