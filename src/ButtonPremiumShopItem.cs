@@ -57,14 +57,8 @@ public class ButtonPremiumShopItem : ButtonNGUI
 			{
 				UnityServices.BuyProduct(this.storeItem.bundleName);
 				this.PopupCheck(true);
-				// Sent right after BuyProduct is called, not from any store result.
-				UnityEngine.Analytics.Analytics.CustomEvent("IAP Purchase Succeeded - " + this.storeItem.name, new Dictionary<string, object>
-				{
-					{
-						"IAP " + this.storeItem.name + " was purchsed",
-						true
-					}
-				});
+				// The success event is sent by StoreItemManager.HandlePurchaseSucceded, once the store
+				// reports the purchase paid.
 			}
 			else
 			{

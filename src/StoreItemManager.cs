@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -101,6 +102,8 @@ public class StoreItemManager
         }
         else
         {
+            // A premium shop item: its success is counted here, only when the store reports it paid.
+            UnityEngine.Analytics.Analytics.CustomEvent("IAP Purchase Succeeded - " + def.name, new Dictionary<string, object> { { "IAP " + def.name + " was purchsed", true } });
             switch (def.type)
             {
                 case StorePurchaseType.Gold:
