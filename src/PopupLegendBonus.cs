@@ -66,6 +66,7 @@ public class PopupLegendBonus : MonoBehaviour
     if (legendLevel < itemEntries.Length)
     {
       var currBonus = itemEntries[legendLevel];
+      currBonus.SetState(true);
       currBonus.lblNumber.text = (legendLevel + 1).ToString();
       // [00FF00]...[-] is NGUI colour markup, so only "Next:" is green.
       currBonus.lblDesc.text = "[00FF00]Next:[-] " + LegendBonusData.BonusDefs[legendLevel].desc;
