@@ -179,8 +179,9 @@ public class UIManager : MonoBehaviour {
         if(type != string.Empty) {
             containerLoot.alpha = 1;
             labelLoot.text = type;
-            // Each call starts another fade, and overlapping fades all write the same alpha.
-            StartCoroutine(Loot(1f));
+            // A new text stops the earlier fade, so only one fade writes the alpha.
+            StopCoroutine("Loot");
+            StartCoroutine("Loot", 1f);
         }
     }
 
