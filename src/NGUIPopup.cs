@@ -3,7 +3,7 @@ using System.Collections;
 
 
 /// <summary>
-/// On Start, panel alpha goes from 0 to 1 over 0.25 seconds of game clock.
+/// On Start, unless fadeIn is false, panel alpha goes from 0 to 1 over 0.25 seconds of game clock.
 /// </summary>
 [RequireComponent (typeof(UIPanel))]
 public class NGUIPopup : MonoBehaviour
@@ -21,7 +21,7 @@ public class NGUIPopup : MonoBehaviour
 
     public virtual void Start ()
     {
-        if (panel != null)
+        if (panel != null && fadeIn)
         {
             panel.alpha = 0.0f;
             StartCoroutine(FadeIn(0.25f));
