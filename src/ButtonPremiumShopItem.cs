@@ -17,6 +17,11 @@ public class ButtonPremiumShopItem : ButtonNGUI
 
 	public override void OnClick()
 	{
+		// A tap while a button's pop still runs is ignored by the base, and so here.
+		if (ButtonNGUI.popCoroutine != null)
+		{
+			return;
+		}
 		base.OnClick();
 		// The event name includes the item name, so clicks are counted per item.
 		UnityEngine.Analytics.Analytics.CustomEvent("IAP Clicked - " + this.storeItem.name, new Dictionary<string, object>
@@ -52,14 +57,8 @@ public class ButtonPremiumShopItem : ButtonNGUI
 			{
 				UnityServices.BuyProduct(this.storeItem.bundleName);
 				this.PopupCheck(true);
-				// Sent right after BuyProduct is called, not from any store result.
-				UnityEngine.Analytics.Analytics.CustomEvent("IAP Purchase Succeeded - " + this.storeItem.name, new Dictionary<string, object>
-				{
-					{
-						"IAP " + this.storeItem.name + " was purchsed",
-						true
-					}
-				});
+				// The success event is sent by StoreItemManager.HandlePurchaseSucceded, once the store
+				// reports the purchase paid.
 			}
 			else
 			{
