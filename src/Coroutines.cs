@@ -4,11 +4,6 @@ using UnityEngine;
 public static class Coroutines
 {
     /// <summary>
-    /// Used to shift the sine from [-1, 1] so that dividing by PI gives a Lerp weight.
-    /// </summary>
-    const float HALF_PI = Mathf.PI / 2.0f;
-
-    /// <summary>
     /// Scales the transform from its current X scale plus growth back down to its current scale,
     /// and forces Z scale to 1. For example, scale 1 and growth 0.1 go from 1.1 down to 1.0.
     /// </summary>
@@ -45,9 +40,9 @@ public static class Coroutines
         // Game.Clock.deltaTime.
         freq += Time.deltaTime * frequency * frequencyMultiplier;
 
-        // With sin in [-1, 1] this weight lies between about 0.18 and 0.82. With magnitude 10 the
-        // offset therefore swings between about -6.4 and +6.4.
-        float normalizedSinVal = (Mathf.Sin(freq) + HALF_PI) / Mathf.PI;
+        // Shifts sin from [-1, 1] to a weight in [0, 1]. With magnitude 10 the offset therefore
+        // swings between -10 and +10.
+        float normalizedSinVal = (Mathf.Sin(freq) + 1.0f) / 2.0f;
 
         float magnitudeMultiplier = (magnitudeCurve != null && magnitudeCurve.length > 0) ? magnitudeCurve.Evaluate(progress) : 1.0f;
 
@@ -59,8 +54,8 @@ public static class Coroutines
     }
 
     /// <summary>
-    /// Drives localPosition.x directly to the shake offset each frame, holds Z, and restores the
-    /// full captured position when time runs out.
+    /// Drives localPosition.x to the captured X plus the shake offset each frame, holds Z, and
+    /// restores the full captured position when time runs out.
     /// </summary>
     public static IEnumerator Shake(Transform transform, float magnitude, float frequency, float time, AnimationCurve magnitudeCurve = null, AnimationCurve frequencyCurve = null, float startDelay = 0.0f)
     {
@@ -84,7 +79,7 @@ public static class Coroutines
 
             // Overwrites X rather than adding to it, so any other movement of this transform
             // during the shake is lost.
-            Utils.SetLocalX(transform, finalX);
+            Utils.SetLocalX(transform, localPos.x + finalX);
             Utils.SetLocalZ(transform, z);
 
             yield return null;
@@ -127,7 +122,7 @@ public static class Coroutines
 
             for (int j = 0; j < transforms.Length; ++j)
             {
-                Utils.SetLocalX(transforms[j], finalX);
+                Utils.SetLocalX(transforms[j], locals[j].x + finalX);
 
                 Utils.SetLocalZ(transforms[j], zeds[j]);
             }
@@ -499,6 +494,12 @@ public static class Coroutines
 
             if (pauseOnGamePause)
             {
+                // Holds while the game's clock is paused, so the move goes on from where it stopped.
+                do
+                {
+                    yield return null;
+                }
+                while (Game.Clock.isPaused);
             }
             else
             {
@@ -556,6 +557,12 @@ public static class Coroutines
 
             if (pauseOnGamePause)
             {
+                // Holds while the game's clock is paused, so the move goes on from where it stopped.
+                do
+                {
+                    yield return null;
+                }
+                while (Game.Clock.isPaused);
             }
             else
             {
@@ -611,6 +618,12 @@ public static class Coroutines
 
             if (pauseOnGamePause)
             {
+                // Holds while the game's clock is paused, so the move goes on from where it stopped.
+                do
+                {
+                    yield return null;
+                }
+                while (Game.Clock.isPaused);
             }
             else
             {
