@@ -117,7 +117,7 @@ public class SpriteAnimMoveTo : MonoBehaviour
             // GoToPos, StartPos and position all shift by the same amount, so the remaining path
             // and the frame mapping stay aligned while the level scrolls.
             if ( MoveWithLevel && Game.PlayerM.useRelativeSpeed ) {
-                Vector3 moveWithLevel = Vector3.down * Game.PlayerM.RelativeSpeed * Game.Clock.deltaTime;
+                Vector3 moveWithLevel = Vector3.down * Game.PlayerM.RelativeSpeed * dt;
                 GoToPos += moveWithLevel;
                 StartPos += moveWithLevel;
                 transform.position += moveWithLevel;
