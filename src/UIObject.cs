@@ -99,7 +99,7 @@ public class UIObject : MonoBehaviour
         }
 
         fadeTimer += Game.Clock.deltaTime;
-        float defaultA = fadeDir == -1 ? nguiWidget.alpha : 0f;
+        float defaultA = fadeDir == -1 ? fadeAmount : 0f;
         // Clamped to at least 0.01 so the first frame already moves, and to at most 1. With
         // fadeTime 0.5 and fadeTimer 0.25, b is 0.5; rising with fadeAmount 0.8 gives alpha 0.4.
         float b = Mathf.Clamp(fadeTimer / fadeTime, 0.01f, 1f );  // Lerp amount
@@ -151,8 +151,8 @@ public class UIObject : MonoBehaviour
         }
 
         scaleTimer += Game.Clock.deltaTime;
-        // The offset uses startingScale.x for all three axes.
-        float defaultAmount = scaleDir == -1 ? startingScale.x * scaleAmount: 0f;
+        // Falling back starts from the peak reached, startingScale plus scaleAmount.
+        float defaultAmount = scaleDir == -1 ? scaleAmount: 0f;
         float b = Mathf.Clamp(scaleTimer / scaleTime, 0.01f, 1f );  // Lerp amount
 
         // While rising, scale is the start plus scaleAmount times b. With start 1, amount 0.2 and

@@ -144,6 +144,13 @@ public class RunTests : SceneTest
         StandIn.RunFrames(60);
         Game.PlayerM.DamagePlayer(10, null);
         Assert.Equal(stamina - 10, Game.PlayerM.GetStamina());
+        // The hit flashes the heart: up to 0.85 and back down to 0, never below.
+        UISprite flash = GameObject.Find("spriteHeartBig_flash").GetComponent<UISprite>();
+        for (int i = 0; i < 15; i++)
+        {
+            StandIn.RunFrames(1);
+            Assert.InRange(flash.alpha, 0f, 0.85f);
+        }
     }
 
     [Fact]
