@@ -160,7 +160,11 @@ public class AnimatedSprite : MonoBehaviour
                             }
                         }
                     }
-                    spriteIndex = repeatIndex;
+                    // A finished animation that holds keeps its last frame.
+                    if (!holdSprite)
+                    {
+                        spriteIndex = repeatIndex;
+                    }
                 }
                 if(sprites.Length == 0)
                 {
