@@ -32,9 +32,9 @@ public static class BoundsExtensions
 
     public static Rect ToRect(this Bounds b)
     {
-        // Rect takes its first argument as the min corner, so the centre lands there: centre
-        // (2,2), size (4,4) gives a rect from (2,2) to (6,6).
-        return new Rect(b.center, b.size);
+        // Rect takes its first argument as the min corner: centre (2,2), size (4,4) gives a rect
+        // from (0,0) to (4,4).
+        return new Rect(b.min, b.size);
     }
 
     public static Vector2 ClampedPositionInBounds(this Bounds b , Vector2 v , float padding)

@@ -36,9 +36,9 @@ public class FountainAccess : MonoBehaviour
         _transform = GetComponent<Transform>();
         Vector3 temp = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height / 2, 0.0f));
         
-        // Right screen edge at half height, moved 1.4 units in. Camera.main must exist during
-        // Awake.
-        _transform.localPosition = new Vector3(temp.x - 1.4f, 0.0f, temp.y + 1.0f);
+        // Right screen edge at half height, moved 1.4 units in, at depth 1. Camera.main must exist
+        // during Awake.
+        _transform.localPosition = new Vector3(temp.x - 1.4f, temp.y, 1.0f);
         _collider = _transform.GetComponent<Collider2D>();
 
         fountainOptions = _transform.Find("fountainOptions").gameObject;

@@ -30,9 +30,10 @@ public class RotateMesh : MonoBehaviour
     {
         if (!Game.Clock.isPaused)
         {
-            // Speeds are degrees per second around local axes. For example, y set to 90 gives a
-            // quarter turn each second.
-            _transform.Rotate(new Vector3(rotateSpeeds.x * Game.Clock.deltaTime, rotateSpeeds.y * Game.Clock.deltaTime, rotateSpeeds.z * Game.Clock.deltaTime));
+            // Speeds (rotateSpeeds, varied by up to variance in Start) are degrees per second
+            // around local axes. For example, y set to 90 with no variance gives a quarter turn
+            // each second.
+            _transform.Rotate(new Vector3(newSpeed.x * Game.Clock.deltaTime, newSpeed.y * Game.Clock.deltaTime, newSpeed.z * Game.Clock.deltaTime));
         }
     }
 }
