@@ -104,7 +104,7 @@ public class ClickBreakable : MonoBehaviour
         if (breakAnimation.Length > 0)
         {
             int CurrentFrameIndex = 0;
-            while (CurrentFrameIndex < breakAnimation.Length - 1)
+            while (CurrentFrameIndex < breakAnimation.Length)
             {
                 theRenderer.sprite = breakAnimation[CurrentFrameIndex];
                 CurrentFrameIndex++;

@@ -20,9 +20,9 @@ public class RotateObject2D : MonoBehaviour
     {
         if (!Game.Clock.isPaused)
         {
-            transform.Rotate(new Vector3(0.0f, 0.0f, transform.rotation.z + newSpeed) * Game.Clock.deltaTime);
+            transform.Rotate(new Vector3(0.0f, 0.0f, newSpeed) * Game.Clock.deltaTime);
             // The linked object turns by the same amount each frame.
-            if(linkedObject != null) { linkedObject.transform.Rotate(new Vector3(0.0f, 0.0f, transform.rotation.z + newSpeed) * Game.Clock.deltaTime); }
+            if(linkedObject != null) { linkedObject.transform.Rotate(new Vector3(0.0f, 0.0f, newSpeed) * Game.Clock.deltaTime); }
         }
     }
 }

@@ -29,20 +29,20 @@ public class ScrollingObject : MonoBehaviour
             {
                 //checkand flip positive x
                 case 1:
-                    // Crossing the limit mirrors x. For example, startPos 0, distance 4, speed 1:
-                    // passing x 4 jumps to about -4.
-                    if (_transform.position.x > (distance + startPos) * Mathf.Sign(scrollSpeed))
+                    // Crossing the limit mirrors x around startPos. For example, startPos 0,
+                    // distance 4, speed 1: passing x 4 jumps to about -4.
+                    if (_transform.position.x > startPos + distance * Mathf.Sign(scrollSpeed))
                     {
-                        _transform.position = new Vector3(_transform.position.x * -1.0f, _transform.position.y, _transform.position.z);
+                        _transform.position = new Vector3(startPos * 2.0f - _transform.position.x, _transform.position.y, _transform.position.z);
                     }
                     break;
 
                 //check and flip negative x
                 case -1:
                     // With speed -1 the limit is -4, and crossing it jumps to about +4.
-                    if (_transform.position.x < (distance + startPos) * Mathf.Sign(scrollSpeed))
+                    if (_transform.position.x < startPos + distance * Mathf.Sign(scrollSpeed))
                     {
-                        _transform.position = new Vector3(_transform.position.x * -1.0f, _transform.position.y, _transform.position.z);
+                        _transform.position = new Vector3(startPos * 2.0f - _transform.position.x, _transform.position.y, _transform.position.z);
                     }
                     break;
             }
