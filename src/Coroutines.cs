@@ -388,6 +388,7 @@ public static class Coroutines
 
         if (startDelay > 0.0f)
         {
+            yield return new WaitForSeconds(startDelay);
         }
 
         float i = 0.0f;
@@ -406,6 +407,7 @@ public static class Coroutines
                 curFlickerTime = maxFlickerTime * animVal;
 
                 curAlpha = (dir == 1) ? startAlpha : endAlpha;
+                renderer.color = new Color(renderer.color.r, renderer.color.g, renderer.color.b, curAlpha);
                 dir = -dir;
             }
 
