@@ -79,7 +79,8 @@ public class UIObject : MonoBehaviour
         switch( fadeDir ) 
         {
         // Phase 1 rises toward fadeAmount over fadeTime, phase -1 heads back, and the final snap
-        // restores startingAlpha before going idle.
+        // sets startingAlpha before going idle; the write below then gives 0 (fadeDir 0), so the
+        // widget ends hidden, as the HUD's flash sprites need.
         case 1:
             if( fadeTimer >= fadeTime ) {
                 nguiWidget.alpha = fadeAmount;
