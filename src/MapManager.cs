@@ -442,18 +442,21 @@ public class MapManager
                         // for that tier.
                         int[] prizes = new int[mapNode.tierRewards.GetLength(1)];
                         int[] prizeWeights = new int[mapNode.prizeChances.GetLength(1)];
+                        bool otherPrize = false;
 
                         for (int j = 0; j < prizes.Length; j++)
                         {
                             prizes[j] = mapNode.tierRewards[i, j];
                             prizeWeights[j] = mapNode.prizeChances[i, j];
+                            otherPrize |= prizes[j] != lastPrizeWon && prizeWeights[j] > 0;
                         }
 
                         int picked = Utils.GetWeightedChoice(prizes, prizeWeights);
 
                         // The draw is repeated until it differs from the previous consolation
-                        // prize, so the same prize never comes twice in a row.
-                        while (picked == lastPrizeWon)
+                        // prize, so the same prize never comes twice in a row while the tier can
+                        // draw another.
+                        while (picked == lastPrizeWon && otherPrize)
                             picked = Utils.GetWeightedChoice(prizes, prizeWeights);
 
                         lastPrizeWon = picked;

@@ -189,5 +189,15 @@ public class WorldMapTests : SceneTest
         Game.PlayerM.AddScore(5500);
         Assert.True(Game.MapM.CheckForConsolationPrize(archery));
         Assert.Equal("Tier 4 Prize", Text("popupConsolationPrize(Clone)/labelTier"));
+        Click("popupConsolationPrize(Clone)/buttonOkay");
+
+        // A tier that can draw only one prize gives it again.
+        for (int j = 1; j < archery.prizeChances.GetLength(1); j++)
+            archery.prizeChances[3, j] = 0;
+        for (int draw = 0; draw < 2; draw++)
+        {
+            Assert.True(Game.MapM.CheckForConsolationPrize(archery));
+            Click("popupConsolationPrize(Clone)/buttonOkay");
+        }
     }
 }
