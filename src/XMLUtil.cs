@@ -7,18 +7,23 @@ public static class XMLUtil
     // --------------------------------------------------------------------------------------------------------------------
     public static T LoadXMLAs<T>(string _path, bool decryptXML) where T: class, new()
     {
-        // Decryption rewrites the file on disk as plain XML, so it stays decrypted after loading
-        // unless saved again with encryption.
+        // Decryption is done in memory; the file on disk stays encrypted.
+        string decryptedXML = null;
         if (decryptXML && File.Exists(_path))
         {
             // For encrypted strings:
             string fileContents = ReadAllText(_path);
-            string decryptedXML = Utils.DecryptString(fileContents);
-            WriteAllText(_path, decryptedXML);
+            decryptedXML = Utils.DecryptString(fileContents);
         }
 
         T settings = new T();
         XmlSerializer mySerializer = new XmlSerializer(typeof(T));
+
+        if (!string.IsNullOrEmpty(decryptedXML))
+        {
+            using (StringReader reader = new StringReader(decryptedXML))
+                return mySerializer.Deserialize(reader) as T;
+        }
 
         // OpenOrCreate makes an empty file when none exists; a zero length then yields a fresh
         // default T instead of a deserialize error.
