@@ -1791,8 +1791,11 @@ public class Game : MonoBehaviour
         if (DungeonShop == null)
             DungeonShop = new DailyDungeonShop();
 
-        // The dungeon must be allocated before its level sets are read.
+        // The dungeon must be allocated before its level sets are read; one that failed to load is
+        // not started.
         AllocateDungeonFromSettings();
+        if (!DungeonSettings.Valid)
+            return;
 
         DailyDungeon.currentAccumulatedDist = 0; // Starting on the last distance where you ended, so this needs to be set to zero
         StartGame(DailyDungeon.levelSets[DailyDungeon.curLevelSetIndex]._GameModeDef);
@@ -1834,8 +1837,8 @@ public class Game : MonoBehaviour
         }
         catch (Exception ex)
         {
-            // A load failure marks the settings invalid. DailyDungeon keeps the partly loaded
-            // object.
+            // A load failure marks the settings invalid, so StartDailyD starts no run from it.
+            // DailyDungeon keeps the partly loaded object.
             LogError("[Dungeon] Error couldn't load dungeon: " + dungeonId + " Message: " + ex.Message);
             Game.DungeonSettings.Valid = false;
         }

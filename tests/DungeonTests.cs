@@ -267,5 +267,7 @@ public class DungeonTests : SceneTest
         Game.MapM.DoNodeAction(Game.MapM.GetMapNodeByID(68));
         Assert.False(Game.DungeonSettings.Valid);
         Assert.False(Popup("popupDungeonMain").transform.Find("buttonEnter").gameObject.activeSelf);
+        Game.StartDailyD();
+        Assert.NotEqual(UIManager.Panels.HUD, Game.UI.curPanel);
     }
 }
