@@ -2672,7 +2672,7 @@ public class Game : MonoBehaviour
                 pActive.Init(Settings.CurrentSale.Amount);
             }
 
-            UI.SetPromoState(Settings.CurrentPromo.Active);
+            UI.SetPromoState(Settings.CurrentPromo != null && Settings.CurrentPromo.Active);
             UI.SetBundleState(PopupBundlesOffer.CanShow());
 
             Debug.Log("[Game] allocating dungeon from settings");

@@ -12,7 +12,7 @@ public static class PromoManager
     public static void CheckGoldAndEpic()
     {
         GamePromo promo = Game.ServerSettings.CurrentPromo;
-        if (!promo.Active || (promo.GameType != -1 && promo.GameType != (int)Game.ActiveGameMode.gameType))
+        if (promo == null || !promo.Active || (promo.GameType != -1 && promo.GameType != (int)Game.ActiveGameMode.gameType))
             return;
         if (promo.IsTotalDistanceGoldReward)
             Game.PlayerM.gold += Mathf.RoundToInt(Game.PlayerM.GetDistance() * promo.Value);

@@ -142,7 +142,7 @@ public class ServerManager : MonoBehaviour
         }
 
         GamePromo promo = settings.CurrentPromo;
-        if (promo.Active)
+        if (promo != null && promo.Active)
         {
             promo.Active = now >= ParseUTC(promo.StartTime) && now < ParseUTC(promo.EndTime);
             promo.TimeRemaining = ParseUTC(promo.EndTime) - now;
