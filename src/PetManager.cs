@@ -367,11 +367,11 @@ public class PetManager
             return;
         }
 
-        if (GetXPNeeded() > 0)
+        if (GetXPNeeded(petID) > 0)
         {
             // The amount is clamped so XP never passes the next level's threshold. Levelling is
             // not done here.
-            amount = Mathf.Min(amount, GetXPNeeded());
+            amount = Mathf.Min(amount, GetXPNeeded(petID));
             Game.PlayerM.CurPlayer.PetInfo.petXP[petID] += amount;
         }
     }

@@ -209,5 +209,11 @@ public class ProgressTests : SceneTest
         // The equipped pet at level 1 needs 100 XP.
         Game.PetM.AddXP(300);
         Assert.Equal(100, Game.PetM.GetPetXP(1));
+
+        // XP given to another pet goes by that pet's need (pet 0 at level 1: 100).
+        Game.PetM.BuyPet(0, false);
+        Game.PetM.EquipPet(1);
+        Game.PetM.AddXP(200, 0);
+        Assert.Equal(100, Game.PetM.GetPetXP(0));
     }
 }
