@@ -411,7 +411,7 @@ public class MapManager
     public MapNodeDef GetLatestNode()
     {
         // Returns the first node along the path that is unlocked but still has status 0.
-        for (int i = 0; i < GameDetails.mapNodePath.Length - 1; i++)
+        for (int i = 0; i < GameDetails.mapNodePath.Length; i++)
         {
             if (Game.MapM.GetMapNodeByID(GameDetails.mapNodePath[i]).GetIsUnlocked() && Game.MapM.GetMapNodeByID(GameDetails.mapNodePath[i]).GetStatus() == 0)
             {

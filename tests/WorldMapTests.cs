@@ -101,6 +101,12 @@ public class WorldMapTests : SceneTest
         map.SetNodeStatus(1, 0);
         Assert.False(map.GetIsNodeUnlocked(66));
         Assert.True(map.GetIsNodeUnlocked(1));
+
+        // With every other node on the path done, the latest node is the path's last.
+        int[] path = GameDetails.mapNodePath;
+        for (int i = 0; i < path.Length - 1; i++)
+            map.SetNodeStatus(path[i], 1);
+        Assert.Same(map.GetMapNodeByID(path[path.Length - 1]), map.GetLatestNode());
     }
 
     [Fact]
