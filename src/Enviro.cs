@@ -132,6 +132,8 @@ public class Enviro : MonoBehaviour, IComparable{
         loopIndex = 0;
         eventIndex = 0;
         exitSet = false;
+        showEventSection = false;
+        showEndSection = false;
         // init sections
         if (loopSections.Count > 1)
         {

@@ -113,6 +113,26 @@ public class RunTests : SceneTest
         before = ActiveEnemies;
         StandIn.RunFrames(300);
         Assert.Equal(before, ActiveEnemies);
+
+        // An enviro event still waiting for its section when a run ends is not rolled in the next run.
+        Enviro enviro = Game.EnviroM.CurEnviro;
+        enviro.CurEnviroDef.eventDef.eventWeight[0] = 0;   // every roll brings an event
+        Game.StartGameMode(E.GameModes.Endless);
+        StandIn.RunFrames(1);
+        enviro.CheckForEvent(60);   // past the first event distance, the next section on screen
+        Game.StopGame();
+        StandIn.RunFrames(5);
+        Game.StartGameMode(E.GameModes.Endless);
+        StandIn.RunFrames(1);
+        Game.LevelM.Stop();
+        EnviroSection next = enviro.nextSection;
+        for (int i = 0; i < 600 && enviro.currentSection != next; i++)
+        {
+            Game.KillAllEnemies(false, true, true);
+            StandIn.RunFrames(1);
+        }
+        Assert.Same(next, enviro.currentSection);
+        Assert.Equal(SectionType.Loop, enviro.nextSection.settings.type);
     }
 
     [Fact]
