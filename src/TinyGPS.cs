@@ -72,7 +72,7 @@ public static class TinyGPS {
 			savedGameClient.OpenWithAutomaticConflictResolution(FileName, DataSource.ReadNetworkOnly, ConflictResolutionStrategy.UseLongestPlaytime, OnSavedGameOpened);
 		}
 		catch (Exception e) {
-			// Only a thrown exception raises this; a failed open status is just logged.
+			// Raised here for a thrown exception and in OnSavedGameOpened for a failed open status.
 			if (OnSaveFileOpenFail != null) {
 				OnSaveFileOpenFail();
 			}
@@ -105,6 +105,9 @@ public static class TinyGPS {
 			}
 		} else {
 			Debug.LogError("[GOOGLE] Error opening game file. Status: " + Status);
+			if (OnSaveFileOpenFail != null) {
+				OnSaveFileOpenFail();
+			}
 		}
 	}
 
