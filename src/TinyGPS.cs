@@ -18,11 +18,9 @@ public static class TinyGPS {
 	}
 	
 	/// <summary>
-	/// Read only when the open completes, so starting a second save or load before the first one
-	/// opens changes what the first one does.
+	/// Each open carries its own state to its completion, so a second save or load started before
+	/// the first one opens leaves the first as it was.
 	/// </summary>
-	private static SaveLoadState State;
-
 	private enum SaveLoadState {
 		Saving,
 		Loading
@@ -44,8 +42,7 @@ public static class TinyGPS {
 	public static void SaveToCloud(string FileName) {
 		if (UnityServices.IsAuthenticated()) {
 			Debug.Log("[GOOGLE] Saving to cloud");
-			State = SaveLoadState.Saving;
-			OpenSavedGame(FileName);
+			OpenSavedGame(FileName, SaveLoadState.Saving);
 		} else {
 			Debug.Log("[GOOGLE] Can't save to cloud. Player is not authenticated.");
 		}
@@ -56,20 +53,19 @@ public static class TinyGPS {
 	public static void LoadFromCloud(string FileName) {
 		if (UnityServices.IsAuthenticated()) {
 			Debug.Log("[GOOGLE] Loading from cloud");
-			State = SaveLoadState.Loading;
-			OpenSavedGame(FileName);
+			OpenSavedGame(FileName, SaveLoadState.Loading);
 		} else {
 			Debug.Log("[GOOGLE] Can't load from cloud. Player is not authenticated.");
 		}
 	}
 
 	// Opening a game file (for saving or loading)
-	private static void OpenSavedGame(string FileName) {
+	private static void OpenSavedGame(string FileName, SaveLoadState State) {
 		try {
 			ISavedGameClient savedGameClient = GooglePlatform.SavedGame;
 			// On conflict the copy with the longest played time wins, and that is the session
 			// length written below. Reads go to the network only.
-			savedGameClient.OpenWithAutomaticConflictResolution(FileName, DataSource.ReadNetworkOnly, ConflictResolutionStrategy.UseLongestPlaytime, OnSavedGameOpened);
+			savedGameClient.OpenWithAutomaticConflictResolution(FileName, DataSource.ReadNetworkOnly, ConflictResolutionStrategy.UseLongestPlaytime, (Status, GameMetadata) => OnSavedGameOpened(Status, GameMetadata, State));
 		}
 		catch (Exception e) {
 			// Raised here for a thrown exception and in OnSavedGameOpened for a failed open status.
@@ -80,7 +76,7 @@ public static class TinyGPS {
 		}
 	}
 	
-	private static void OnSavedGameOpened(SavedGameRequestStatus Status, ISavedGameMetadata GameMetadata) {
+	private static void OnSavedGameOpened(SavedGameRequestStatus Status, ISavedGameMetadata GameMetadata, SaveLoadState State) {
 		if (Status == SavedGameRequestStatus.Success) {
 			if (State == SaveLoadState.Saving) {
 				Debug.Log("[GOOGLE] Saving to " + GameMetadata);
