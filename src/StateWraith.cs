@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Same guard as StoneDragon: base.Update is skipped while the player is dead, the clock is paused
-/// or life is at or below zero.
+/// or life is at or below zero; the states then neither move nor act.
 /// </summary>
 public class StateWraith : State
 {
@@ -20,10 +20,12 @@ public class StateWraith : State
         boss.bossController.StartNewState(this);
     }
 
+    protected bool Stopped { get { return !Game.PlayerM.isAlive || Game.Clock.isPaused || boss.controller.enemy.GetLifePercent() <= 0; } }
+
     public override void Update()
     {
         //Stops state when clock is paused.
-        if(!Game.PlayerM.isAlive || Game.Clock.isPaused || boss.controller.enemy.GetLifePercent() <= 0) return;
+        if(Stopped) return;
         base.Update();
     }
 }
@@ -43,6 +45,7 @@ public class StateWraith_Attack : StateWraith
     {
         //Update Controller
         base.Update();
+        if(Stopped) return;
 
         //Move boss
         boss.bossController.MoveToPosition();
@@ -80,6 +83,7 @@ public class StateWraith_Move : StateWraith
     {
         //Update Controller
         base.Update();
+        if(Stopped) return;
 
         //Move boss
         if(boss.bossController.MoveToPosition()){
