@@ -365,13 +365,13 @@ public class Enviro : MonoBehaviour, IComparable{
     }
 
     /// <summary>
-    /// Does nothing when there are no distances, no event def, or every distance has already been
-    /// used.
+    /// Does nothing when there are no distances, no event def, every distance has already been
+    /// used, or an event already waits for the next recycle, which rolls it.
     /// </summary>
     public void CheckForEvent(float distance)
     {
 		// check enviro def for event info
-		if (CurEnviroDef.eventDistances.Length < 1 || CurEnviroDef.eventDef == null || eventIndex == CurEnviroDef.eventDistances.Length)
+		if (CurEnviroDef.eventDistances.Length < 1 || CurEnviroDef.eventDef == null || eventIndex == CurEnviroDef.eventDistances.Length || showEventSection)
         {
             return;
         }
