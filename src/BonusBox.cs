@@ -161,7 +161,7 @@ public class BonusBox : MonoBehaviour
                 player.megaBoxDayOfYearCount = 1;
             }
 
-            if (player.megaBoxDayOfYearCount <= boxSettings.miniBoxDailyShowMax)
+            if (player.megaBoxDayOfYearCount <= boxSettings.megaBoxDailyShowMax)
             {
                 BonusBox box = Spawn(Game.BonusBoxSettings.megaDef);
                 box.transform.position = position.SetX(Game.Player.transform.position.x);
