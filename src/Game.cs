@@ -701,12 +701,12 @@ public class Game : MonoBehaviour
         if (timeleft.TotalDays > 7)
         {
             var remaining = TimeSpan.FromMinutes(timeleft.TotalMinutes);
-            // Example: 10 days 5 hours gives 1 week, a 3.2-day remainder rounded to 3 days, then 5
+            // Example: 10 days 5 hours gives 1 week, a 3.2-day remainder cut to 3 days, then 5
             // hours, for "1w 3d 5h". Exactly 7 days falls through to the next branch as "7d 0h
             // 0m".
             int weeks = (int)(remaining.TotalDays / 7);
             remaining = remaining.Subtract(TimeSpan.FromDays(weeks * 7));
-            int days = Mathf.RoundToInt((float)remaining.TotalDays);
+            int days = (int)remaining.TotalDays;
             remaining = remaining.Subtract(TimeSpan.FromDays(days));
             int hours = (int)remaining.TotalHours;
 
