@@ -701,12 +701,12 @@ public class Game : MonoBehaviour
         if (timeleft.TotalDays > 7)
         {
             var remaining = TimeSpan.FromMinutes(timeleft.TotalMinutes);
-            // Example: 10 days 5 hours gives 1 week, a 3.2-day remainder rounded to 3 days, then 5
+            // Example: 10 days 5 hours gives 1 week, a 3.2-day remainder cut to 3 days, then 5
             // hours, for "1w 3d 5h". Exactly 7 days falls through to the next branch as "7d 0h
             // 0m".
             int weeks = (int)(remaining.TotalDays / 7);
             remaining = remaining.Subtract(TimeSpan.FromDays(weeks * 7));
-            int days = Mathf.RoundToInt((float)remaining.TotalDays);
+            int days = (int)remaining.TotalDays;
             remaining = remaining.Subtract(TimeSpan.FromDays(days));
             int hours = (int)remaining.TotalHours;
 
@@ -1791,8 +1791,11 @@ public class Game : MonoBehaviour
         if (DungeonShop == null)
             DungeonShop = new DailyDungeonShop();
 
-        // The dungeon must be allocated before its level sets are read.
+        // The dungeon must be allocated before its level sets are read; one that failed to load is
+        // not started.
         AllocateDungeonFromSettings();
+        if (!DungeonSettings.Valid)
+            return;
 
         DailyDungeon.currentAccumulatedDist = 0; // Starting on the last distance where you ended, so this needs to be set to zero
         StartGame(DailyDungeon.levelSets[DailyDungeon.curLevelSetIndex]._GameModeDef);
@@ -1834,8 +1837,8 @@ public class Game : MonoBehaviour
         }
         catch (Exception ex)
         {
-            // A load failure marks the settings invalid. DailyDungeon keeps the partly loaded
-            // object.
+            // A load failure marks the settings invalid, so StartDailyD starts no run from it.
+            // DailyDungeon keeps the partly loaded object.
             LogError("[Dungeon] Error couldn't load dungeon: " + dungeonId + " Message: " + ex.Message);
             Game.DungeonSettings.Valid = false;
         }
@@ -2669,7 +2672,7 @@ public class Game : MonoBehaviour
                 pActive.Init(Settings.CurrentSale.Amount);
             }
 
-            UI.SetPromoState(Settings.CurrentPromo.Active);
+            UI.SetPromoState(Settings.CurrentPromo != null && Settings.CurrentPromo.Active);
             UI.SetBundleState(PopupBundlesOffer.CanShow());
 
             Debug.Log("[Game] allocating dungeon from settings");

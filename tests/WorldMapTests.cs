@@ -108,6 +108,12 @@ public class WorldMapTests : SceneTest
         map.SetNodeStatus(1, 0);
         Assert.False(map.GetIsNodeUnlocked(66));
         Assert.True(map.GetIsNodeUnlocked(1));
+
+        // With every other node on the path done, the latest node is the path's last.
+        int[] path = GameDetails.mapNodePath;
+        for (int i = 0; i < path.Length - 1; i++)
+            map.SetNodeStatus(path[i], 1);
+        Assert.Same(map.GetMapNodeByID(path[path.Length - 1]), map.GetLatestNode());
     }
 
     [Fact]
@@ -196,5 +202,15 @@ public class WorldMapTests : SceneTest
         Game.PlayerM.AddScore(5500);
         Assert.True(Game.MapM.CheckForConsolationPrize(archery));
         Assert.Equal("Tier 4 Prize", Text("popupConsolationPrize(Clone)/labelTier"));
+        Click("popupConsolationPrize(Clone)/buttonOkay");
+
+        // A tier that can draw only one prize gives it again.
+        for (int j = 1; j < archery.prizeChances.GetLength(1); j++)
+            archery.prizeChances[3, j] = 0;
+        for (int draw = 0; draw < 2; draw++)
+        {
+            Assert.True(Game.MapM.CheckForConsolationPrize(archery));
+            Click("popupConsolationPrize(Clone)/buttonOkay");
+        }
     }
 }
