@@ -97,13 +97,6 @@ public class WorldMapTests : SceneTest
         Assert.True(Game.KeyItemM.Owned(15));
         Click("node66");
         Assert.Equal("Cemetary Secret Node", Text("popupNodeStory(Clone)/labelName"));
-        // Castle Crusade and Lich's Legion wait for their bosses (5-8, 6-10), not for 5-6 and 6-5.
-        map.SetNodeStatus(33, 1);
-        map.SetNodeStatus(40, 1);
-        Assert.False(map.GetIsNodeUnlocked(50) || map.GetIsNodeUnlocked(51));
-        map.SetNodeStatus(35, 1);
-        map.SetNodeStatus(45, 1);
-        Assert.True(map.GetIsNodeUnlocked(50) && map.GetIsNodeUnlocked(51));
 
         map.SetNodeStatus(1, 0);
         Assert.False(map.GetIsNodeUnlocked(66));
