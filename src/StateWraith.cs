@@ -58,8 +58,7 @@ public class StateWraith_Attack : StateWraith
             // Restarts the timer so the 0.75 second wait counts from the action, not from entering
             // the state.
             stateTimer2 = 0;
-            string anim = "trigAttack";
-            boss.AnimTrigger(anim);
+            boss.AnimTrigger("trigAttack");
         }
 
         if(didStateAction && stateTimer2 > 0.75f){ //Changes to next state

@@ -470,8 +470,7 @@ public static class FXManager
 			fx.Label.effectColor 	= Color.black;
 			fx.Force 				= 1f;
 			
-			float d 				= 0.5f;
-			fx.Velocity 			= new Vector2(0, d);
+			fx.Velocity 			= new Vector2(0, 0.5f);
 			fx.Label.fontSize		= kScrollLabelFontSize + FontSizeModifier;
 		}
 	}
@@ -666,8 +665,7 @@ public static class FXManager
 
 	private	static		void FXUpdateAnimatedSprites_Type	(E.AnimatedSpriteType Type)
 	{
-		var array 				= FXSprites[(int)Type];
-		FXUpdateAnimatedSprites_Array(array);
+		FXUpdateAnimatedSprites_Array(FXSprites[(int)Type]);
 	}
 
 	private	static		void FXUpdateAnimatedSprites_All	()
