@@ -34,11 +34,11 @@ public class FountainAccess : MonoBehaviour
     private void Awake ()
     {
         _transform = GetComponent<Transform>();
-        Vector3 temp = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height / 2, 0.0f));
+        Vector3 screenRightMiddle = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height / 2, 0.0f));
         
         // Right screen edge at half height, moved 1.4 units in, at depth 1. Camera.main must exist
         // during Awake.
-        _transform.localPosition = new Vector3(temp.x - 1.4f, temp.y, 1.0f);
+        _transform.localPosition = new Vector3(screenRightMiddle.x - 1.4f, screenRightMiddle.y, 1.0f);
         _collider = _transform.GetComponent<Collider2D>();
 
         fountainOptions = _transform.Find("fountainOptions").gameObject;

@@ -21,12 +21,12 @@ public class HPBar : MonoBehaviour
         }
     }
 
-    public void SetContents (float life, float maxlife, GameObject obj = null)
+    public void SetContents (float life, float maxlife, GameObject target = null)
     {
-        // The follow target is set once. Later non-null obj arguments are ignored.
-        if (followObj == null && obj != null)
+        // The follow target is set once. Later non-null target arguments are ignored.
+        if (followObj == null && target != null)
         {
-            followObj = obj;
+            followObj = target;
         }
         // maxlife must not be 0. For example, 30 of 120 gives fill 0.25 and the text "30/120".
         spriteFill.fillAmount = life / maxlife;
