@@ -124,7 +124,7 @@ public class ClickBreakable : MonoBehaviour
 
         // Full health shows frame 0, and damage walks toward the last frame. With MaxHealth 3 and
         // 4 sprites, health 2 gives round(1.33) = 1 and health 1 gives round(2.67) = 3.
-        float t = (float)CurHealth / (float)MaxHealth;
+        float t = (float)CurHealth / MaxHealth;
         int i = Mathf.RoundToInt(healthSprites.Length * (1 - t));
         if (i > healthSprites.Length - 1)
         {
