@@ -9,21 +9,21 @@ public static class Coroutines
     /// </summary>
     public static Coroutine Pop(Transform transform, float popTime = 0.1f, float growth = 0.1f, System.Action onFinish = null, UIWidget[] childWidgets = null)
     {
-        Coroutine x = null;
+        Coroutine coroutine = null;
 
         // Inactive objects are not animated. onFinish is then invoked at once and null is
         // returned, so callers must handle a null Coroutine.
         if (transform != null && transform.gameObject.activeInHierarchy)
         {
             float newScale = transform.localScale.x + growth;
-            x = Game.StartCR(Scale(transform, new Vector3(newScale, newScale, 1.0f), new Vector3(transform.localScale.x, transform.localScale.y, 1.0f), popTime, null, false, 0.0f, false, onFinish, childWidgets));
+            coroutine = Game.StartCR(Scale(transform, new Vector3(newScale, newScale, 1.0f), new Vector3(transform.localScale.x, transform.localScale.y, 1.0f), popTime, null, false, 0.0f, false, onFinish, childWidgets));
         }
         else
         {
             Utils.SafeInvoke(onFinish);
         }
 
-        return x;
+        return coroutine;
     }
 
     /// <summary>
@@ -253,9 +253,9 @@ public static class Coroutines
         }
     }
 
-    public static YieldInstruction Wait(float Seconds)
+    public static YieldInstruction Wait(float seconds)
     {
-        return new WaitForSeconds(Seconds);
+        return new WaitForSeconds(seconds);
     }
 
     /// <summary>
@@ -813,12 +813,12 @@ public static class Coroutines
         // Read after the delay, so the scale at the moment the bulge starts is the one restored.
         Vector3 startScale = trans.localScale;
         float i = 0.0f;
-        float ht = time / 2.0f;
-        while (i < ht && trans != null)
+        float halfTime = time / 2.0f;
+        while (i < halfTime && trans != null)
         {
             i += Time.deltaTime;
 
-            float animVal = (animCurveOut != null && animCurveOut.length > 0) ? animCurveOut.Evaluate(i / ht) : i / ht;
+            float animVal = (animCurveOut != null && animCurveOut.length > 0) ? animCurveOut.Evaluate(i / halfTime) : i / halfTime;
 
             float x = startScale.x + (scaleTo.x - startScale.x) * animVal;
             float y = startScale.y + (scaleTo.y - startScale.y) * animVal;
@@ -835,7 +835,7 @@ public static class Coroutines
         {
             i -= Time.deltaTime;
 
-            float animVal = (animCurveIn != null && animCurveIn.length > 0) ? animCurveIn.Evaluate(i / ht) : i / ht;
+            float animVal = (animCurveIn != null && animCurveIn.length > 0) ? animCurveIn.Evaluate(i / halfTime) : i / halfTime;
 
             float x = startScale.x + (scaleTo.x - startScale.x) * animVal;
             float y = startScale.y + (scaleTo.y - startScale.y) * animVal;
