@@ -49,8 +49,7 @@ public static class Coroutines
         float maxOffset = magnitude * magnitudeMultiplier;
         float minOffset = -maxOffset;
 
-        float finalX = Mathf.Lerp(minOffset, maxOffset, normalizedSinVal);
-        return finalX;
+        return Mathf.Lerp(minOffset, maxOffset, normalizedSinVal);
     }
 
     /// <summary>
@@ -65,7 +64,7 @@ public static class Coroutines
         }
 
         // Captured after the delay, so it is the position at the moment the shake starts.
-        Vector3 localPos = new Vector3(transform.localPosition.x, transform.localPosition.y, transform.localPosition.z);
+        Vector3 localPos = transform.localPosition;
         float z = localPos.z;
 
         float i = 0.0f;
@@ -107,7 +106,7 @@ public static class Coroutines
         for (int j = 0; j < transforms.Length; ++j)
         {
             var t = transforms[j];
-            locals.Add(new Vector3(t.localPosition.x, t.localPosition.y, t.localPosition.z));
+            locals.Add(t.localPosition);
             zeds.Add(t.localPosition.z);
         }
 
@@ -656,10 +655,7 @@ public static class Coroutines
 
             float animVal = (animCurve != null && animCurve.length > 0) ? animCurve.Evaluate(i / time) : i / time;
 
-            float x = animVal;
-            float y = animVal;
-
-            trans.localScale = new Vector3(x, y, trans.localScale.z);
+            trans.localScale = new Vector3(animVal, animVal, trans.localScale.z);
             yield return null;
         }
 
