@@ -5,20 +5,17 @@ public static class NGUIExtentions {
 		// NGUI worldCorners order is bottom-left, top-left, top-right, bottom-right, so corners 0
 		// and 3 form the bottom edge.
 		Vector3[] v = Target.worldCorners;
-		var midbottom = (v[0] + v[3]) * 0.5f;
-		return midbottom;
+		return (v[0] + v[3]) * 0.5f;
 	}
 	public static Vector2 GetMidTop(this UIWidget Target) {
 		Vector3[] v = Target.worldCorners;
-		var midtop = (v[1] + v[2]) * 0.5f;
-		return midtop;
+		return (v[1] + v[2]) * 0.5f;
 	}
 	public static Vector2 GetWorldSize(this UIWidget Target) {
 		Vector3[] v = Target.worldCorners;
 		// Width comes from the top edge and height from the left edge; Abs keeps the size positive
 		// even if the widget is flipped.
-		var worldsize = new Vector2(Mathf.Abs(v[2].x - v[1].x), Mathf.Abs(v[1].y - v[0].y));
-		return worldsize;
+		return new Vector2(Mathf.Abs(v[2].x - v[1].x), Mathf.Abs(v[1].y - v[0].y));
 	}
 	public static Bounds GetWorldBounds(this UIWidget target) {
 		var size = target.GetWorldSize();
