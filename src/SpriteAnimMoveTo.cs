@@ -164,9 +164,6 @@ public class SpriteAnimMoveTo : MonoBehaviour
         }
         else
         {
-            float start = StartPos.x;
-            float stop = GoToPos.x;
-
             // Maps x from StartPos.x..GoToPos.x onto 0..Length-1, rounded up. With 5 sprites,
             // halfway gives 2, and any step past the start already gives at least 1.
             int spriteIndex = Mathf.CeilToInt(Utils.Remap( transform.position.x,StartPos.x,GoToPos.x,0,Sprites.Length-1));
