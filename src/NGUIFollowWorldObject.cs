@@ -16,9 +16,9 @@ public class NGUIFollowWorldObject : MonoBehaviour {
 	private void Update () {
 		// Projects the world position through the viewport into UI camera space each frame.
 		if (target != null) {
-			var temp2 = Camera.main.WorldToViewportPoint(target.transform.position);
-			temp2 = GameManager.gameManager.uiManager.uiCamera.ViewportToWorldPoint(temp2);
-			transform.position = temp2 + new Vector3(offset.x, offset.y, offset.z);
+			var point = Camera.main.WorldToViewportPoint(target.transform.position);
+			point = GameManager.gameManager.uiManager.uiCamera.ViewportToWorldPoint(point);
+			transform.position = point + new Vector3(offset.x, offset.y, offset.z);
 		} else if (assigned) {
 			Destroy(gameObject);
 		}
