@@ -102,10 +102,10 @@ public class UIObject : MonoBehaviour
         fadeTimer += Game.Clock.deltaTime;
         float defaultA = fadeDir == -1 ? fadeAmount : 0f;
         // Clamped to at least 0.01 so the first frame already moves, and to at most 1. With
-        // fadeTime 0.5 and fadeTimer 0.25, b is 0.5; rising with fadeAmount 0.8 gives alpha 0.4.
-        float b = Mathf.Clamp(fadeTimer / fadeTime, 0.01f, 1f );  // Lerp amount
+        // fadeTime 0.5 and fadeTimer 0.25, lerpAmount is 0.5; rising with fadeAmount 0.8 gives alpha 0.4.
+        float lerpAmount = Mathf.Clamp(fadeTimer / fadeTime, 0.01f, 1f );  // Lerp amount
 
-        nguiWidget.alpha = defaultA + fadeAmount * b * fadeDir;
+        nguiWidget.alpha = defaultA + fadeAmount * lerpAmount * fadeDir;
     }
 
     //
@@ -154,13 +154,13 @@ public class UIObject : MonoBehaviour
         scaleTimer += Game.Clock.deltaTime;
         // Falling back starts from the peak reached, startingScale plus scaleAmount.
         float defaultAmount = scaleDir == -1 ? scaleAmount: 0f;
-        float b = Mathf.Clamp(scaleTimer / scaleTime, 0.01f, 1f );  // Lerp amount
+        float lerpAmount = Mathf.Clamp(scaleTimer / scaleTime, 0.01f, 1f );  // Lerp amount
 
-        // While rising, scale is the start plus scaleAmount times b. With start 1, amount 0.2 and
-        // b 0.5, that gives 1.1.
-        float x = startingScale.x + defaultAmount + (scaleAmount * b * scaleDir);
-        float y = startingScale.y + defaultAmount + (scaleAmount * b * scaleDir);
-        float z = startingScale.z + defaultAmount + (scaleAmount * b * scaleDir);
+        // While rising, scale is the start plus scaleAmount times lerpAmount. With start 1, amount 0.2 and
+        // lerpAmount 0.5, that gives 1.1.
+        float x = startingScale.x + defaultAmount + (scaleAmount * lerpAmount * scaleDir);
+        float y = startingScale.y + defaultAmount + (scaleAmount * lerpAmount * scaleDir);
+        float z = startingScale.z + defaultAmount + (scaleAmount * lerpAmount * scaleDir);
         transformOverride.localScale = new Vector3( x,y,z);
     }
 }
