@@ -9,21 +9,21 @@ public static class Coroutines
     /// </summary>
     public static Coroutine Pop(Transform transform, float popTime = 0.1f, float growth = 0.1f, System.Action onFinish = null, UIWidget[] childWidgets = null)
     {
-        Coroutine x = null;
+        Coroutine coroutine = null;
 
         // Inactive objects are not animated. onFinish is then invoked at once and null is
         // returned, so callers must handle a null Coroutine.
         if (transform != null && transform.gameObject.activeInHierarchy)
         {
             float newScale = transform.localScale.x + growth;
-            x = Game.StartCR(Scale(transform, new Vector3(newScale, newScale, 1.0f), new Vector3(transform.localScale.x, transform.localScale.y, 1.0f), popTime, null, false, 0.0f, false, onFinish, childWidgets));
+            coroutine = Game.StartCR(Scale(transform, new Vector3(newScale, newScale, 1.0f), new Vector3(transform.localScale.x, transform.localScale.y, 1.0f), popTime, null, false, 0.0f, false, onFinish, childWidgets));
         }
         else
         {
             Utils.SafeInvoke(onFinish);
         }
 
-        return x;
+        return coroutine;
     }
 
     /// <summary>
@@ -49,8 +49,7 @@ public static class Coroutines
         float maxOffset = magnitude * magnitudeMultiplier;
         float minOffset = -maxOffset;
 
-        float finalX = Mathf.Lerp(minOffset, maxOffset, normalizedSinVal);
-        return finalX;
+        return Mathf.Lerp(minOffset, maxOffset, normalizedSinVal);
     }
 
     /// <summary>
@@ -65,7 +64,7 @@ public static class Coroutines
         }
 
         // Captured after the delay, so it is the position at the moment the shake starts.
-        Vector3 localPos = new Vector3(transform.localPosition.x, transform.localPosition.y, transform.localPosition.z);
+        Vector3 localPos = transform.localPosition;
         float z = localPos.z;
 
         float i = 0.0f;
@@ -107,7 +106,7 @@ public static class Coroutines
         for (int j = 0; j < transforms.Length; ++j)
         {
             var t = transforms[j];
-            locals.Add(new Vector3(t.localPosition.x, t.localPosition.y, t.localPosition.z));
+            locals.Add(t.localPosition);
             zeds.Add(t.localPosition.z);
         }
 
@@ -253,9 +252,9 @@ public static class Coroutines
         }
     }
 
-    public static YieldInstruction Wait(float Seconds)
+    public static YieldInstruction Wait(float seconds)
     {
-        return new WaitForSeconds(Seconds);
+        return new WaitForSeconds(seconds);
     }
 
     /// <summary>
@@ -656,10 +655,7 @@ public static class Coroutines
 
             float animVal = (animCurve != null && animCurve.length > 0) ? animCurve.Evaluate(i / time) : i / time;
 
-            float x = animVal;
-            float y = animVal;
-
-            trans.localScale = new Vector3(x, y, trans.localScale.z);
+            trans.localScale = new Vector3(animVal, animVal, trans.localScale.z);
             yield return null;
         }
 
@@ -813,12 +809,12 @@ public static class Coroutines
         // Read after the delay, so the scale at the moment the bulge starts is the one restored.
         Vector3 startScale = trans.localScale;
         float i = 0.0f;
-        float ht = time / 2.0f;
-        while (i < ht && trans != null)
+        float halfTime = time / 2.0f;
+        while (i < halfTime && trans != null)
         {
             i += Time.deltaTime;
 
-            float animVal = (animCurveOut != null && animCurveOut.length > 0) ? animCurveOut.Evaluate(i / ht) : i / ht;
+            float animVal = (animCurveOut != null && animCurveOut.length > 0) ? animCurveOut.Evaluate(i / halfTime) : i / halfTime;
 
             float x = startScale.x + (scaleTo.x - startScale.x) * animVal;
             float y = startScale.y + (scaleTo.y - startScale.y) * animVal;
@@ -835,7 +831,7 @@ public static class Coroutines
         {
             i -= Time.deltaTime;
 
-            float animVal = (animCurveIn != null && animCurveIn.length > 0) ? animCurveIn.Evaluate(i / ht) : i / ht;
+            float animVal = (animCurveIn != null && animCurveIn.length > 0) ? animCurveIn.Evaluate(i / halfTime) : i / halfTime;
 
             float x = startScale.x + (scaleTo.x - startScale.x) * animVal;
             float y = startScale.y + (scaleTo.y - startScale.y) * animVal;
