@@ -409,13 +409,13 @@ public class DailyDungeonDef
         
 
         string text = theAsset.text;
-        byte[] b = System.Convert.FromBase64String(text);
-        using (MemoryStream stream = new MemoryStream(b))
+        byte[] bytes = System.Convert.FromBase64String(text);
+        using (MemoryStream stream = new MemoryStream(bytes))
         {
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-            System.Object obj = bf.Deserialize(stream);
+            System.Object deserialized = bf.Deserialize(stream);
             // "as" yields null if the stream holds a different type.
-            currentDungeon = obj as DailyDungeonEditorDef;
+            currentDungeon = deserialized as DailyDungeonEditorDef;
         }
 
         levelSetCount = currentDungeon.levelSets.Count;
@@ -501,12 +501,12 @@ public class DailyDungeonDef
                     levelSet.waveDefs[i][j].spawnMaxLevel = new int[waveStat.waveStats.Count];
                     for (int s = 0; s < waveStat.waveStats.Count; s++)
                     {
-                        int lev = waveStat.waveStats[s].minLevel;
+                        int min = waveStat.waveStats[s].minLevel;
                         int max = waveStat.waveStats[s].maxLevel;
                         // A min or max level of 0 is treated as level 1.
-                        if (lev == 0)
+                        if (min == 0)
                         {
-                            lev = 1;
+                            min = 1;
                         }
 
                         if (max == 0)
@@ -514,7 +514,7 @@ public class DailyDungeonDef
                             max = 1;
                         }
 
-                        levelSet.waveDefs[i][j].spawnMinLevel[s] = lev;
+                        levelSet.waveDefs[i][j].spawnMinLevel[s] = min;
                         levelSet.waveDefs[i][j].spawnMaxLevel[s] = max;
                     }
                 }
@@ -1155,10 +1155,10 @@ public class DailyDungeonDef
             // The chest component is added if the spawned object lacks one.
             DungeonPrizeChest chest = Utils.GetOrAddComponent<DungeonPrizeChest>(chestGo);
             chest.Init(prizeId, isFinalPrize);
-            BattleObject fab = chestGo.GetComponent<BattleObject>();
-            if (fab)
+            BattleObject battleObject = chestGo.GetComponent<BattleObject>();
+            if (battleObject)
             {
-                fab.ignoreLootDrop = true;
+                battleObject.ignoreLootDrop = true;
             }
         }
     }

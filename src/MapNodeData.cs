@@ -793,11 +793,11 @@ public class MapNodeData
 		if (GameDetails.isDebug)
 		{
 			// Validate that Chances and Tiers match for every MapNodeDef
-			for (int def = 0; def < mapData.Length; def++)
+			for (int nodeId = 0; nodeId < mapData.Length; nodeId++)
 			{
 				// The loop reads every slot, so each index up to the array length must have been
 				// assigned above. An unfilled slot would be null and throw on the next line.
-				MapNodeDef toValidate = mapData[def];
+				MapNodeDef toValidate = mapData[nodeId];
 				int[,] tiers = toValidate.tierRewards;
 				int[,] chances = toValidate.prizeChances;
 				// Nodes that have neither table, such as battles, shops and camps, are valid and
