@@ -228,9 +228,8 @@ public class DailyDungeonEditorDef
             return 0;
         }
 
-        int cur = index;
         int total = 0;
-        for (int i = cur; i > 0; --i)
+        for (int i = index; i > 0; --i)
         {
             total += levelSets[i - 1].levels;
         }
@@ -457,8 +456,7 @@ public class DailyDungeonDef
                 levelSet._GameModeDef.modeRules[id] = 1;
             }
 
-            int level = editorLevelSet.enemyLevelModifier;
-            levelSet.enemyLevelSetModifier = level;
+            levelSet.enemyLevelSetModifier = editorLevelSet.enemyLevelModifier;
             // Growth is zero here. Per-loop enemy level increases come from enemyLevelSetModifier
             // in IncrementLevelSets.
             levelSet._GameModeDef.enemyLevelGrowth = 0;
@@ -547,8 +545,7 @@ public class DailyDungeonDef
     			levelSet._LevelDefs[i] = levelDef;
     			levelDef.dailyDungeonLev = editorLevelSet.levelNumber[i];
 
-    			string name = currentDungeon.name + " " + levelDef.dailyDungeonLev.ToString();
-    			levelDef.name = name;
+    			levelDef.name = currentDungeon.name + " " + levelDef.dailyDungeonLev.ToString();
     			levelDef.waveIDs = new int[editorLevelSet.waveStats[i].Count];
                 for (int j = 0; j < editorLevelSet.waveStats[i].Count; ++j)
     			{
@@ -558,9 +555,7 @@ public class DailyDungeonDef
     			levelDef.enviroPrefabIndex = (int)editorLevelSet.LevelEnviros[i];
 
                 // An empty string is returned when the level does not end in a listed boss.
-                string icon = GetCurrBossString(currentDungeon, levelSetIndex, i);
-
-                levelDef.bossIcon = icon;
+                levelDef.bossIcon = GetCurrBossString(currentDungeon, levelSetIndex, i);
 
 
 
@@ -733,8 +728,7 @@ public class DailyDungeonDef
 	public float GetProgress()
 	{
 		// targetDistance must be non-zero. The result exceeds 1 once the target is passed.
-		float progress = totalAccumulatedDist / (targetDistance);
-		return progress;
+		return totalAccumulatedDist / targetDistance;
 	}
 
 	public float GetTotalDistance()
@@ -1028,9 +1022,8 @@ public class DailyDungeonDef
         var wave = new WaveDef();
 
         // A boss wave spawns a single boss.
-        int boss = bossNum;
         wave.SetSpawnControl(20, 1, .25f, 2f);
-        wave.spawnIDS = new int[] { boss };
+        wave.spawnIDS = new int[] { bossNum };
         wave.spawnChances = new int[] { 1 };
         wave.spawnCounts = new int[] { 1, 1 };
         wave.isBossWaveDD = true;
