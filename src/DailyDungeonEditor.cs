@@ -248,7 +248,7 @@ public class DailyDungeonEditorDef
         if (dir == 1)
         {
             ModeRules[] temp = new ModeRules[currentSet.gameModeRules.Length + 1];
-            temp[currentSet.gameModeRules.Length] = (ModeRules)ModeRules.NoBlock;
+            temp[currentSet.gameModeRules.Length] = ModeRules.NoBlock;
 
             for (int i = 0; i < currentSet.gameModeRules.Length; i++)
             {
@@ -400,7 +400,7 @@ public class DailyDungeonDef
 
     public void LoadAndInit( int _dungeonId, int _itemId, float _targetDistance)
     {
-        DailyDungeonEditorDef currentDungeon = new DailyDungeonEditorDef();
+        DailyDungeonEditorDef currentDungeon;
         string path = "DailyDungeonDefs/TestDungeon_" + _dungeonId;
         // Resources.Load returns null when no asset exists at this path. The asset text is Base64
         // of the serialized editor def.
@@ -565,10 +565,6 @@ public class DailyDungeonDef
     			levelDef.musicTrack = E.MusicList.Adv2;
 
                 levelDef.lastLevOfSet = i == editorLevelSet.waveStats.Count - 1;
-                if (i == editorLevelSet.waveStats.Count - 1)
-                {
-                    levelDef.lastLevOfSet = true;
-                }
             }
         }
 
@@ -608,7 +604,7 @@ public class DailyDungeonDef
                 // Level numbers advance by the dungeon's total on each pass. With 12 levels, level
                 // 3 becomes 15.
                 currentLevelDef.dailyDungeonLev += totalNumLevels;
-                currentLevelDef.name = originalName + " " + (currentLevelDef.dailyDungeonLev).ToString();
+                currentLevelDef.name = originalName + " " + currentLevelDef.dailyDungeonLev.ToString();
 
                 for (int k = 0; k < levelSets[i].waveDefs[j].Count; ++k)
                 {
@@ -686,7 +682,7 @@ public class DailyDungeonDef
         // Check the next wave to see if it is a boss wave
         // If so, send a message to the hud to take care of it.
         if (curLevSet.curWaveDefIndex + 1 < curLevelDef.waveIDs.Length && 
-            curLevSet.waveDefs[curLevSet.curLevelDefIndex][curLevSet.curWaveDefIndex + 1].isBossWaveDD == true)
+            curLevSet.waveDefs[curLevSet.curLevelDefIndex][curLevSet.curWaveDefIndex + 1].isBossWaveDD)
         {
             // No boss warning is shown once the current enviro's exit is set.
             if (!Game.EnviroM.CurEnviro.exitSet)
@@ -879,7 +875,7 @@ public class DailyDungeonDef
     {
         if (ButtonDungeonMod.Instance)
         {
-            if (ThereAreNoRules() == true)
+            if (ThereAreNoRules())
             {
                 ButtonDungeonMod.Instance.Hide();
             }
