@@ -762,25 +762,25 @@ public class DailyDungeonDef
 
         if (currWaveEditor.type == E.WaveType.Boss)
         {
-            switch ((int)currWaveEditor.bossType)
+            switch (currWaveEditor.bossType)
             {
-                case 20:
+                case E.Boss.GoblinKing:
                     return "icon_bossOgre";
-                case 21:
+                case E.Boss.GiantBat:
                     return "icon_bossBat";
-                case 22:
+                case E.Boss.OozeQueen:
                     return "icon_bossOoze";
-                case 23:
+                case E.Boss.SwampMonster:
                     return "icon_bossSwamp";
-                case 24:
+                case E.Boss.DemonKnight:
                     return "icon_bossKnight";
-                case 25:
+                case E.Boss.Lich:
                     return "icon_bossLich";
-                case 99:
+                case E.Boss.Wraith:
                     return "icon_bossWraith";
-                case 107:
+                case E.Boss.StoneDragon:
                     return "icon_boss_rockdragon";
-                case 108:
+                case E.Boss.Captain:
                     return "icon_boss_captain";
                 default:
                     break;

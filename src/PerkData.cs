@@ -60,7 +60,7 @@ public class PerkData
 				195f,
 				200f
 			}
-		}, new E.Attribs[1]);
+		}, new E.Attribs[] { E.Attribs.MaxHP });
 
 		// Cost is assigned after construction. The first perk of each group (ids 0, 5, 10, 15 and
 		// 20) keeps whatever PerkDef sets. The other four in a group cost 2, 3, 5 and 10, in that
