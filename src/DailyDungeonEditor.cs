@@ -228,9 +228,8 @@ public class DailyDungeonEditorDef
             return 0;
         }
 
-        int cur = index;
         int total = 0;
-        for (int i = cur; i > 0; --i)
+        for (int i = index; i > 0; --i)
         {
             total += levelSets[i - 1].levels;
         }
@@ -249,7 +248,7 @@ public class DailyDungeonEditorDef
         if (dir == 1)
         {
             ModeRules[] temp = new ModeRules[currentSet.gameModeRules.Length + 1];
-            temp[currentSet.gameModeRules.Length] = (ModeRules)ModeRules.NoBlock;
+            temp[currentSet.gameModeRules.Length] = ModeRules.NoBlock;
 
             for (int i = 0; i < currentSet.gameModeRules.Length; i++)
             {
@@ -401,7 +400,7 @@ public class DailyDungeonDef
 
     public void LoadAndInit( int _dungeonId, int _itemId, float _targetDistance)
     {
-        DailyDungeonEditorDef currentDungeon = new DailyDungeonEditorDef();
+        DailyDungeonEditorDef currentDungeon;
         string path = "DailyDungeonDefs/TestDungeon_" + _dungeonId;
         // Resources.Load returns null when no asset exists at this path. The asset text is Base64
         // of the serialized editor def.
@@ -409,13 +408,13 @@ public class DailyDungeonDef
         
 
         string text = theAsset.text;
-        byte[] b = System.Convert.FromBase64String(text);
-        using (MemoryStream stream = new MemoryStream(b))
+        byte[] bytes = System.Convert.FromBase64String(text);
+        using (MemoryStream stream = new MemoryStream(bytes))
         {
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-            System.Object obj = bf.Deserialize(stream);
+            System.Object deserialized = bf.Deserialize(stream);
             // "as" yields null if the stream holds a different type.
-            currentDungeon = obj as DailyDungeonEditorDef;
+            currentDungeon = deserialized as DailyDungeonEditorDef;
         }
 
         levelSetCount = currentDungeon.levelSets.Count;
@@ -457,8 +456,7 @@ public class DailyDungeonDef
                 levelSet._GameModeDef.modeRules[id] = 1;
             }
 
-            int level = editorLevelSet.enemyLevelModifier;
-            levelSet.enemyLevelSetModifier = level;
+            levelSet.enemyLevelSetModifier = editorLevelSet.enemyLevelModifier;
             // Growth is zero here. Per-loop enemy level increases come from enemyLevelSetModifier
             // in IncrementLevelSets.
             levelSet._GameModeDef.enemyLevelGrowth = 0;
@@ -501,12 +499,12 @@ public class DailyDungeonDef
                     levelSet.waveDefs[i][j].spawnMaxLevel = new int[waveStat.waveStats.Count];
                     for (int s = 0; s < waveStat.waveStats.Count; s++)
                     {
-                        int lev = waveStat.waveStats[s].minLevel;
+                        int min = waveStat.waveStats[s].minLevel;
                         int max = waveStat.waveStats[s].maxLevel;
                         // A min or max level of 0 is treated as level 1.
-                        if (lev == 0)
+                        if (min == 0)
                         {
-                            lev = 1;
+                            min = 1;
                         }
 
                         if (max == 0)
@@ -514,7 +512,7 @@ public class DailyDungeonDef
                             max = 1;
                         }
 
-                        levelSet.waveDefs[i][j].spawnMinLevel[s] = lev;
+                        levelSet.waveDefs[i][j].spawnMinLevel[s] = min;
                         levelSet.waveDefs[i][j].spawnMaxLevel[s] = max;
                     }
                 }
@@ -547,8 +545,7 @@ public class DailyDungeonDef
     			levelSet._LevelDefs[i] = levelDef;
     			levelDef.dailyDungeonLev = editorLevelSet.levelNumber[i];
 
-    			string name = currentDungeon.name + " " + levelDef.dailyDungeonLev.ToString();
-    			levelDef.name = name;
+    			levelDef.name = currentDungeon.name + " " + levelDef.dailyDungeonLev.ToString();
     			levelDef.waveIDs = new int[editorLevelSet.waveStats[i].Count];
                 for (int j = 0; j < editorLevelSet.waveStats[i].Count; ++j)
     			{
@@ -558,9 +555,7 @@ public class DailyDungeonDef
     			levelDef.enviroPrefabIndex = (int)editorLevelSet.LevelEnviros[i];
 
                 // An empty string is returned when the level does not end in a listed boss.
-                string icon = GetCurrBossString(currentDungeon, levelSetIndex, i);
-
-                levelDef.bossIcon = icon;
+                levelDef.bossIcon = GetCurrBossString(currentDungeon, levelSetIndex, i);
 
 
 
@@ -570,10 +565,6 @@ public class DailyDungeonDef
     			levelDef.musicTrack = E.MusicList.Adv2;
 
                 levelDef.lastLevOfSet = i == editorLevelSet.waveStats.Count - 1;
-                if (i == editorLevelSet.waveStats.Count - 1)
-                {
-                    levelDef.lastLevOfSet = true;
-                }
             }
         }
 
@@ -613,7 +604,7 @@ public class DailyDungeonDef
                 // Level numbers advance by the dungeon's total on each pass. With 12 levels, level
                 // 3 becomes 15.
                 currentLevelDef.dailyDungeonLev += totalNumLevels;
-                currentLevelDef.name = originalName + " " + (currentLevelDef.dailyDungeonLev).ToString();
+                currentLevelDef.name = originalName + " " + currentLevelDef.dailyDungeonLev.ToString();
 
                 for (int k = 0; k < levelSets[i].waveDefs[j].Count; ++k)
                 {
@@ -691,7 +682,7 @@ public class DailyDungeonDef
         // Check the next wave to see if it is a boss wave
         // If so, send a message to the hud to take care of it.
         if (curLevSet.curWaveDefIndex + 1 < curLevelDef.waveIDs.Length && 
-            curLevSet.waveDefs[curLevSet.curLevelDefIndex][curLevSet.curWaveDefIndex + 1].isBossWaveDD == true)
+            curLevSet.waveDefs[curLevSet.curLevelDefIndex][curLevSet.curWaveDefIndex + 1].isBossWaveDD)
         {
             // No boss warning is shown once the current enviro's exit is set.
             if (!Game.EnviroM.CurEnviro.exitSet)
@@ -733,8 +724,7 @@ public class DailyDungeonDef
 	public float GetProgress()
 	{
 		// targetDistance must be non-zero. The result exceeds 1 once the target is passed.
-		float progress = totalAccumulatedDist / (targetDistance);
-		return progress;
+		return totalAccumulatedDist / targetDistance;
 	}
 
 	public float GetTotalDistance()
@@ -772,25 +762,25 @@ public class DailyDungeonDef
 
         if (currWaveEditor.type == E.WaveType.Boss)
         {
-            switch ((int)currWaveEditor.bossType)
+            switch (currWaveEditor.bossType)
             {
-                case 20:
+                case E.Boss.GoblinKing:
                     return "icon_bossOgre";
-                case 21:
+                case E.Boss.GiantBat:
                     return "icon_bossBat";
-                case 22:
+                case E.Boss.OozeQueen:
                     return "icon_bossOoze";
-                case 23:
+                case E.Boss.SwampMonster:
                     return "icon_bossSwamp";
-                case 24:
+                case E.Boss.DemonKnight:
                     return "icon_bossKnight";
-                case 25:
+                case E.Boss.Lich:
                     return "icon_bossLich";
-                case 99:
+                case E.Boss.Wraith:
                     return "icon_bossWraith";
-                case 107:
+                case E.Boss.StoneDragon:
                     return "icon_boss_rockdragon";
-                case 108:
+                case E.Boss.Captain:
                     return "icon_boss_captain";
                 default:
                     break;
@@ -885,7 +875,7 @@ public class DailyDungeonDef
     {
         if (ButtonDungeonMod.Instance)
         {
-            if (ThereAreNoRules() == true)
+            if (ThereAreNoRules())
             {
                 ButtonDungeonMod.Instance.Hide();
             }
@@ -1028,9 +1018,8 @@ public class DailyDungeonDef
         var wave = new WaveDef();
 
         // A boss wave spawns a single boss.
-        int boss = bossNum;
         wave.SetSpawnControl(20, 1, .25f, 2f);
-        wave.spawnIDS = new int[] { boss };
+        wave.spawnIDS = new int[] { bossNum };
         wave.spawnChances = new int[] { 1 };
         wave.spawnCounts = new int[] { 1, 1 };
         wave.isBossWaveDD = true;
@@ -1155,10 +1144,10 @@ public class DailyDungeonDef
             // The chest component is added if the spawned object lacks one.
             DungeonPrizeChest chest = Utils.GetOrAddComponent<DungeonPrizeChest>(chestGo);
             chest.Init(prizeId, isFinalPrize);
-            BattleObject fab = chestGo.GetComponent<BattleObject>();
-            if (fab)
+            BattleObject battleObject = chestGo.GetComponent<BattleObject>();
+            if (battleObject)
             {
-                fab.ignoreLootDrop = true;
+                battleObject.ignoreLootDrop = true;
             }
         }
     }
