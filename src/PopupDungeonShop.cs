@@ -351,14 +351,14 @@ public class PopupDungeonShop : MonoBehaviour
 
                     PlayerDef player = Game.PlayerM.CurPlayer;
 
-                    int playerGold = player.CurrencyGold;
+                    int playerBalance = player.CurrencyGold;
                     // The int overload of Random.Range excludes the upper bound, so every index
                     // from 0 to Count-1 can come up.
                     int itemId = nonCappedItems[UnityEngine.Random.Range(0, nonCappedItems.Count)];
                     UseItemDef itemToFill = defs[itemId];
                     // An item priced in premium coins is capped below by that balance, not gold.
                     if (itemToFill.costType != 0)
-                        playerGold = player.CurrencyEpicCoins;
+                        playerBalance = player.CurrencyEpicCoins;
 
                     float maxItemQuantity = Game.PlayerM.CurPlayer.staticAttribs[(int)E.Attribs.MaxUseItems];
                     float toFill = maxItemQuantity - itemToFill.GetQuantity();
@@ -370,12 +370,12 @@ public class PopupDungeonShop : MonoBehaviour
 					int realFillAmount;
 					int realCost;
 
-					// If gold does not cover the full refill, the offer is as many units as gold
-					// buys. With 25 gold, a cost of 10 and 5 missing, maxCost is 50, so 2 units
-					// are offered for 20. Gold below one unit's cost offers 0 units for 0.
-					if (playerGold < maxCost)
+					// If the balance does not cover the full refill, the offer is as many units as
+					// it buys. With 25 coins, a cost of 10 and 5 missing, maxCost is 50, so 2 units
+					// are offered for 20. A balance below one unit's cost offers 0 units for 0.
+					if (playerBalance < maxCost)
 					{
-						realFillAmount = playerGold / itemToFill.cost;
+						realFillAmount = playerBalance / itemToFill.cost;
 						realCost = itemCost * realFillAmount;
 					}
 					else
