@@ -249,7 +249,7 @@ public class PopupDungeonShop : MonoBehaviour
             currentItemIndex = 0;
 
         bool epicSelected = index == 3;
-        bool epicNotSelected = currentItemIndex == 3;
+        bool epicDeselected = currentItemIndex == 3;
 
 		SetCurrencySprite(btnBuyItem.GetComponentInChild<UISprite>("spriteGold"), !epicSelected);
 
@@ -258,10 +258,10 @@ public class PopupDungeonShop : MonoBehaviour
         if (epicSelected)
             sprShopItemBorders[index].spriteName = "dailyLogin_frame_White";
         
-        if (epicNotSelected)
+        if (epicDeselected)
             sprShopItemBorders[currentItemIndex].spriteName = "dungeonHub_Frame_Epic";
 
-        sprShopItemBorders[currentItemIndex].color = epicNotSelected ? Color.white : kColorNotSelected;
+        sprShopItemBorders[currentItemIndex].color = epicDeselected ? Color.white : kColorNotSelected;
         sprShopItemBorders[index].color = kColorSelected;
 
         currentItemIndex = index;
