@@ -74,10 +74,10 @@ public class PopupDungeonShop : MonoBehaviour
 
         Transform refillHolder = main.Find("parentRefill");
         // These arrays must hold kNumRefills entries.
-        lblRefillAmounts = new UILabel[3];
-        lblRefillCosts = new UILabel[3];
-        sprUseItemCoins = new UISprite[3];
-        sprUseItemLocks = new UISprite[3];
+        lblRefillAmounts = new UILabel[kNumRefills];
+        lblRefillCosts = new UILabel[kNumRefills];
+        sprUseItemCoins = new UISprite[kNumRefills];
+        sprUseItemLocks = new UISprite[kNumRefills];
 
         for (int i = 0; i < kNumRefills; i++)
         {

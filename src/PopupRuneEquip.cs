@@ -57,10 +57,10 @@ public class PopupRuneEquip : MonoBehaviour
 
         // equip
         Transform containerSlots = transform.Find("containerSlots");
-        equipSlots = new UIButton[4];
-        equipSlotSprites = new UISprite[4];
-        equipLevelLabel = new UILabel[4];
-        equipLocks = new GameObject[4];
+        equipSlots = new UIButton[RuneManager.kEquipSlotCount];
+        equipSlotSprites = new UISprite[RuneManager.kEquipSlotCount];
+        equipLevelLabel = new UILabel[RuneManager.kEquipSlotCount];
+        equipLocks = new GameObject[RuneManager.kEquipSlotCount];
         for (int i = 0; i < equipSlots.Length; i++)
         {
             equipSlots[i] = containerSlots.Find("EquipSlot_" + i.ToString()).GetComponent<UIButton>();            

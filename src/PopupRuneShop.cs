@@ -179,11 +179,11 @@ public class PopupRuneShop : MonoBehaviour
 
         // equip slots
         Transform containerSlots = transform.Find("containerSlots");
-        equipSlots = new UIButton[4];
-        equipSlotSprites = new UISprite[4];
-        equipLevelLabel = new UILabel[4];
-        equipLocks = new GameObject[4];
-        equipSelectedSlot = new UISprite[4];
+        equipSlots = new UIButton[RuneManager.kEquipSlotCount];
+        equipSlotSprites = new UISprite[RuneManager.kEquipSlotCount];
+        equipLevelLabel = new UILabel[RuneManager.kEquipSlotCount];
+        equipLocks = new GameObject[RuneManager.kEquipSlotCount];
+        equipSelectedSlot = new UISprite[RuneManager.kEquipSlotCount];
         for (int i = 0; i < equipSlots.Length; i++)
         {
             string shotKey = "EquipSlot_" + i;
