@@ -186,12 +186,12 @@ public class PopupRuneShop : MonoBehaviour
         equipSelectedSlot = new UISprite[RuneManager.kEquipSlotCount];
         for (int i = 0; i < equipSlots.Length; i++)
         {
-            string shotKey = "EquipSlot_" + i;
-            equipSlots[i] = buds[shotKey].Get<UIButton>();
-            equipLocks[i] = buds[shotKey + "_Lock"].go;
-            equipSlotSprites[i] = buds[shotKey + "_Rune"].Get<UISprite>();
-            equipLevelLabel[i] = buds[shotKey + "_LabelLvl"].Get<UILabel>();
-            equipSelectedSlot[i] = buds[shotKey + "_Selected"].Get<UISprite>();
+            string slotKey = "EquipSlot_" + i;
+            equipSlots[i] = buds[slotKey].Get<UIButton>();
+            equipLocks[i] = buds[slotKey + "_Lock"].go;
+            equipSlotSprites[i] = buds[slotKey + "_Rune"].Get<UISprite>();
+            equipLevelLabel[i] = buds[slotKey + "_LabelLvl"].Get<UILabel>();
+            equipSelectedSlot[i] = buds[slotKey + "_Selected"].Get<UISprite>();
             // The explosions start hidden. TransToMainCR turns on the one for the slot that was
             // just equipped.
             buds["EquipSlot_" + i + "_Explosion"].go.SetActive(false);
