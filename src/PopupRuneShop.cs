@@ -321,11 +321,11 @@ public class PopupRuneShop : MonoBehaviour
 
         if(invClickIndex == slot) return;
 
-        int gridIndex = cmpRunes[slot].inventoryIndex;
+        int invIndex = cmpRunes[slot].inventoryIndex;
 
-        RuneDef rune = RuneManager.GetRuneDefFromInv(gridIndex);
+        RuneDef rune = RuneManager.GetRuneDefFromInv(invIndex);
         clickedInvRuneDef = rune;
-        invClickIndex = gridIndex;
+        invClickIndex = invIndex;
         for (int i = 0; i < cmpRunes.Count; i++)
         {
             cmpRunes[i].UpdateSelected();
