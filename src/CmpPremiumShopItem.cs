@@ -92,8 +92,8 @@ public class CmpPremiumShopItem : MonoBehaviour
 		this.spriteShadow.gameObject.SetActive(this.storeItem.type != StorePurchaseType.Permanents);
 		bool isOnSale = Game.StoreItemM.GetIsOnSale(this.storeItem.id);
 		GameShop shop = ServerManager.Instance.Settings.Shop;
-		bool flag = shop.bestValueIds != null && shop.bestValueIds.Contains(this.storeItem.id);
-		bool flag2 = shop.mostPopularIds != null && shop.mostPopularIds.Contains(this.storeItem.id);
+		bool isBestValue = shop.bestValueIds != null && shop.bestValueIds.Contains(this.storeItem.id);
+		bool isMostPopular = shop.mostPopularIds != null && shop.mostPopularIds.Contains(this.storeItem.id);
 		// All markers are cleared first so markers from a previous Init don't stay on.
 		this.containerSale.gameObject.SetActive(false);
 		this.containerBestValue.gameObject.SetActive(false);
@@ -104,11 +104,11 @@ public class CmpPremiumShopItem : MonoBehaviour
 		}
 		// Best value and most popular are exclusive, and best value wins. The sale marker can show
 		// alongside either.
-		if (flag)
+		if (isBestValue)
 		{
 			this.containerBestValue.gameObject.SetActive(true);
 		}
-		else if (flag2)
+		else if (isMostPopular)
 		{
 			this.containerMostPopular.gameObject.SetActive(true);
 		}
