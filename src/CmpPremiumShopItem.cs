@@ -83,12 +83,12 @@ public class CmpPremiumShopItem : MonoBehaviour
 		this.labelDesc.text = this.storeItem.desc;
 		this.labelDesc.gameObject.SetActive(this.storeItem.value == 0);
 		// Permanents get a 64 px square icon, and other types get 78 px.
-		int num = (this.storeItem.type != StorePurchaseType.Permanents) ? 78 : 64;
-		this.spriteIcon.SetDimensions(num, num);
+		int size = (this.storeItem.type != StorePurchaseType.Permanents) ? 78 : 64;
+		this.spriteIcon.SetDimensions(size, size);
 		this.spriteIcon.spriteName = this.storeItem.iconName;
 		// The shadow is taller on sale: 98x107 instead of 98x98.
-		num = (Game.StoreItemM.GetIsOnSale(this.storeItem.id) ? 107 : 98);
-		this.spriteShadow.SetDimensions(98, num);
+		size = (Game.StoreItemM.GetIsOnSale(this.storeItem.id) ? 107 : 98);
+		this.spriteShadow.SetDimensions(98, size);
 		this.spriteShadow.gameObject.SetActive(this.storeItem.type != StorePurchaseType.Permanents);
 		bool isOnSale = Game.StoreItemM.GetIsOnSale(this.storeItem.id);
 		GameShop shop = ServerManager.Instance.Settings.Shop;
