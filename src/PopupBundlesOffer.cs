@@ -179,8 +179,8 @@ public class PopupBundlesOffer : MonoBehaviour
 			if (starterBundleII != null)
 				offer2.SetContent(starterBundleII, bundleItem);
 			
-			float spacingOffset2 = offer2.CmpSmlBundleOffer_UISprite.height + cmpSpacingPixels;
-			spawnLocalPos = spawnLocalPos.AddY (-spacingOffset2*5);
+			float spacingOffset = offer2.CmpSmlBundleOffer_UISprite.height + cmpSpacingPixels;
+			spawnLocalPos = spawnLocalPos.AddY (-spacingOffset*5);
 			bgHeight += cmpSmallAmount + bgSpacingPixels;
 		}
 		if (hasBundle1) {
@@ -190,12 +190,12 @@ public class PopupBundlesOffer : MonoBehaviour
 			offer1.transform.localScale = new Vector3(5,5,1);
 			offer1.transform.localPosition = spawnLocalPos;
 
-			float spacingOffset3 = offer1.CmpSmlBundleOffer_UISprite.height + cmpSpacingPixels;
+			float spacingOffset = offer1.CmpSmlBundleOffer_UISprite.height + cmpSpacingPixels;
 
 			if (starterBundle != null)
 				offer1.SetContent(starterBundle, bundleItem);
 
-			spawnLocalPos = spawnLocalPos.AddY (-spacingOffset3*5);
+			spawnLocalPos = spawnLocalPos.AddY (-spacingOffset*5);
 			bgHeight += cmpSmallAmount + bgSpacingPixels;
 		}
 
