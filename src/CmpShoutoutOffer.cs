@@ -141,7 +141,7 @@ public class CmpShoutoutOffer : MonoBehaviour {
     public void SetContent(Vector2 worldPos, UIAtlas atlas, string spriteName, System.Action onClick, BonusBoxDef bonusBoxDef) {
         this.bonusBoxDef = bonusBoxDef;
         var pos = Game.UI.WorldToUI(worldPos, CmpShoutoutOffer_Transform);
-		Vector2 cp = Vector2.zero;
+		Vector2 endPos = Vector2.zero;
         SetStatus(true, onClick);
 
         // iTween is disabled for the flight in and enabled again on click.
@@ -154,8 +154,8 @@ public class CmpShoutoutOffer : MonoBehaviour {
         // The path runs in 15 points from the spawn point, past a randomly offset control point,
         // to the origin of the parent space. originalPointsToGoTo gets its own random offset and
         // is used only for gizmos, because MoveToHomeCR consumes pointsToGoTo.
-        Bezier2.GetPointsFromCurve(new Bezier2(pos, pos.AddOffset(flyCP.RandomXYOffset(flyCPOffset, flyCPOffset)), cp), ref pointsToGoTo, 15);
-        Bezier2.GetPointsFromCurve(new Bezier2(pos, pos.AddOffset(flyCP.RandomXYOffset(flyCPOffset, flyCPOffset)), cp), ref originalPointsToGoTo, 15);
+        Bezier2.GetPointsFromCurve(new Bezier2(pos, pos.AddOffset(flyCP.RandomXYOffset(flyCPOffset, flyCPOffset)), endPos), ref pointsToGoTo, 15);
+        Bezier2.GetPointsFromCurve(new Bezier2(pos, pos.AddOffset(flyCP.RandomXYOffset(flyCPOffset, flyCPOffset)), endPos), ref originalPointsToGoTo, 15);
 
         Button_UISprite.atlas = atlas;
         Button_UISprite.spriteName = spriteName;
