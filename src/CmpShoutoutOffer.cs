@@ -95,9 +95,9 @@ public class CmpShoutoutOffer : MonoBehaviour {
                     diff = Mathf.Max(0, bonusBoxDef.baseGold - finalAmountToGive);
                     Game.PlayerM.ModifyGold(diff);
                     ServerManager.ReportMetricV2(E.MetricType.BoxBaseGoldGiven + "_" + bonusBoxDef.type, bonusBoxDef.baseGold);
-                    var Off = gameObject.GetComponent<iTween>();
-                    if(Off != null) {
-                        Off.enabled = true;
+                    var tween = gameObject.GetComponent<iTween>();
+                    if(tween != null) {
+                        tween.enabled = true;
                     }
                     for(var z = 0; z < amountToShow; z++) {
                         // Computed outside the closure because every closure shares the loop
@@ -145,9 +145,9 @@ public class CmpShoutoutOffer : MonoBehaviour {
         SetStatus(true, onClick);
 
         // iTween is disabled for the flight in and enabled again on click.
-        var off = gameObject.GetComponent<iTween>();
-        if (off != null) {
-            off.enabled = false;
+        var tween = gameObject.GetComponent<iTween>();
+        if (tween != null) {
+            tween.enabled = false;
         }
         CmpShoutoutOffer_Transform.localPosition = pos;
 
