@@ -22,7 +22,7 @@ public class DailyDungeonShop {
         int[] dodgeArray = new int[] { 58, 59, 60, 68 }; // non-real
 
         // Game.DailyDungeon.curLevelDef must be set before Reset.
-        EnviroEffectSettings enviroEffectSettings = Game.DailyDungeon.curLevelDef.enviroEffectSettings != null ? Game.DailyDungeon.curLevelDef.enviroEffectSettings : null;
+        EnviroEffectSettings enviroEffectSettings = Game.DailyDungeon.curLevelDef.enviroEffectSettings;
         if (enviroEffectSettings != null && enviroEffectSettings.useEnviroEffect)
         {   // we need to use different items based on this enviroeffect
             switch (enviroEffectSettings.type)
