@@ -58,7 +58,7 @@ public class PopupBoostIAP : MonoBehaviour {
 		buffOpens = new BuffOpen[8];
 		for( int i=0; i < buffOpens.Length; i++ )
 		{
-			GameObject go = (GameObject) Instantiate( cmpBuffOpenPrefab, Vector3.zero, Quaternion.identity );
+			GameObject go = Instantiate( cmpBuffOpenPrefab, Vector3.zero, Quaternion.identity );
 			buffOpens[i] = new BuffOpen( go );
 			buffOpens[i].t.SetParent( this.transform, false );
 			buffOpens[i].icon.spriteName = TimedBuffManager.GetDefString( (TimedBuffTypes)i, TimedBuff.DefValues.icon );

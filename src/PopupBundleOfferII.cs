@@ -166,8 +166,8 @@ public class PopupBundleOfferII : MonoBehaviour {
 		CurrencyLabel2 = Utils.GetChildLabel(ContentContainer.transform,"CurrencyLabel2");
 		CurrencySprite2 = Utils.GetChildSprite(CurrencyLabel2.transform,"CurrencySprite2");
 
-		int goldAmt = (int)currentBundle.gold;
-		int epicCoinsAmt = (int)currentBundle.epicCoins;
+		int goldAmt = currentBundle.gold;
+		int epicCoinsAmt = currentBundle.epicCoins;
 		string goldIcon = "icon_coin";
 		string epicCoinIcon = "tabiconEpic_active";
 

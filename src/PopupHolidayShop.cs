@@ -570,7 +570,7 @@ public class PopupHolidayShop : MonoBehaviour
 		int count = 0;
 		for (int i = 0; i < useItemIds.Length; i++)
 		{
-			Transform cmpTrans = (Instantiate(itemPrefab, Vector3.zero, Quaternion.identity) as GameObject).transform;
+			Transform cmpTrans = Instantiate(itemPrefab, Vector3.zero, Quaternion.identity).transform;
 			cmpTrans.SetParent(Grid_UIGrid.transform, false);
 			cmpTrans.transform.localScale = new Vector3(0.8f, 0.8f);
 			// count runs across both loops, so use items get indexes 0 and 1 and gear gets 2 to 7.
@@ -600,7 +600,7 @@ public class PopupHolidayShop : MonoBehaviour
 		}
 		for (int i = 0; i < gearDefIds.Length; i++)
 		{
-			Transform cmpTrans = (Instantiate(itemPrefab, Vector3.zero, Quaternion.identity) as GameObject).transform;
+			Transform cmpTrans = Instantiate(itemPrefab, Vector3.zero, Quaternion.identity).transform;
 			cmpTrans.SetParent(Grid_UIGrid.transform, false);
 			cmpTrans.transform.localScale = new Vector3(0.8f, 0.8f);
 			cmpInvUseItem newCmp = new cmpInvUseItem(cmpTrans, count);
