@@ -331,8 +331,7 @@ public class PopupBundleOffer : MonoBehaviour {
 		{
 			float amount = Game.UI.GetAttribDisplayValue( kvp.Key, kvp.Value.Value );
 			string attrib = GameDetails.attribBonusText[(int)kvp.Key];
-			String og = finalAttribString;
-			finalAttribString = og + " \n " + attrib + " [00ff00]+" + amount + "[-]";
+			finalAttribString = finalAttribString + " \n " + attrib + " [00ff00]+" + amount + "[-]";
 		}
 
 		PopupBundleInfo popup = Game.PopupM.SetActivePopup(E.PopupList.BundleInfo, false, false, null ).gameObject.GetComponent<PopupBundleInfo>();
