@@ -754,8 +754,7 @@ public class PopupHolidayShop : MonoBehaviour
 				GearAttrib attribAmt;
 				// If the attribute is missing, attribAmt keeps its default value and that value is
 				// displayed.
-				if (!gear.attribsD.TryGetValue(attrib, out attribAmt))
-				{ }
+				gear.attribsD.TryGetValue(attrib, out attribAmt);
 				float displayValue = Game.UI.GetAttribDisplayValue(attrib, (float)attribAmt);
 				// A comparison is shown when the slot is empty, holds different gear, or is an
 				// accessory slot. Otherwise this exact gear is worn, and its own bonus is shown
@@ -862,8 +861,7 @@ public class PopupHolidayShop : MonoBehaviour
 					labelValues[i].color = ((currentGearForSlot == null) ? GameDetails.GetColor(E.Colors.HealGreen) : Color.white);
 					E.Attribs realAttrib = statNums[(int)gear.gearType, i];
 					GearAttrib realAttribAmt;
-					if (!gear.attribsD.TryGetValue(realAttrib, out realAttribAmt))
-					{ }
+					gear.attribsD.TryGetValue(realAttrib, out realAttribAmt);
 					labelValues[i].text = " " + Mathf.Abs(Game.UI.GetAttribDisplayValue(realAttrib, (float)realAttribAmt, false, gear)).ToString();
 				}
 			}
