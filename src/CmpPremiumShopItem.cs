@@ -83,17 +83,17 @@ public class CmpPremiumShopItem : MonoBehaviour
 		this.labelDesc.text = this.storeItem.desc;
 		this.labelDesc.gameObject.SetActive(this.storeItem.value == 0);
 		// Permanents get a 64 px square icon, and other types get 78 px.
-		int num = (this.storeItem.type != StorePurchaseType.Permanents) ? 78 : 64;
-		this.spriteIcon.SetDimensions(num, num);
+		int size = (this.storeItem.type != StorePurchaseType.Permanents) ? 78 : 64;
+		this.spriteIcon.SetDimensions(size, size);
 		this.spriteIcon.spriteName = this.storeItem.iconName;
 		// The shadow is taller on sale: 98x107 instead of 98x98.
-		num = (Game.StoreItemM.GetIsOnSale(this.storeItem.id) ? 107 : 98);
-		this.spriteShadow.SetDimensions(98, num);
+		size = (Game.StoreItemM.GetIsOnSale(this.storeItem.id) ? 107 : 98);
+		this.spriteShadow.SetDimensions(98, size);
 		this.spriteShadow.gameObject.SetActive(this.storeItem.type != StorePurchaseType.Permanents);
 		bool isOnSale = Game.StoreItemM.GetIsOnSale(this.storeItem.id);
 		GameShop shop = ServerManager.Instance.Settings.Shop;
-		bool flag = shop.bestValueIds != null && shop.bestValueIds.Contains(this.storeItem.id);
-		bool flag2 = shop.mostPopularIds != null && shop.mostPopularIds.Contains(this.storeItem.id);
+		bool isBestValue = shop.bestValueIds != null && shop.bestValueIds.Contains(this.storeItem.id);
+		bool isMostPopular = shop.mostPopularIds != null && shop.mostPopularIds.Contains(this.storeItem.id);
 		// All markers are cleared first so markers from a previous Init don't stay on.
 		this.containerSale.gameObject.SetActive(false);
 		this.containerBestValue.gameObject.SetActive(false);
@@ -104,11 +104,11 @@ public class CmpPremiumShopItem : MonoBehaviour
 		}
 		// Best value and most popular are exclusive, and best value wins. The sale marker can show
 		// alongside either.
-		if (flag)
+		if (isBestValue)
 		{
 			this.containerBestValue.gameObject.SetActive(true);
 		}
-		else if (flag2)
+		else if (isMostPopular)
 		{
 			this.containerMostPopular.gameObject.SetActive(true);
 		}

@@ -74,10 +74,10 @@ public class PopupDungeonShop : MonoBehaviour
 
         Transform refillHolder = main.Find("parentRefill");
         // These arrays must hold kNumRefills entries.
-        lblRefillAmounts = new UILabel[3];
-        lblRefillCosts = new UILabel[3];
-        sprUseItemCoins = new UISprite[3];
-        sprUseItemLocks = new UISprite[3];
+        lblRefillAmounts = new UILabel[kNumRefills];
+        lblRefillCosts = new UILabel[kNumRefills];
+        sprUseItemCoins = new UISprite[kNumRefills];
+        sprUseItemLocks = new UISprite[kNumRefills];
 
         for (int i = 0; i < kNumRefills; i++)
         {
@@ -249,7 +249,7 @@ public class PopupDungeonShop : MonoBehaviour
             currentItemIndex = 0;
 
         bool epicSelected = index == 3;
-        bool epicNotSelected = currentItemIndex == 3;
+        bool epicDeselected = currentItemIndex == 3;
 
 		SetCurrencySprite(btnBuyItem.GetComponentInChild<UISprite>("spriteGold"), !epicSelected);
 
@@ -258,10 +258,10 @@ public class PopupDungeonShop : MonoBehaviour
         if (epicSelected)
             sprShopItemBorders[index].spriteName = "dailyLogin_frame_White";
         
-        if (epicNotSelected)
+        if (epicDeselected)
             sprShopItemBorders[currentItemIndex].spriteName = "dungeonHub_Frame_Epic";
 
-        sprShopItemBorders[currentItemIndex].color = epicNotSelected ? Color.white : kColorNotSelected;
+        sprShopItemBorders[currentItemIndex].color = epicDeselected ? Color.white : kColorNotSelected;
         sprShopItemBorders[index].color = kColorSelected;
 
         currentItemIndex = index;
@@ -351,14 +351,14 @@ public class PopupDungeonShop : MonoBehaviour
 
                     PlayerDef player = Game.PlayerM.CurPlayer;
 
-                    int playerGold = player.CurrencyGold;
+                    int playerBalance = player.CurrencyGold;
                     // The int overload of Random.Range excludes the upper bound, so every index
                     // from 0 to Count-1 can come up.
                     int itemId = nonCappedItems[UnityEngine.Random.Range(0, nonCappedItems.Count)];
                     UseItemDef itemToFill = defs[itemId];
                     // An item priced in premium coins is capped below by that balance, not gold.
                     if (itemToFill.costType != 0)
-                        playerGold = player.CurrencyEpicCoins;
+                        playerBalance = player.CurrencyEpicCoins;
 
                     float maxItemQuantity = Game.PlayerM.CurPlayer.staticAttribs[(int)E.Attribs.MaxUseItems];
                     float toFill = maxItemQuantity - itemToFill.GetQuantity();
@@ -370,12 +370,12 @@ public class PopupDungeonShop : MonoBehaviour
 					int realFillAmount;
 					int realCost;
 
-					// If gold does not cover the full refill, the offer is as many units as gold
-					// buys. With 25 gold, a cost of 10 and 5 missing, maxCost is 50, so 2 units
-					// are offered for 20. Gold below one unit's cost offers 0 units for 0.
-					if (playerGold < maxCost)
+					// If the balance does not cover the full refill, the offer is as many units as
+					// it buys. With 25 coins, a cost of 10 and 5 missing, maxCost is 50, so 2 units
+					// are offered for 20. A balance below one unit's cost offers 0 units for 0.
+					if (playerBalance < maxCost)
 					{
-						realFillAmount = playerGold / itemToFill.cost;
+						realFillAmount = playerBalance / itemToFill.cost;
 						realCost = itemCost * realFillAmount;
 					}
 					else

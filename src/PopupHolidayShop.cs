@@ -570,7 +570,7 @@ public class PopupHolidayShop : MonoBehaviour
 		int count = 0;
 		for (int i = 0; i < useItemIds.Length; i++)
 		{
-			Transform cmpTrans = (Instantiate(itemPrefab, Vector3.zero, Quaternion.identity) as GameObject).transform;
+			Transform cmpTrans = Instantiate(itemPrefab, Vector3.zero, Quaternion.identity).transform;
 			cmpTrans.SetParent(Grid_UIGrid.transform, false);
 			cmpTrans.transform.localScale = new Vector3(0.8f, 0.8f);
 			// count runs across both loops, so use items get indexes 0 and 1 and gear gets 2 to 7.
@@ -600,7 +600,7 @@ public class PopupHolidayShop : MonoBehaviour
 		}
 		for (int i = 0; i < gearDefIds.Length; i++)
 		{
-			Transform cmpTrans = (Instantiate(itemPrefab, Vector3.zero, Quaternion.identity) as GameObject).transform;
+			Transform cmpTrans = Instantiate(itemPrefab, Vector3.zero, Quaternion.identity).transform;
 			cmpTrans.SetParent(Grid_UIGrid.transform, false);
 			cmpTrans.transform.localScale = new Vector3(0.8f, 0.8f);
 			cmpInvUseItem newCmp = new cmpInvUseItem(cmpTrans, count);
@@ -754,8 +754,7 @@ public class PopupHolidayShop : MonoBehaviour
 				GearAttrib attribAmt;
 				// If the attribute is missing, attribAmt keeps its default value and that value is
 				// displayed.
-				if (!gear.attribsD.TryGetValue(attrib, out attribAmt))
-				{ }
+				gear.attribsD.TryGetValue(attrib, out attribAmt);
 				float displayValue = Game.UI.GetAttribDisplayValue(attrib, (float)attribAmt);
 				// A comparison is shown when the slot is empty, holds different gear, or is an
 				// accessory slot. Otherwise this exact gear is worn, and its own bonus is shown
@@ -862,8 +861,7 @@ public class PopupHolidayShop : MonoBehaviour
 					labelValues[i].color = ((currentGearForSlot == null) ? GameDetails.GetColor(E.Colors.HealGreen) : Color.white);
 					E.Attribs realAttrib = statNums[(int)gear.gearType, i];
 					GearAttrib realAttribAmt;
-					if (!gear.attribsD.TryGetValue(realAttrib, out realAttribAmt))
-					{ }
+					gear.attribsD.TryGetValue(realAttrib, out realAttribAmt);
 					labelValues[i].text = " " + Mathf.Abs(Game.UI.GetAttribDisplayValue(realAttrib, (float)realAttribAmt, false, gear)).ToString();
 				}
 			}

@@ -179,19 +179,19 @@ public class PopupRuneShop : MonoBehaviour
 
         // equip slots
         Transform containerSlots = transform.Find("containerSlots");
-        equipSlots = new UIButton[4];
-        equipSlotSprites = new UISprite[4];
-        equipLevelLabel = new UILabel[4];
-        equipLocks = new GameObject[4];
-        equipSelectedSlot = new UISprite[4];
+        equipSlots = new UIButton[RuneManager.kEquipSlotCount];
+        equipSlotSprites = new UISprite[RuneManager.kEquipSlotCount];
+        equipLevelLabel = new UILabel[RuneManager.kEquipSlotCount];
+        equipLocks = new GameObject[RuneManager.kEquipSlotCount];
+        equipSelectedSlot = new UISprite[RuneManager.kEquipSlotCount];
         for (int i = 0; i < equipSlots.Length; i++)
         {
-            string shotKey = "EquipSlot_" + i;
-            equipSlots[i] = buds[shotKey].Get<UIButton>();
-            equipLocks[i] = buds[shotKey + "_Lock"].go;
-            equipSlotSprites[i] = buds[shotKey + "_Rune"].Get<UISprite>();
-            equipLevelLabel[i] = buds[shotKey + "_LabelLvl"].Get<UILabel>();
-            equipSelectedSlot[i] = buds[shotKey + "_Selected"].Get<UISprite>();
+            string slotKey = "EquipSlot_" + i;
+            equipSlots[i] = buds[slotKey].Get<UIButton>();
+            equipLocks[i] = buds[slotKey + "_Lock"].go;
+            equipSlotSprites[i] = buds[slotKey + "_Rune"].Get<UISprite>();
+            equipLevelLabel[i] = buds[slotKey + "_LabelLvl"].Get<UILabel>();
+            equipSelectedSlot[i] = buds[slotKey + "_Selected"].Get<UISprite>();
             // The explosions start hidden. TransToMainCR turns on the one for the slot that was
             // just equipped.
             buds["EquipSlot_" + i + "_Explosion"].go.SetActive(false);
@@ -321,11 +321,11 @@ public class PopupRuneShop : MonoBehaviour
 
         if(invClickIndex == slot) return;
 
-        int gridIndex = cmpRunes[slot].inventoryIndex;
+        int invIndex = cmpRunes[slot].inventoryIndex;
 
-        RuneDef rune = RuneManager.GetRuneDefFromInv(gridIndex);
+        RuneDef rune = RuneManager.GetRuneDefFromInv(invIndex);
         clickedInvRuneDef = rune;
-        invClickIndex = gridIndex;
+        invClickIndex = invIndex;
         for (int i = 0; i < cmpRunes.Count; i++)
         {
             cmpRunes[i].UpdateSelected();
