@@ -976,9 +976,9 @@ public class HUD : Panel
     /// </summary>
     public void CheckUseArrows()
     {
-        spriteUseArrows[0].gameObject.SetActive(Game.PlayerM.CurPlayer.curUseItems[0] != -1 && Game.PlayerM.CurPlayer.statsOverall[7] == 0f && Game.UseItemM.GetItemQuantity(Game.PlayerM.CurPlayer.curUseItems[0]) > 0);
-        spriteUseArrows[1].gameObject.SetActive(Game.PlayerM.CurPlayer.statsOverall[6] == 0f);
-        spriteUseArrows[2].gameObject.SetActive(Game.PlayerM.CurPlayer.statsOverall[16] == 0f);
+        spriteUseArrows[0].gameObject.SetActive(Game.PlayerM.CurPlayer.curUseItems[0] != -1 && Game.PlayerM.CurPlayer.statsOverall[(int)E.StatsOverall.ItemsUsed] == 0f && Game.UseItemM.GetItemQuantity(Game.PlayerM.CurPlayer.curUseItems[0]) > 0);
+        spriteUseArrows[1].gameObject.SetActive(Game.PlayerM.CurPlayer.statsOverall[(int)E.StatsOverall.SpellsUsed] == 0f);
+        spriteUseArrows[2].gameObject.SetActive(Game.PlayerM.CurPlayer.statsOverall[(int)E.StatsOverall.PetActionsUsed] == 0f);
     }
 
     /// <summary>
