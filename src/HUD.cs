@@ -1041,7 +1041,7 @@ public class HUD : Panel
     /// </summary>
     public void ScreenFlash(float speed)
     {
-        if (Game.PlayerM.CurPlayer.optionToggles[2])
+        if (Game.PlayerM.CurPlayer.optionToggles[(int)E.MoreOptions.ScreenFlash])
         {
             StartCoroutine(DQUtils.FlashWidgetAlpha(spriteScreenFlash, speed));
         }

@@ -186,7 +186,7 @@ public class UIManager : MonoBehaviour {
     }
 
     public void CreateDamageLabelColoredOL(float damage, Vector3 pos, Color color, Color outline) {
-        if(Game.PlayerM.CurPlayer.optionToggles[4] != true) {
+        if(Game.PlayerM.CurPlayer.optionToggles[(int)E.MoreOptions.HideDamageNumbers] != true) {
             // Size scales from 0.5 to 1.0 over 1 to 150 damage: 75 gives 0.75, 300 gives 1.0, and
             // 0 gives about 0.503. The label still shows the unclamped number.
             var damageClamped = Mathf.Clamp(damage, 1, 150);
@@ -196,7 +196,7 @@ public class UIManager : MonoBehaviour {
     }
 
     public void CreateDamageLabel(float damage, Vector3 pos, Color color) {
-        if(Game.PlayerM.CurPlayer.optionToggles[4] != true) {
+        if(Game.PlayerM.CurPlayer.optionToggles[(int)E.MoreOptions.HideDamageNumbers] != true) {
             var damageClamped = Mathf.Clamp(damage, 1, 150);
             var sizeModifier = 0.5f + ((damageClamped / 150) / 2);
             FXManager.SpawnDamageLabel(pos.WorldToNGUI(), damage.ToString(), color, sizeModifier);
