@@ -63,7 +63,7 @@ public class ButtonNGUI : UIObject
         // Enum value 0 keeps the sprite's own color; otherwise it comes from the
         // GameDetails.UIColors table.
         if (sprite)
-            sprite.color = (int)overrideStartColor == 0 ? sprite.color : Utils.HexToColor(GameDetails.UIColors[(int)overrideStartColor]);
+            sprite.color = overrideStartColor == E.UIColors.None ? sprite.color : Utils.HexToColor(GameDetails.UIColors[(int)overrideStartColor]);
     }
 
     void OnHover(bool isOver)
