@@ -147,7 +147,7 @@ public class ButtonNGUI : UIObject
         }
 
         // Default falls back to ButtonClickChunk.
-        E.SoundList clickSound = (E.SoundList)(overrideClickSound == E.SoundList.Default ? E.SoundList.ButtonClickChunk : overrideClickSound);
+        E.SoundList clickSound = overrideClickSound == E.SoundList.Default ? E.SoundList.ButtonClickChunk : overrideClickSound;
 
 
         Game.SoundM.Play2DSound(clickSound, 1.0f, 1.0f);

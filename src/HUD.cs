@@ -668,7 +668,7 @@ public class HUD : Panel
             {
                 hubButton.gameObject.SetActive(value: true);
             }
-            if ((bool)ButtonDungeonMod.Instance)
+            if (ButtonDungeonMod.Instance)
             {
                 ButtonDungeonMod.Instance.Hide();
             }
