@@ -299,10 +299,10 @@ public class HUD : Panel
         cmpBuffs = new cmpBuff[buffCount];
         for (int i = 0; i < buffCount; i++)
         {
-            GameObject gameObject = UnityEngine.Object.Instantiate(cmpBuffPrefab, Vector3.zero, Quaternion.identity);
-            gameObject.transform.SetParent(containerBuffs.transform, worldPositionStays: false);
-            gameObject.transform.localPosition = Vector3.zero;
-            cmpBuffs[i] = new cmpBuff(gameObject);
+            GameObject buffObject = UnityEngine.Object.Instantiate(cmpBuffPrefab, Vector3.zero, Quaternion.identity);
+            buffObject.transform.SetParent(containerBuffs.transform, worldPositionStays: false);
+            buffObject.transform.localPosition = Vector3.zero;
+            cmpBuffs[i] = new cmpBuff(buffObject);
         }
         containerSkills = base.transform.Find("containerSkills").gameObject;
         containerItems = base.transform.Find("containerItems").gameObject;
@@ -607,11 +607,11 @@ public class HUD : Panel
     /// </summary>
     public void TurnOffAllExcept(string exception)
     {
-        foreach (Transform item in base.transform)
+        foreach (Transform child in base.transform)
         {
-            if (item.name != exception)
+            if (child.name != exception)
             {
-                item.gameObject.SetActive(value: false);
+                child.gameObject.SetActive(value: false);
             }
         }
     }
