@@ -141,8 +141,8 @@ public class ButtonEquipItem:ButtonNGUI
 		else
 		{
 			// Special items cap at 1 and others at MaxUseItems, for example "3/5".
-			string str = (Game.UseItemM.GetItemById(contents).costType == -1) ? "1" : Game.PlayerM.GetAttribValue(E.Attribs.MaxUseItems).ToString();
-			labelQty.text = Game.UseItemM.GetItemById(contents).GetQuantity().ToString()+"/"+str;
+			string maxQuantity = (Game.UseItemM.GetItemById(contents).costType == -1) ? "1" : Game.PlayerM.GetAttribValue(E.Attribs.MaxUseItems).ToString();
+			labelQty.text = Game.UseItemM.GetItemById(contents).GetQuantity().ToString()+"/"+maxQuantity;
 			// Red once the stock of the equipped item is used up.
 			labelQty.color = Game.UseItemM.GetItemById(contents).GetQuantity() != 0 ? Color.white : GameDetails.GetColor(E.Colors.DamageRed);
 			SetButtonSprite("itemIcon_"+id.ToString());
@@ -177,9 +177,9 @@ public class ButtonRefill:ButtonNGUI
 	{
 		popup = pop;
 		// GetRefillGoldCost returns the cost first and the item count second.
-		var a = Game.UseItemM.GetRefillGoldCost();
-		refillCost = a[0];
-		refillCount = a[1];
+		var costAndCount = Game.UseItemM.GetRefillGoldCost();
+		refillCost = costAndCount[0];
+		refillCount = costAndCount[1];
 		labelRefillCost.text = refillCost.ToString();
 	}
 
@@ -309,8 +309,8 @@ public class CmpShopItemInfo:MonoBehaviour
 		labelName.text = item.name;
 		labelName.color = item.costType == 1 ? Utils.HexToColor(GameDetails.UIColors[5]):Utils.HexToColor(GameDetails.UIColors[3]);
 		labelDesc.text = Game.UseItemM.GetItemDesc(item.id);
-		string str = (item.costType == -1) ? "1" : Game.PlayerM.CurPlayer.staticAttribs[(int)E.Attribs.MaxUseItems].ToString();
-		labelQuantity.text = "QTY " + Game.PlayerM.CurPlayer.ownedUseItems[item.id]+"/"+str;
+		string maxQuantity = (item.costType == -1) ? "1" : Game.PlayerM.CurPlayer.staticAttribs[(int)E.Attribs.MaxUseItems].ToString();
+		labelQuantity.text = "QTY " + Game.PlayerM.CurPlayer.ownedUseItems[item.id]+"/"+maxQuantity;
 		labelQuantity.color = item.isMaxed() ? GameDetails.GetColor(E.Colors.DamageRed):Color.white;
 		buttonBuy.SetContents(item,popup);
 		buttonBuy.gameObject.SetActive(!item.isMaxed());
@@ -451,10 +451,10 @@ public class PopupItems:NGUIPopup
 		UpdateSelected();
 		UpdateRefill();
 		// The balance shown matches the currency of the item being viewed.
-		int gold = (item.costType == 1 ? Game.PlayerM.CurPlayer.CurrencyEpicCoins : Game.PlayerM.CurPlayer.CurrencyGold);
-		string str = (item.costType == 1 ? "icon_epicCoin" : "icon_coin");
-		spriteGoldIcon.spriteName = str;
-		labelGold.text = gold.ToString();
+		int balance = (item.costType == 1 ? Game.PlayerM.CurPlayer.CurrencyEpicCoins : Game.PlayerM.CurPlayer.CurrencyGold);
+		string currencyIcon = (item.costType == 1 ? "icon_epicCoin" : "icon_coin");
+		spriteGoldIcon.spriteName = currencyIcon;
+		labelGold.text = balance.ToString();
 	}
 	void Populate(List<UseItemDef> items = null)
 	{
