@@ -837,7 +837,7 @@ public class HUD : Panel
     /// </summary>
     public void ShowLevel(string overrideText = "")
     {
-        labelLevelName.text = ((!(overrideText == string.Empty)) ? overrideText : Game.LevelM.curLevelDef.name.ToLower());
+        labelLevelName.text = overrideText != string.Empty ? overrideText : Game.LevelM.curLevelDef.name.ToLower();
         InitBuffIcons();
         if (Game.ActiveGameMode.gameType == E.GameModes.WorldMapBattle && Game.ActiveGameMode.isMaster)
         {
@@ -1006,7 +1006,7 @@ public class HUD : Panel
     {
         if (base.gameObject.activeSelf)
         {
-            float scale = ((!gainedHealth) ? (-0.25f) : 0.25f);
+            float scale = gainedHealth ? 0.25f : -0.25f;
             staminaUIObject.SetScaleEffect(0.1f, scale, spriteHeartBig.transform);
             if (scale < 0f)
             {
@@ -1146,7 +1146,7 @@ public class HUD : Panel
                 row++;
                 // Example: three buffs give a row width of 489 and rowStart of -326, so x is -163,
                 // 0 and 163. With five buffs, the second row holds one icon at x = 0, y = -203.
-                rowStart = (0f - rowWidths[row] / 2f) - halfSpacing;
+                rowStart = -rowWidths[row] / 2f - halfSpacing;
                 if (k > 0)
                 {
                     y -= iconSpacing + 40f;
