@@ -116,7 +116,7 @@ public class PopupSquire : MonoBehaviour
 		this.merchHiddenPos = new UnityEngine.Vector3(-1500f, this.merchOrigPos.y, 0f);
 		this.storyOrigPos = this.SlideOutStory_T.localPosition;
 		this.storyHiddenPos = new UnityEngine.Vector3(-1500f, this.storyOrigPos.y, 0f);
-		this.Close_ButtonNGUI.ClickCallback = new System.Action(this.Close);
+		this.Close_ButtonNGUI.ClickCallback = this.Close;
 	}
 
 	private void FinishedTyping()
@@ -156,7 +156,7 @@ public class PopupSquire : MonoBehaviour
 		this.Story_UILabel.enabled = true;
 		this.Story_TypewriterEffect.enabled = true;
 		this.Story_TypewriterEffect.ResetToBeginning();
-		this.Story_TypewriterEffect.finishCallBack = new System.Action(this.FinishedTyping);
+		this.Story_TypewriterEffect.finishCallBack = this.FinishedTyping;
 		while (!this.doneTypeing)
 		{
 			yield return null;

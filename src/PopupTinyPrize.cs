@@ -116,7 +116,7 @@ public class PopupTinyPrize : MonoBehaviour
 		hiddenPosition = new Vector3(1500f, 0f, 0f);
 		// Starts off-screen so it isn't seen at rest before TransIn moves it.
 		base.transform.localPosition = hiddenPosition;
-		this.Okay_ButtonNGUI.ClickCallback = new System.Action(this.TransOut);
+		this.Okay_ButtonNGUI.ClickCallback = this.TransOut;
 	}
 
 	public void SetContentsCurrency(E.Currency currency, int amount, string title, string subtitle)
