@@ -63,7 +63,7 @@ public class ButtonNGUI : UIObject
         // Enum value 0 keeps the sprite's own color; otherwise it comes from the
         // GameDetails.UIColors table.
         if (sprite)
-            sprite.color = (int)overrideStartColor == 0 ? sprite.color : Utils.HexToColor(GameDetails.UIColors[(int)overrideStartColor]);
+            sprite.color = overrideStartColor == E.UIColors.None ? sprite.color : Utils.HexToColor(GameDetails.UIColors[(int)overrideStartColor]);
     }
 
     void OnHover(bool isOver)
@@ -147,7 +147,7 @@ public class ButtonNGUI : UIObject
         }
 
         // Default falls back to ButtonClickChunk.
-        E.SoundList clickSound = (E.SoundList)(overrideClickSound == E.SoundList.Default ? E.SoundList.ButtonClickChunk : overrideClickSound);
+        E.SoundList clickSound = overrideClickSound == E.SoundList.Default ? E.SoundList.ButtonClickChunk : overrideClickSound;
 
 
         Game.SoundM.Play2DSound(clickSound, 1.0f, 1.0f);

@@ -299,10 +299,10 @@ public class HUD : Panel
         cmpBuffs = new cmpBuff[buffCount];
         for (int i = 0; i < buffCount; i++)
         {
-            GameObject gameObject = UnityEngine.Object.Instantiate(cmpBuffPrefab, Vector3.zero, Quaternion.identity);
-            gameObject.transform.SetParent(containerBuffs.transform, worldPositionStays: false);
-            gameObject.transform.localPosition = Vector3.zero;
-            cmpBuffs[i] = new cmpBuff(gameObject);
+            GameObject buffObject = UnityEngine.Object.Instantiate(cmpBuffPrefab, Vector3.zero, Quaternion.identity);
+            buffObject.transform.SetParent(containerBuffs.transform, worldPositionStays: false);
+            buffObject.transform.localPosition = Vector3.zero;
+            cmpBuffs[i] = new cmpBuff(buffObject);
         }
         containerSkills = base.transform.Find("containerSkills").gameObject;
         containerItems = base.transform.Find("containerItems").gameObject;
@@ -607,11 +607,11 @@ public class HUD : Panel
     /// </summary>
     public void TurnOffAllExcept(string exception)
     {
-        foreach (Transform item in base.transform)
+        foreach (Transform child in base.transform)
         {
-            if (item.name != exception)
+            if (child.name != exception)
             {
-                item.gameObject.SetActive(value: false);
+                child.gameObject.SetActive(value: false);
             }
         }
     }
@@ -668,7 +668,7 @@ public class HUD : Panel
             {
                 hubButton.gameObject.SetActive(value: true);
             }
-            if ((bool)ButtonDungeonMod.Instance)
+            if (ButtonDungeonMod.Instance)
             {
                 ButtonDungeonMod.Instance.Hide();
             }
@@ -837,7 +837,7 @@ public class HUD : Panel
     /// </summary>
     public void ShowLevel(string overrideText = "")
     {
-        labelLevelName.text = ((!(overrideText == string.Empty)) ? overrideText : Game.LevelM.curLevelDef.name.ToLower());
+        labelLevelName.text = overrideText != string.Empty ? overrideText : Game.LevelM.curLevelDef.name.ToLower();
         InitBuffIcons();
         if (Game.ActiveGameMode.gameType == E.GameModes.WorldMapBattle && Game.ActiveGameMode.isMaster)
         {
@@ -976,9 +976,9 @@ public class HUD : Panel
     /// </summary>
     public void CheckUseArrows()
     {
-        spriteUseArrows[0].gameObject.SetActive(Game.PlayerM.CurPlayer.curUseItems[0] != -1 && Game.PlayerM.CurPlayer.statsOverall[7] == 0f && Game.UseItemM.GetItemQuantity(Game.PlayerM.CurPlayer.curUseItems[0]) > 0);
-        spriteUseArrows[1].gameObject.SetActive(Game.PlayerM.CurPlayer.statsOverall[6] == 0f);
-        spriteUseArrows[2].gameObject.SetActive(Game.PlayerM.CurPlayer.statsOverall[16] == 0f);
+        spriteUseArrows[0].gameObject.SetActive(Game.PlayerM.CurPlayer.curUseItems[0] != -1 && Game.PlayerM.CurPlayer.statsOverall[(int)E.StatsOverall.ItemsUsed] == 0f && Game.UseItemM.GetItemQuantity(Game.PlayerM.CurPlayer.curUseItems[0]) > 0);
+        spriteUseArrows[1].gameObject.SetActive(Game.PlayerM.CurPlayer.statsOverall[(int)E.StatsOverall.SpellsUsed] == 0f);
+        spriteUseArrows[2].gameObject.SetActive(Game.PlayerM.CurPlayer.statsOverall[(int)E.StatsOverall.PetActionsUsed] == 0f);
     }
 
     /// <summary>
@@ -1006,7 +1006,7 @@ public class HUD : Panel
     {
         if (base.gameObject.activeSelf)
         {
-            float scale = ((!gainedHealth) ? (-0.25f) : 0.25f);
+            float scale = gainedHealth ? 0.25f : -0.25f;
             staminaUIObject.SetScaleEffect(0.1f, scale, spriteHeartBig.transform);
             if (scale < 0f)
             {
@@ -1041,7 +1041,7 @@ public class HUD : Panel
     /// </summary>
     public void ScreenFlash(float speed)
     {
-        if (Game.PlayerM.CurPlayer.optionToggles[2])
+        if (Game.PlayerM.CurPlayer.optionToggles[(int)E.MoreOptions.ScreenFlash])
         {
             StartCoroutine(DQUtils.FlashWidgetAlpha(spriteScreenFlash, speed));
         }
@@ -1146,7 +1146,7 @@ public class HUD : Panel
                 row++;
                 // Example: three buffs give a row width of 489 and rowStart of -326, so x is -163,
                 // 0 and 163. With five buffs, the second row holds one icon at x = 0, y = -203.
-                rowStart = (0f - rowWidths[row] / 2f) - halfSpacing;
+                rowStart = -rowWidths[row] / 2f - halfSpacing;
                 if (k > 0)
                 {
                     y -= iconSpacing + 40f;
