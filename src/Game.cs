@@ -2123,7 +2123,7 @@ public class Game : MonoBehaviour
         }
 
         // Which achievement gets the meters depends only on whether the mode is Hero.
-        int AchMode = ActiveGameMode.gameType == E.GameModes.Hero ? 9 : 0;
+        int AchMode = ActiveGameMode.gameType == E.GameModes.Hero ? Sloot.ACHIEVEMENT_TYPE_HERO_DISTANCE : Sloot.ACHIEVEMENT_TYPE_DISTANCE;
         AchievementM.UpdateProgress(AchMode, (value / PlayerM.distanceFactor));
     }
 
@@ -2283,7 +2283,7 @@ public class Game : MonoBehaviour
 
         LevelM.Stop();
         if (ActiveGameMode.isMaster && finishedGameMode)
-            AchievementM.UpdateProgress(14, 1);
+            AchievementM.UpdateProgress(Sloot.ACHIEVEMENT_TYPE_MASTER_COMPLETE_CHUNK, 1);
 
         // Players with legend level 0 and level 5 or lower save only locally. Everyone else saves
         // to the cloud.

@@ -246,7 +246,7 @@ public class MapManager
 
         // The completion percentage, rounded to a whole number, is pushed to achievement 16.
         int mapProcess = Mathf.RoundToInt((float)((float)completeCount[1] / (float)completeCount[0]) * 100f);
-        Game.AchievementM.UpdateProgress(16, mapProcess, -1, null, true);
+        Game.AchievementM.UpdateProgress(Sloot.ACHIEVEMENT_TYPE_WORLD_MAP_COMPLETE, mapProcess, -1, null, true);
 
         return completeCount;
     }
@@ -273,7 +273,7 @@ public class MapManager
                 popup.SetValue(prizeDef, true);
             }
 
-            Game.AchievementM.UpdateProgress(15, 1f, prizeDef.id, null, true);
+            Game.AchievementM.UpdateProgress(Sloot.ACHIEVEMENT_TYPE_MINIBOSS_COMPLETE, 1f, prizeDef.id, null, true);
 
             // prizeValue is an amount for currencies, XP and orbs. For the other types it is an id
             // and is cast to int.

@@ -45,7 +45,7 @@ public class PetManager
             curPet.PlayAnimAndDoEffect(false);
             CrusadeManager.UpdateProgress(CrusadeType.PetAction, 1f);
             Game.PlayerM.CurPlayer.statsOverall[16]++;
-            Game.AchievementM.UpdateProgress(12, 1f, -1, null, false);
+            Game.AchievementM.UpdateProgress(Sloot.ACHIEVEMENT_TYPE_PET_USE, 1f, -1, null, false);
         }
     }
 
@@ -217,11 +217,11 @@ public class PetManager
             {
                 // The first level counts toward achievement 6. Later levels count toward
                 // achievement 10.
-                Game.AchievementM.UpdateProgress(6, 1f, -1, null, false);
+                Game.AchievementM.UpdateProgress(Sloot.ACHIEVEMENT_TYPE_PET_BUY, 1f, -1, null, false);
             }
             else
             {
-                Game.AchievementM.UpdateProgress(10, 1f, -1, null, false);
+                Game.AchievementM.UpdateProgress(Sloot.ACHIEVEMENT_TYPE_PET_UPGRADE, 1f, -1, null, false);
             }
 
             Game.PlayerM.CurPlayer.PetInfo.petLevels[id]++;
