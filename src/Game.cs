@@ -529,20 +529,20 @@ public class Game : MonoBehaviour
         switch (ActiveGameMode.gameType)
         {
             case E.GameModes.Endless:
-                Metric_DistLive = 7;
-                Metric_EpicEarned = 32;
+                Metric_DistLive = (int)E.MetricType.RunClassic;
+                Metric_EpicEarned = (int)E.MetricType.GoldEarnedClassic;
                 ServerManager.ReportMetricV2(E.MetricType.MonsterKillsClassic.ToString(), PlayerM.enemyKills);
                 break;
 
             case E.GameModes.Hero:
-                Metric_DistLive = 8;
-                Metric_EpicEarned = 31;
+                Metric_DistLive = (int)E.MetricType.RunHero;
+                Metric_EpicEarned = (int)E.MetricType.EpicEarnedHero;
                 ServerManager.ReportMetricV2(E.MetricType.MonsterKillsHero.ToString(), PlayerM.enemyKills);
                 break;
 
             case E.GameModes.DailyDungeon:
-                Metric_DistLive = 9;
-                Metric_EpicEarned = 33;
+                Metric_DistLive = (int)E.MetricType.RunDailyDungeon;
+                Metric_EpicEarned = (int)E.MetricType.GoldEarnedDailyDungeon;
                 ServerManager.ReportMetricV2(E.MetricType.MonsterKillsDailyD.ToString(), PlayerM.enemyKills);
                 break;
 
@@ -1566,25 +1566,25 @@ public class Game : MonoBehaviour
 
                 switch (drop)
                 {
-                    case 1000:
+                    case (int)E.LootItemTypes.RuneCommon:
                         RuneManager.AddRuneToPlayerInventory(RuneRarity.Common);
                         ServerManager.ReportMetricV2(E.MetricType.RunesFoundCommon.ToString(), 1);
                         break;
 
-                    case 1001:
+                    case (int)E.LootItemTypes.RuneEpic:
                         RuneManager.AddRuneToPlayerInventory(RuneRarity.Epic);
                         ServerManager.ReportMetricV2(E.MetricType.RunesFoundEpic.ToString(), 1);
                         break;
 
-                    case 2000:
+                    case (int)E.LootItemTypes.LootChestTier1:
                         LootChestManager.SpawnLootChest(enemy, LootChestTier.LootChestTier1);
                         break;
 
-                    case 2001:
+                    case (int)E.LootItemTypes.LootChestTier2:
                         LootChestManager.SpawnLootChest(enemy, LootChestTier.LootChestTier2);
                         break;
 
-                    case 2002:
+                    case (int)E.LootItemTypes.LootChestTier3:
                         LootChestManager.SpawnLootChest(enemy, LootChestTier.LootChestTier3);
                         break;
                 }
@@ -2375,7 +2375,7 @@ public class Game : MonoBehaviour
             // Pet XP is distance-based and each part is rounded separately. Example: runStats[0]
             // of 500 with a modifier of 0.1 gives 50, and a PetXP attribute of 0.2 adds 10, for
             // 60.
-            int amountOfXPEarned = Mathf.RoundToInt((PlayerM.runStats[0] * GameDetails.petXPDistanceModifier));
+            int amountOfXPEarned = Mathf.RoundToInt((PlayerM.runStats[(int)E.StatsRun.Distance] * GameDetails.petXPDistanceModifier));
             amountOfXPEarned += Mathf.RoundToInt(amountOfXPEarned * PlayerM.GetAttribValue(E.Attribs.PetXP));
             PetM.AddXP(amountOfXPEarned);
         }

@@ -44,7 +44,7 @@ public class PetManager
         {
             curPet.PlayAnimAndDoEffect(false);
             CrusadeManager.UpdateProgress(CrusadeType.PetAction, 1f);
-            Game.PlayerM.CurPlayer.statsOverall[16]++;
+            Game.PlayerM.CurPlayer.statsOverall[(int)E.StatsOverall.PetActionsUsed]++;
             Game.AchievementM.UpdateProgress(Sloot.ACHIEVEMENT_TYPE_PET_USE, 1f, -1, null, false);
         }
     }
