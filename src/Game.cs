@@ -582,10 +582,10 @@ public class Game : MonoBehaviour
             // Two entries per mode: "<name>_Dist" with the meters run, and "<name>" with a count
             // of 1.
             metricNames.Add(((E.MetricType)Metric_DistLive).ToString() + "_Dist");
-            metricValues.Add((int)distance);
+            metricValues.Add(distance);
 
             metricNames.Add(((E.MetricType)Metric_DistLive).ToString());
-            metricValues.Add((int)1);
+            metricValues.Add(1);
         }
 
         // Everything gathered is sent in one batched call, and nothing is sent when the lists are

@@ -245,7 +245,7 @@ public class MapManager
         }
 
         // The completion percentage, rounded to a whole number, is pushed to achievement 16.
-        int mapProcess = Mathf.RoundToInt((float)((float)completeCount[1] / (float)completeCount[0]) * 100f);
+        int mapProcess = Mathf.RoundToInt((float)completeCount[1] / completeCount[0] * 100f);
         Game.AchievementM.UpdateProgress(Sloot.ACHIEVEMENT_TYPE_WORLD_MAP_COMPLETE, mapProcess, -1, null, true);
 
         return completeCount;
