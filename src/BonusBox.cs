@@ -98,9 +98,7 @@ public class BonusBox : MonoBehaviour
             future = now.AddMinutes(Game.BonusBoxSettings.miniBoxShowMins);
             SaveDataManager.SavePlayerData(false);
         }
-        TimeSpan timeLeft = future - now;
-
-        return timeLeft;
+        return future - now;
     }
 
     //Updates the mini bonus show timer.  Used by Update Functions

@@ -70,7 +70,6 @@ public class Buddy
 
     public T Get<T>() where  T : Component
     {
-        Component NoComponentFound = null;
   		for (int i = 0; i < cmps.Count; i++)
   		{
             // Exact type match only, so subclasses of T are not returned. A miss logs and returns
@@ -79,13 +78,12 @@ public class Buddy
   		}
         Debug.LogError("[Buddy] - Warning No Component Found of Type: "
             + typeof(T).ToString() +" on "+t.name);
-        return NoComponentFound as T;
+        return null;
     }
 
     public T Add<T>() where T : Component
     {
-        T addedComponent = go.AddComponent<T>();
-        return addedComponent;
+        return go.AddComponent<T>();
     }
 
     public static void DebugLog(Dictionary<string, Buddy> buds)

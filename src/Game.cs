@@ -610,8 +610,7 @@ public class Game : MonoBehaviour
 
     static void LoadUpLootTables()
     {
-        DropTables newTables = XMLUtil.LoadXMLAsFromResources<DropTables>(dropTablePath, false);
-        curDropTables = newTables;
+        curDropTables = XMLUtil.LoadXMLAsFromResources<DropTables>(dropTablePath, false);
     }
 
     public static string dropTablePath { get { return "LootTable/" + curDropTableFileName; } }
@@ -1848,9 +1847,7 @@ public class Game : MonoBehaviour
     {
         get
         {
-            var curPlayer = PlayerM.CurPlayer;
-            var info = curPlayer.DungeonInfo;
-            return info;
+            return PlayerM.CurPlayer.DungeonInfo;
         }
     }
 

@@ -67,7 +67,6 @@ public class MapManager
     public bool GetIsNodeUnlocked(int id)
     {
         MapNodeDef mapNode = GetMapNodeByID(id);
-        bool retVal = true;
 
         // Node 1 gates the whole map: until its status is nonzero, every other node reports
         // locked.
@@ -100,15 +99,13 @@ public class MapManager
             }
         }
 
-        return retVal;
+        return true;
     }
 
     public int GetNodeStatus(int id)
     {
         MapNodeDef mapNode = GetMapNodeByID(id);
-        int statVal = Game.PlayerM.CurPlayer.MapInfo.nodeStatus[id];
-
-        return statVal;
+        return Game.PlayerM.CurPlayer.MapInfo.nodeStatus[id];
     }
 
     public void SetNodeStatus(int id, int value)
@@ -424,8 +421,6 @@ public class MapManager
 
     public bool CheckForConsolationPrize(MapNodeDef mapNode)
     {
-        bool temp = false;
-
         if (mapNode.scoreNeeded != null)
         {
             // A consolation prize is given only when every node prize is collected or the score
@@ -472,6 +467,6 @@ public class MapManager
                 }
             }
         }
-        return temp;
+        return false;
     }
 }

@@ -29,6 +29,6 @@ public static class TinyRand
     // --------------------------------------------------------------------------------------------------------------------
     public static bool Bool()
     {
-        return (UnityEngine.Random.Range(0, 2) == 0) ? true : false;
+        return UnityEngine.Random.Range(0, 2) == 0;
     }
 }
