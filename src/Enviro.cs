@@ -215,12 +215,12 @@ public class Enviro : MonoBehaviour, IComparable{
         // Index 0 of the weighted choice means no event, so entry 0 never selects a section.
         // eventSections, eventWeight and eventTypes must line up, and the chosen id must match an
         // event child.
-        int chance = Utils.GetWeightedChoiceIndex(eventDef.eventSections, eventDef.eventWeight);
+        int choice = Utils.GetWeightedChoiceIndex(eventDef.eventSections, eventDef.eventWeight);
 
-        if (chance != 0)
+        if (choice != 0)
         {
-            section = GetEventSectionById(eventDef.eventSections[chance]);
-            section.eventType = eventDef.eventTypes[chance];
+            section = GetEventSectionById(eventDef.eventSections[choice]);
+            section.eventType = eventDef.eventTypes[choice];
             return true;
         }
         section = null;

@@ -1090,17 +1090,17 @@ public class Game : MonoBehaviour
     /// T must be the type the prefab was registered with, or the "as T" casts here and in
     /// MakeGeneric yield null.
     /// </summary>
-    public static T GetGeneric<T>(string projName, Vector3 pos, Quaternion rot) where T : Component
+    public static T GetGeneric<T>(string genericName, Vector3 pos, Quaternion rot) where T : Component
     {
         Component generic = null;
 
         Queue<Component> pool;
-        if (!genericPoolInctive.TryGetValue(projName, out pool))
+        if (!genericPoolInctive.TryGetValue(genericName, out pool))
         {
-            genericPoolInctive[projName] = pool = new Queue<Component>();
+            genericPoolInctive[genericName] = pool = new Queue<Component>();
             Component prefab;
-            if (genericPoolPrefabs.TryGetValue(projName, out prefab))
-                generic = MakeGeneric<T>(prefab, pos, rot, projName);
+            if (genericPoolPrefabs.TryGetValue(genericName, out prefab))
+                generic = MakeGeneric<T>(prefab, pos, rot, genericName);
         }
         else if (pool.Count > 0)
         {
@@ -1112,8 +1112,8 @@ public class Game : MonoBehaviour
         else
         {
             Component prefab;
-            if (genericPoolPrefabs.TryGetValue(projName, out prefab))
-                generic = MakeGeneric<T>(prefab, pos, rot, projName);
+            if (genericPoolPrefabs.TryGetValue(genericName, out prefab))
+                generic = MakeGeneric<T>(prefab, pos, rot, genericName);
         }
 
         return generic as T;
@@ -1193,9 +1193,9 @@ public class Game : MonoBehaviour
         return cmp.transform.name + "_" + GetShortPostFix(shortName);
     }
 
-    public static string GetShortPostFix(string finaName)
+    public static string GetShortPostFix(string shortName)
     {
-        switch (finaName)
+        switch (shortName)
         {
             case "Transform":
                 return "T";
@@ -1210,7 +1210,7 @@ public class Game : MonoBehaviour
             case "MeshCollider":
                 return "MCollider";
             default:
-                return finaName;
+                return shortName;
         }
     }
 
@@ -1444,10 +1444,10 @@ public class Game : MonoBehaviour
 
     public static IEnumerator FireBalloonsCR(int amount, float gravity, float spreadOnY, float Weight)
     {
-        int numConfetti = amount;
+        int numBalloons = amount;
         List<FXParticle> Balloons = new List<FXParticle>();
 
-        for (int i = 0; i < numConfetti; i++)
+        for (int i = 0; i < numBalloons; i++)
         {
             float x = UnityEngine.Random.Range(UIminX, UImaxX);
             // Balloons start in a band below the bottom of the UI view. They are only removed

@@ -13,11 +13,11 @@ public static class Gang
     /// </summary>
     public static List<Follower> GetFollowers(string name)
     {
-        List<Follower> problems;
-        if ( gangs.TryGetValue(name, out problems) == false )
-            gangs[name] = problems = new List<Follower>();
+        List<Follower> followers;
+        if ( gangs.TryGetValue(name, out followers) == false )
+            gangs[name] = followers = new List<Follower>();
 
-        return problems;
+        return followers;
     }
     public static void RemoveGang( string name)
     {

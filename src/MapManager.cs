@@ -41,14 +41,14 @@ public class MapManager
     {
         for (int i = 0; i < Game.Data.mapNodeData.mapData.Length; i++)
         {
-            MapNodeDef mapNodeData = Game.Data.mapNodeData.mapData[i];
-            if (mapNodeData.mapNodePrizes != null)
+            MapNodeDef mapNode = Game.Data.mapNodeData.mapData[i];
+            if (mapNode.mapNodePrizes != null)
             {
-                for (int j = 0; j < mapNodeData.mapNodePrizes.Length; j++)
+                for (int j = 0; j < mapNode.mapNodePrizes.Length; j++)
                 {
                     // Prizes already collected are skipped by AwardPrize unless they can be
                     // awarded multiple times.
-                    AwardPrize(mapNodeData.mapNodePrizes[j], false);
+                    AwardPrize(mapNode.mapNodePrizes[j], false);
                 }
             }
         }
@@ -168,12 +168,12 @@ public class MapManager
                 // twice.
                 if (Game.PlayerM.CurPlayer.MapInfo.prizesCollected[nodeDef.mapFoundPrize[i]] == 0)
                 {
-                    PrizeDef npcEggTabPrizeDef = Game.MapM.GetPrizeDefByID(nodeDef.mapFoundPrize[i]);
-                    AwardPrize(npcEggTabPrizeDef.id, false);
+                    PrizeDef foundPrizeDef = Game.MapM.GetPrizeDefByID(nodeDef.mapFoundPrize[i]);
+                    AwardPrize(foundPrizeDef.id, false);
                     //only show popup if it's important enough
-                    if (npcEggTabPrizeDef.showPopup)
+                    if (foundPrizeDef.showPopup)
                     {
-                        Game.UI.ShowTipText(new MapNodeTipInfo("Found " + npcEggTabPrizeDef.desc, 3f, "popUp_chest"));
+                        Game.UI.ShowTipText(new MapNodeTipInfo("Found " + foundPrizeDef.desc, 3f, "popUp_chest"));
                     }
                 }
             }
@@ -242,8 +242,8 @@ public class MapManager
         }
 
         // The completion percentage, rounded to a whole number, is pushed to achievement 16.
-        int mapProcess = Mathf.RoundToInt((float)completeCount[1] / completeCount[0] * 100f);
-        Game.AchievementM.UpdateProgress(Sloot.ACHIEVEMENT_TYPE_WORLD_MAP_COMPLETE, mapProcess, -1, null, true);
+        int mapProgress = Mathf.RoundToInt((float)completeCount[1] / completeCount[0] * 100f);
+        Game.AchievementM.UpdateProgress(Sloot.ACHIEVEMENT_TYPE_WORLD_MAP_COMPLETE, mapProgress, -1, null, true);
 
         return completeCount;
     }

@@ -114,7 +114,7 @@ public static class TinyGPS {
 	public static Action OnSaveFileOpenFail = delegate() {};
 	public static Action<string> OnLoadDataSuccess = delegate(string a) {};
 
-	private static void OnSavedGameWritten(SavedGameRequestStatus Status, ISavedGameMetadata Game) {
+	private static void OnSavedGameWritten(SavedGameRequestStatus Status, ISavedGameMetadata GameMetadata) {
 		if (Status == SavedGameRequestStatus.Success) {
 			Debug.Log("[GOOGLE] Success writing save file");
 		} else {

@@ -113,9 +113,9 @@ public static class XMLUtil
     // --------------------------------------------------------------------------------------------------------------------
     public static void WriteAllText(string _path, string content)
     {
-        using (StreamWriter newTask = new StreamWriter(_path))
+        using (StreamWriter writer = new StreamWriter(_path))
         {
-            newTask.Write(content);
+            writer.Write(content);
         }
     }
 
