@@ -1499,21 +1499,21 @@ public class Game : MonoBehaviour
         if (curDropTables == null)
             return;
 
-        var table1set = enemyDef.lootTableIds;
-        var table2set = LevelM.curLevelDef.lootTableIds;
+        var enemyTableIds = enemyDef.lootTableIds;
+        var levelTableIds = LevelM.curLevelDef.lootTableIds;
         var promotable = Server.Settings.CurrentPromo;
-        var table3set = promotable != null ? promotable.LootTableId : -1;
+        var promoTableId = promotable != null ? promotable.LootTableId : -1;
 
         LootTable[] enemyTables = null;
         LootTable[] levelTables = null;
 
-        if (table1set != null)
-            curDropTables.GetTablesOfIds(table1set, out enemyTables);
+        if (enemyTableIds != null)
+            curDropTables.GetTablesOfIds(enemyTableIds, out enemyTables);
 
-        if (table2set != null)
-            curDropTables.GetTablesOfIds(table2set, out levelTables);
+        if (levelTableIds != null)
+            curDropTables.GetTablesOfIds(levelTableIds, out levelTables);
 
-        LootTable promoTable = table3set != -1 ? curDropTables.GetTableOfId(table3set) : null;
+        LootTable promoTable = promoTableId != -1 ? curDropTables.GetTableOfId(promoTableId) : null;
 
         if (levelTables != null)
         {
@@ -1521,7 +1521,7 @@ public class Game : MonoBehaviour
             {
                 // When the level's first table id is -1, the level tables skip DoesTablePass and
                 // all roll.
-                if (table2set[0] != -1)
+                if (levelTableIds[0] != -1)
                     levelTables[i] = levelTables[i].DoesTablePass(enemyDef, LevelM.curLevelDef) ? levelTables[i] : null;
             }
         }
@@ -2222,17 +2222,17 @@ public class Game : MonoBehaviour
                 PlayerM.CurPlayer.MapInfo.modeCompleted[ActiveGameMode.id] += 1;
             }
 
-            var pshown = false;
+            var prizeShown = false;
             if (finishedGameMode && ActiveGameMode.finishPrizeID != -1)
             {
-                pshown = MapM.AwardPrize(ActiveGameMode.finishPrizeID);
+                prizeShown = MapM.AwardPrize(ActiveGameMode.finishPrizeID);
             }
             else
             {
-                pshown = MapM.CheckNodePrize(ActiveMapNode);
+                prizeShown = MapM.CheckNodePrize(ActiveMapNode);
             }
 
-            if (pshown)
+            if (prizeShown)
             {
                 // Game-over processing waits here until a left click or tap, then closes the prize
                 // popup.
@@ -2247,7 +2247,7 @@ public class Game : MonoBehaviour
             // The flag is reset every run before it is checked, so a previous run's consolation
             // prize cannot hide this run's popup.
             consolationPrizeAwarded = false;
-            if (!pshown) // dont show win and loss together
+            if (!prizeShown) // dont show win and loss together
             {
                 if (ActiveMapNode.nodeType == E.NodeType.Challenge || ActiveMapNode.nodeType == E.NodeType.Minigame)
                 {
@@ -2255,15 +2255,15 @@ public class Game : MonoBehaviour
                 }
             }
 
-            var pshown2 = false;
+            var masteredPrizeShown = false;
             // The mastered prize needs a finished mode flagged isMaster, a prize id other than -1,
             // and finishStatus 6.
             if (finishedGameMode && ActiveGameMode.isMaster && ActiveGameMode.masteredPrizeID != -1 && finishStatus == 6)
             {
-                pshown2 = MapM.AwardPrize(ActiveGameMode.masteredPrizeID);
+                masteredPrizeShown = MapM.AwardPrize(ActiveGameMode.masteredPrizeID);
             }
 
-            if (pshown2)
+            if (masteredPrizeShown)
             {
                 while (!Input.GetMouseButtonDown(0))
                 {
@@ -2549,9 +2549,9 @@ public class Game : MonoBehaviour
     {
         Debug.Log("[AppLovin] EventRecieved --> " + RecievedEventString);
         // The message is split on '|' and only the first segment is used as the event name.
-        var AppLovinEventRecieved = RecievedEventString.Split('|');
-        var RecievedEventString2 = AppLovinEventRecieved[0];
-        switch (RecievedEventString2)
+        var EventParts = RecievedEventString.Split('|');
+        var EventName = EventParts[0];
+        switch (EventName)
         {
             case "LOADEDINTER":
                 break;
