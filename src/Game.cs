@@ -529,20 +529,20 @@ public class Game : MonoBehaviour
         switch (ActiveGameMode.gameType)
         {
             case E.GameModes.Endless:
-                Metric_DistLive = 7;
-                Metric_EpicEarned = 32;
+                Metric_DistLive = (int)E.MetricType.RunClassic;
+                Metric_EpicEarned = (int)E.MetricType.GoldEarnedClassic;
                 ServerManager.ReportMetricV2(E.MetricType.MonsterKillsClassic.ToString(), PlayerM.enemyKills);
                 break;
 
             case E.GameModes.Hero:
-                Metric_DistLive = 8;
-                Metric_EpicEarned = 31;
+                Metric_DistLive = (int)E.MetricType.RunHero;
+                Metric_EpicEarned = (int)E.MetricType.EpicEarnedHero;
                 ServerManager.ReportMetricV2(E.MetricType.MonsterKillsHero.ToString(), PlayerM.enemyKills);
                 break;
 
             case E.GameModes.DailyDungeon:
-                Metric_DistLive = 9;
-                Metric_EpicEarned = 33;
+                Metric_DistLive = (int)E.MetricType.RunDailyDungeon;
+                Metric_EpicEarned = (int)E.MetricType.GoldEarnedDailyDungeon;
                 ServerManager.ReportMetricV2(E.MetricType.MonsterKillsDailyD.ToString(), PlayerM.enemyKills);
                 break;
 
@@ -582,10 +582,10 @@ public class Game : MonoBehaviour
             // Two entries per mode: "<name>_Dist" with the meters run, and "<name>" with a count
             // of 1.
             metricNames.Add(((E.MetricType)Metric_DistLive).ToString() + "_Dist");
-            metricValues.Add((int)distance);
+            metricValues.Add(distance);
 
             metricNames.Add(((E.MetricType)Metric_DistLive).ToString());
-            metricValues.Add((int)1);
+            metricValues.Add(1);
         }
 
         // Everything gathered is sent in one batched call, and nothing is sent when the lists are
@@ -610,8 +610,7 @@ public class Game : MonoBehaviour
 
     static void LoadUpLootTables()
     {
-        DropTables newTables = XMLUtil.LoadXMLAsFromResources<DropTables>(dropTablePath, false);
-        curDropTables = newTables;
+        curDropTables = XMLUtil.LoadXMLAsFromResources<DropTables>(dropTablePath, false);
     }
 
     public static string dropTablePath { get { return "LootTable/" + curDropTableFileName; } }
@@ -1091,17 +1090,17 @@ public class Game : MonoBehaviour
     /// T must be the type the prefab was registered with, or the "as T" casts here and in
     /// MakeGeneric yield null.
     /// </summary>
-    public static T GetGeneric<T>(string projName, Vector3 pos, Quaternion rot) where T : Component
+    public static T GetGeneric<T>(string genericName, Vector3 pos, Quaternion rot) where T : Component
     {
         Component generic = null;
 
         Queue<Component> pool;
-        if (!genericPoolInctive.TryGetValue(projName, out pool))
+        if (!genericPoolInctive.TryGetValue(genericName, out pool))
         {
-            genericPoolInctive[projName] = pool = new Queue<Component>();
+            genericPoolInctive[genericName] = pool = new Queue<Component>();
             Component prefab;
-            if (genericPoolPrefabs.TryGetValue(projName, out prefab))
-                generic = MakeGeneric<T>(prefab, pos, rot, projName);
+            if (genericPoolPrefabs.TryGetValue(genericName, out prefab))
+                generic = MakeGeneric<T>(prefab, pos, rot, genericName);
         }
         else if (pool.Count > 0)
         {
@@ -1113,8 +1112,8 @@ public class Game : MonoBehaviour
         else
         {
             Component prefab;
-            if (genericPoolPrefabs.TryGetValue(projName, out prefab))
-                generic = MakeGeneric<T>(prefab, pos, rot, projName);
+            if (genericPoolPrefabs.TryGetValue(genericName, out prefab))
+                generic = MakeGeneric<T>(prefab, pos, rot, genericName);
         }
 
         return generic as T;
@@ -1194,9 +1193,9 @@ public class Game : MonoBehaviour
         return cmp.transform.name + "_" + GetShortPostFix(shortName);
     }
 
-    public static string GetShortPostFix(string finaName)
+    public static string GetShortPostFix(string shortName)
     {
-        switch (finaName)
+        switch (shortName)
         {
             case "Transform":
                 return "T";
@@ -1211,7 +1210,7 @@ public class Game : MonoBehaviour
             case "MeshCollider":
                 return "MCollider";
             default:
-                return finaName;
+                return shortName;
         }
     }
 
@@ -1445,10 +1444,10 @@ public class Game : MonoBehaviour
 
     public static IEnumerator FireBalloonsCR(int amount, float gravity, float spreadOnY, float Weight)
     {
-        int numConfetti = amount;
+        int numBalloons = amount;
         List<FXParticle> Balloons = new List<FXParticle>();
 
-        for (int i = 0; i < numConfetti; i++)
+        for (int i = 0; i < numBalloons; i++)
         {
             float x = UnityEngine.Random.Range(UIminX, UImaxX);
             // Balloons start in a band below the bottom of the UI view. They are only removed
@@ -1500,21 +1499,21 @@ public class Game : MonoBehaviour
         if (curDropTables == null)
             return;
 
-        var table1set = enemyDef.lootTableIds;
-        var table2set = LevelM.curLevelDef.lootTableIds;
+        var enemyTableIds = enemyDef.lootTableIds;
+        var levelTableIds = LevelM.curLevelDef.lootTableIds;
         var promotable = Server.Settings.CurrentPromo;
-        var table3set = promotable != null ? promotable.LootTableId : -1;
+        var promoTableId = promotable != null ? promotable.LootTableId : -1;
 
         LootTable[] enemyTables = null;
         LootTable[] levelTables = null;
 
-        if (table1set != null)
-            curDropTables.GetTablesOfIds(table1set, out enemyTables);
+        if (enemyTableIds != null)
+            curDropTables.GetTablesOfIds(enemyTableIds, out enemyTables);
 
-        if (table2set != null)
-            curDropTables.GetTablesOfIds(table2set, out levelTables);
+        if (levelTableIds != null)
+            curDropTables.GetTablesOfIds(levelTableIds, out levelTables);
 
-        LootTable promoTable = table3set != -1 ? curDropTables.GetTableOfId(table3set) : null;
+        LootTable promoTable = promoTableId != -1 ? curDropTables.GetTableOfId(promoTableId) : null;
 
         if (levelTables != null)
         {
@@ -1522,7 +1521,7 @@ public class Game : MonoBehaviour
             {
                 // When the level's first table id is -1, the level tables skip DoesTablePass and
                 // all roll.
-                if (table2set[0] != -1)
+                if (levelTableIds[0] != -1)
                     levelTables[i] = levelTables[i].DoesTablePass(enemyDef, LevelM.curLevelDef) ? levelTables[i] : null;
             }
         }
@@ -1566,25 +1565,25 @@ public class Game : MonoBehaviour
 
                 switch (drop)
                 {
-                    case 1000:
+                    case (int)E.LootItemTypes.RuneCommon:
                         RuneManager.AddRuneToPlayerInventory(RuneRarity.Common);
                         ServerManager.ReportMetricV2(E.MetricType.RunesFoundCommon.ToString(), 1);
                         break;
 
-                    case 1001:
+                    case (int)E.LootItemTypes.RuneEpic:
                         RuneManager.AddRuneToPlayerInventory(RuneRarity.Epic);
                         ServerManager.ReportMetricV2(E.MetricType.RunesFoundEpic.ToString(), 1);
                         break;
 
-                    case 2000:
+                    case (int)E.LootItemTypes.LootChestTier1:
                         LootChestManager.SpawnLootChest(enemy, LootChestTier.LootChestTier1);
                         break;
 
-                    case 2001:
+                    case (int)E.LootItemTypes.LootChestTier2:
                         LootChestManager.SpawnLootChest(enemy, LootChestTier.LootChestTier2);
                         break;
 
-                    case 2002:
+                    case (int)E.LootItemTypes.LootChestTier3:
                         LootChestManager.SpawnLootChest(enemy, LootChestTier.LootChestTier3);
                         break;
                 }
@@ -1848,9 +1847,7 @@ public class Game : MonoBehaviour
     {
         get
         {
-            var curPlayer = PlayerM.CurPlayer;
-            var info = curPlayer.DungeonInfo;
-            return info;
+            return PlayerM.CurPlayer.DungeonInfo;
         }
     }
 
@@ -2123,7 +2120,7 @@ public class Game : MonoBehaviour
         }
 
         // Which achievement gets the meters depends only on whether the mode is Hero.
-        int AchMode = ActiveGameMode.gameType == E.GameModes.Hero ? 9 : 0;
+        int AchMode = ActiveGameMode.gameType == E.GameModes.Hero ? Sloot.ACHIEVEMENT_TYPE_HERO_DISTANCE : Sloot.ACHIEVEMENT_TYPE_DISTANCE;
         AchievementM.UpdateProgress(AchMode, (value / PlayerM.distanceFactor));
     }
 
@@ -2225,17 +2222,17 @@ public class Game : MonoBehaviour
                 PlayerM.CurPlayer.MapInfo.modeCompleted[ActiveGameMode.id] += 1;
             }
 
-            var pshown = false;
+            var prizeShown = false;
             if (finishedGameMode && ActiveGameMode.finishPrizeID != -1)
             {
-                pshown = MapM.AwardPrize(ActiveGameMode.finishPrizeID);
+                prizeShown = MapM.AwardPrize(ActiveGameMode.finishPrizeID);
             }
             else
             {
-                pshown = MapM.CheckNodePrize(ActiveMapNode);
+                prizeShown = MapM.CheckNodePrize(ActiveMapNode);
             }
 
-            if (pshown)
+            if (prizeShown)
             {
                 // Game-over processing waits here until a left click or tap, then closes the prize
                 // popup.
@@ -2250,7 +2247,7 @@ public class Game : MonoBehaviour
             // The flag is reset every run before it is checked, so a previous run's consolation
             // prize cannot hide this run's popup.
             consolationPrizeAwarded = false;
-            if (!pshown) // dont show win and loss together
+            if (!prizeShown) // dont show win and loss together
             {
                 if (ActiveMapNode.nodeType == E.NodeType.Challenge || ActiveMapNode.nodeType == E.NodeType.Minigame)
                 {
@@ -2258,15 +2255,15 @@ public class Game : MonoBehaviour
                 }
             }
 
-            var pshown2 = false;
+            var masteredPrizeShown = false;
             // The mastered prize needs a finished mode flagged isMaster, a prize id other than -1,
             // and finishStatus 6.
             if (finishedGameMode && ActiveGameMode.isMaster && ActiveGameMode.masteredPrizeID != -1 && finishStatus == 6)
             {
-                pshown2 = MapM.AwardPrize(ActiveGameMode.masteredPrizeID);
+                masteredPrizeShown = MapM.AwardPrize(ActiveGameMode.masteredPrizeID);
             }
 
-            if (pshown2)
+            if (masteredPrizeShown)
             {
                 while (!Input.GetMouseButtonDown(0))
                 {
@@ -2283,7 +2280,7 @@ public class Game : MonoBehaviour
 
         LevelM.Stop();
         if (ActiveGameMode.isMaster && finishedGameMode)
-            AchievementM.UpdateProgress(14, 1);
+            AchievementM.UpdateProgress(Sloot.ACHIEVEMENT_TYPE_MASTER_COMPLETE_CHUNK, 1);
 
         // Players with legend level 0 and level 5 or lower save only locally. Everyone else saves
         // to the cloud.
@@ -2375,7 +2372,7 @@ public class Game : MonoBehaviour
             // Pet XP is distance-based and each part is rounded separately. Example: runStats[0]
             // of 500 with a modifier of 0.1 gives 50, and a PetXP attribute of 0.2 adds 10, for
             // 60.
-            int amountOfXPEarned = Mathf.RoundToInt((PlayerM.runStats[0] * GameDetails.petXPDistanceModifier));
+            int amountOfXPEarned = Mathf.RoundToInt((PlayerM.runStats[(int)E.StatsRun.Distance] * GameDetails.petXPDistanceModifier));
             amountOfXPEarned += Mathf.RoundToInt(amountOfXPEarned * PlayerM.GetAttribValue(E.Attribs.PetXP));
             PetM.AddXP(amountOfXPEarned);
         }
@@ -2552,9 +2549,9 @@ public class Game : MonoBehaviour
     {
         Debug.Log("[AppLovin] EventRecieved --> " + RecievedEventString);
         // The message is split on '|' and only the first segment is used as the event name.
-        var AppLovinEventRecieved = RecievedEventString.Split('|');
-        var RecievedEventString2 = AppLovinEventRecieved[0];
-        switch (RecievedEventString2)
+        var EventParts = RecievedEventString.Split('|');
+        var EventName = EventParts[0];
+        switch (EventName)
         {
             case "LOADEDINTER":
                 break;

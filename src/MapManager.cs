@@ -41,14 +41,14 @@ public class MapManager
     {
         for (int i = 0; i < Game.Data.mapNodeData.mapData.Length; i++)
         {
-            MapNodeDef mapNodeData = Game.Data.mapNodeData.mapData[i];
-            if (mapNodeData.mapNodePrizes != null)
+            MapNodeDef mapNode = Game.Data.mapNodeData.mapData[i];
+            if (mapNode.mapNodePrizes != null)
             {
-                for (int j = 0; j < mapNodeData.mapNodePrizes.Length; j++)
+                for (int j = 0; j < mapNode.mapNodePrizes.Length; j++)
                 {
                     // Prizes already collected are skipped by AwardPrize unless they can be
                     // awarded multiple times.
-                    AwardPrize(mapNodeData.mapNodePrizes[j], false);
+                    AwardPrize(mapNode.mapNodePrizes[j], false);
                 }
             }
         }
@@ -67,7 +67,6 @@ public class MapManager
     public bool GetIsNodeUnlocked(int id)
     {
         MapNodeDef mapNode = GetMapNodeByID(id);
-        bool retVal = true;
 
         // Node 1 gates the whole map: until its status is nonzero, every other node reports
         // locked.
@@ -100,15 +99,13 @@ public class MapManager
             }
         }
 
-        return retVal;
+        return true;
     }
 
     public int GetNodeStatus(int id)
     {
         MapNodeDef mapNode = GetMapNodeByID(id);
-        int statVal = Game.PlayerM.CurPlayer.MapInfo.nodeStatus[id];
-
-        return statVal;
+        return Game.PlayerM.CurPlayer.MapInfo.nodeStatus[id];
     }
 
     public void SetNodeStatus(int id, int value)
@@ -171,12 +168,12 @@ public class MapManager
                 // twice.
                 if (Game.PlayerM.CurPlayer.MapInfo.prizesCollected[nodeDef.mapFoundPrize[i]] == 0)
                 {
-                    PrizeDef npcEggTabPrizeDef = Game.MapM.GetPrizeDefByID(nodeDef.mapFoundPrize[i]);
-                    AwardPrize(npcEggTabPrizeDef.id, false);
+                    PrizeDef foundPrizeDef = Game.MapM.GetPrizeDefByID(nodeDef.mapFoundPrize[i]);
+                    AwardPrize(foundPrizeDef.id, false);
                     //only show popup if it's important enough
-                    if (npcEggTabPrizeDef.showPopup)
+                    if (foundPrizeDef.showPopup)
                     {
-                        Game.UI.ShowTipText(new MapNodeTipInfo("Found " + npcEggTabPrizeDef.desc, 3f, "popUp_chest"));
+                        Game.UI.ShowTipText(new MapNodeTipInfo("Found " + foundPrizeDef.desc, 3f, "popUp_chest"));
                     }
                 }
             }
@@ -245,8 +242,8 @@ public class MapManager
         }
 
         // The completion percentage, rounded to a whole number, is pushed to achievement 16.
-        int mapProcess = Mathf.RoundToInt((float)((float)completeCount[1] / (float)completeCount[0]) * 100f);
-        Game.AchievementM.UpdateProgress(16, mapProcess, -1, null, true);
+        int mapProgress = Mathf.RoundToInt((float)completeCount[1] / completeCount[0] * 100f);
+        Game.AchievementM.UpdateProgress(Sloot.ACHIEVEMENT_TYPE_WORLD_MAP_COMPLETE, mapProgress, -1, null, true);
 
         return completeCount;
     }
@@ -273,7 +270,7 @@ public class MapManager
                 popup.SetValue(prizeDef, true);
             }
 
-            Game.AchievementM.UpdateProgress(15, 1f, prizeDef.id, null, true);
+            Game.AchievementM.UpdateProgress(Sloot.ACHIEVEMENT_TYPE_MINIBOSS_COMPLETE, 1f, prizeDef.id, null, true);
 
             // prizeValue is an amount for currencies, XP and orbs. For the other types it is an id
             // and is cast to int.
@@ -424,8 +421,6 @@ public class MapManager
 
     public bool CheckForConsolationPrize(MapNodeDef mapNode)
     {
-        bool temp = false;
-
         if (mapNode.scoreNeeded != null)
         {
             // A consolation prize is given only when every node prize is collected or the score
@@ -472,6 +467,6 @@ public class MapManager
                 }
             }
         }
-        return temp;
+        return false;
     }
 }
