@@ -523,26 +523,26 @@ public class Game : MonoBehaviour
     static void ReportGameOverMetrics()
     {
         // -1 means no metric for the mode. Other values are cast to E.MetricType and sent by name.
-        int Metric_EpicEarned = -1;
+        int Metric_Earned = -1;
         int Metric_DistLive = -1;
 
         switch (ActiveGameMode.gameType)
         {
             case E.GameModes.Endless:
                 Metric_DistLive = (int)E.MetricType.RunClassic;
-                Metric_EpicEarned = (int)E.MetricType.GoldEarnedClassic;
+                Metric_Earned = (int)E.MetricType.GoldEarnedClassic;
                 ServerManager.ReportMetricV2(E.MetricType.MonsterKillsClassic.ToString(), PlayerM.enemyKills);
                 break;
 
             case E.GameModes.Hero:
                 Metric_DistLive = (int)E.MetricType.RunHero;
-                Metric_EpicEarned = (int)E.MetricType.EpicEarnedHero;
+                Metric_Earned = (int)E.MetricType.EpicEarnedHero;
                 ServerManager.ReportMetricV2(E.MetricType.MonsterKillsHero.ToString(), PlayerM.enemyKills);
                 break;
 
             case E.GameModes.DailyDungeon:
                 Metric_DistLive = (int)E.MetricType.RunDailyDungeon;
-                Metric_EpicEarned = (int)E.MetricType.GoldEarnedDailyDungeon;
+                Metric_Earned = (int)E.MetricType.GoldEarnedDailyDungeon;
                 ServerManager.ReportMetricV2(E.MetricType.MonsterKillsDailyD.ToString(), PlayerM.enemyKills);
                 break;
 
@@ -559,9 +559,9 @@ public class Game : MonoBehaviour
         List<string> metricNames = new List<string>();
         List<int> metricValues = new List<int>();
 
-        if (Metric_EpicEarned != -1)
+        if (Metric_Earned != -1)
         {
-            E.MetricType type = (E.MetricType)Metric_EpicEarned;
+            E.MetricType type = (E.MetricType)Metric_Earned;
             float amount;
 
             // Epic coins are reported only when the cast type is EpicEarnedHero. Every other type
